@@ -1,0 +1,12 @@
+namespace ElmeNex.Neuron
+{
+    /// <summary>
+    /// Supported analytics backends.
+    /// </summary>
+    public enum AnalyticsPlatform
+    {
+        DeltaDNA,
+        GameAnalytics,
+        Swrve
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Priravex.BSM {
+   /// <summary>
+   /// Singleton access point for BlackboardImpl.
+   /// </summary>
+   public class Blackboard : Priravex.Singleton<BlackboardImpl> {
+   }
+}

@@ -1,0 +1,14 @@
+using Entitas;
+
+namespace Priravex.BSM
+{
+    using DBUtils;
+    using TelleFen;
+    using UnityEngine;
+
+    /// <summary>
+    /// Marker component with no data.
+    /// </summary>
+    [MetaGame]
+    public sealed class ChangePlaceComponent : IComponent { }
+}

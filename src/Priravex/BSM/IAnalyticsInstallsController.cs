@@ -1,0 +1,9 @@
+namespace Priravex.BSM {
+    /// <summary>
+    /// Tracks an app install.
+    /// </summary>
+    public interface IAnalyticsInstallsController
+{
+        void TrackInstall();
+    }
+}

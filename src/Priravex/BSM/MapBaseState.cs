@@ -1,0 +1,13 @@
+namespace Priravex.BSM
+{
+    /// <summary>
+    /// States of a map base.
+    /// </summary>
+    public enum MapBaseState
+    {
+        None,
+        Ready,
+        Completed,
+        Locked
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Priravex;
+using TelleFen;
+using Priravex.Common.Data;
+using Newtonsoft.Json;
+
+namespace Priravex.BSM
+{
+	/// <summary>
+	/// Product that grants the power-up named by powerUpId.
+	/// </summary>
+	[Serializable]
+	public class ProductPowerUpData : ProductData
+	{
+		public string powerUpId;
+
+		public ProductPowerUpData () : base()
+		{
+			powerUpId = string.Empty;
+		}
+
+		/// <summary>
+		/// Copy typed as a power-up. Big and event thumbnails are left as empty defaults, and the
+		/// content entries are shared with the source.
+		/// </summary>
+		public override object Clone ()
+		{
+			ProductPowerUpData data = new ProductPowerUpData();
+			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
+			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
+			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
+			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
+			data.isPersistent = isPersistent;
+			data.showInStore = showInStore;
+			data.priceData = priceData != null ? (ProductPriceData)priceData.Clone() : null;
+			data.inappData = inappData != null ? (ProductInAppData)inappData.Clone() : null;
+			data.productContent = new List<ProductContentData>();
+			if (productContent != null && productContent.Count > 0)
+			{
+				data.productContent.AddRange(productContent);
+			} 
+			// An empty powerUpId becomes null in the copy.
+			data.powerUpId = !string.IsNullOrEmpty(powerUpId) ? (string)powerUpId.Clone() : null;
+			return data;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using Priravex;
+using TelleFen;
+using Priravex.Common.Data;
+using Newtonsoft.Json;
+
+namespace Priravex.BSM
+{
+	/// <summary>
+	/// Progression-currency product with no fields of its own.
+	/// </summary>
+	[Serializable]
+	public class ProductProgressionData : ProductData
+	{
+		public ProductProgressionData() : base() { }
+
+		/// <summary>
+		/// Copy typed as a progression product. Big and event thumbnails are not copied, and the
+		/// content entries are shared with the source.
+		/// </summary>
+		public override object Clone ()
+		{
+			ProductProgressionData data = new ProductProgressionData();
+			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
+			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
+			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
+			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
+			data.isPersistent = isPersistent;
+			data.showInStore = showInStore;
+			data.priceData = priceData != null ? (ProductPriceData)priceData.Clone() : null;
+			data.inappData = inappData != null ? (ProductInAppData)inappData.Clone() : null;
+			data.productContent = new List<ProductContentData>();
+			if (productContent != null && productContent.Count > 0)
+			{
+				data.productContent.AddRange(productContent);
+			} 
+			return data;
+		}
+	}
+}

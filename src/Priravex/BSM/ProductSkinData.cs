@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Priravex;
+using TelleFen;
+using Priravex.Common.Data;
+using Newtonsoft.Json;
+
+namespace Priravex.BSM
+{
+	/// <summary>
+	/// Product that unlocks the skin named by skinId.
+	/// </summary>
+	[Serializable]
+	public class ProductSkinData : ProductData
+	{
+		public string skinId;
+		public ProductSkinData() : base()
+		{
+			skinId = string.Empty;
+		}
+
+		/// <summary>
+		/// Copy typed as a skin. Big and event thumbnails are left as empty defaults, and the
+		/// content entries are shared with the source.
+		/// </summary>
+		public override object Clone ()
+		{
+			ProductSkinData data = new ProductSkinData();
+			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
+			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
+			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
+			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
+			data.isPersistent = isPersistent;
+			data.showInStore = showInStore;
+			data.priceData = priceData != null ? (ProductPriceData)priceData.Clone() : null;
+			data.inappData = inappData != null ? (ProductInAppData)inappData.Clone() : null;
+			data.productContent = new List<ProductContentData>();
+			if (productContent != null && productContent.Count > 0)
+			{
+				data.productContent.AddRange(productContent);
+			} 
+			// An empty skinId becomes null in the copy.
+			data.skinId = !string.IsNullOrEmpty(skinId) ? (string)skinId.Clone() : null;
+			return data;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using TelleFen;
+using Priravex.Common;
+using ZalvaNexLogic;
+using UnityEngine;
+
+
+namespace Priravex.BSM
+{
+    public class RemoteEventManager : Singleton<RemoteEventManagerImpl>
+    {
+        
+    }
+}

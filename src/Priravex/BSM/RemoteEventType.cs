@@ -1,0 +1,11 @@
+namespace Priravex.BSM
+{
+    /// <summary>
+    /// Remote event kinds.
+    /// </summary>
+    public enum RemoteEventType
+    {
+        StreakChallengeRecipe,
+        Saga
+    }
+}

@@ -1,0 +1,11 @@
+namespace Priravex.BSM
+{
+    /// <summary>
+    /// Conditions that allow a retry video.
+    /// </summary>
+    public enum RetryVideoRewardRequirement
+    {
+        None,
+        FirstLevelLose
+    }
+}

@@ -1,0 +1,16 @@
+using Priravex;
+using Priravex.BSM.Anchor.Choice;
+using Priravex.BSM.Anchor.Unlock;
+
+namespace Priravex.BSM
+{
+	/// <summary>
+	/// Gives singleton access to a RewardManagerImpl instance.
+	/// </summary>
+	public class RewardManager : Singleton<RewardManagerImpl> 
+	{ 
+		public RewardManager () : base() 
+		{
+		}
+	}
+}

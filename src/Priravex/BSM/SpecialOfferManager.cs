@@ -1,0 +1,12 @@
+using TelleFen;
+using Priravex.Activities;
+
+namespace Priravex.BSM
+{
+    /// <summary>
+    /// Special offer manager.
+    /// </summary>
+    public class SpecialOfferManager : Singleton<SpecialOfferManagerImpl>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Priravex.BSM
+{
+    /// <summary>
+    /// Holds only None.
+    /// </summary>
+    public enum StartVideoRewardRequirement
+    {
+        None
+    }
+}

@@ -1,0 +1,4 @@
+namespace Priravex.BSM {
+  public class StoreManager : Singleton<StoreManagerImpl> {
+  }
+}

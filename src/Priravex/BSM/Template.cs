@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Priravex.BSM {
+/// <summary>
+/// Empty MonoBehaviour base.
+/// </summary>
+public class Template : MonoBehaviour {
+		}
+	}

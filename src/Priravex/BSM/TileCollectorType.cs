@@ -1,0 +1,11 @@
+namespace Priravex.BSM {
+    /// <summary>
+    /// Kinds of tile collector.
+    /// </summary>
+    public enum TileCollectorType
+    {
+        Default,        
+        Build,
+        Coal
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using VersionUpdaterData;
+
+namespace Priravex.BSM
+{
+    /// <summary>
+    /// Exposes the updater as a singleton through UpdaterManagerImpl.
+    /// </summary>
+    public class UpdaterManager : Singleton<UpdaterManagerImpl>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using TelleFen;
+
+namespace Priravex.Common {
+/// <summary>
+/// Singleton access to SoundManagerImpl.
+/// </summary>
+public class SoundManager : Singleton<SoundManagerImpl> {
+		}
+}

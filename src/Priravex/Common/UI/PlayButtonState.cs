@@ -1,0 +1,12 @@
+namespace Priravex.Common.UI
+{
+    /// <summary>
+    /// States of the play button.
+    /// </summary>
+    public enum PlayButtonState
+    {
+        ReadyToChange,
+        Changing,
+        ReadyToPlay
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections;
+using UnityEngine;
+
+namespace Priravex.Common.UI
+{
+    public class UIController : Controller
+    {
+        // Initializing a specific UI controller
+        protected virtual void InitController(UIController controller, bool forceInit = false)
+        {
+            // A null controller is skipped quietly.
+            if(controller != null)
+                controller.Init(forceInit);
+        }
+
+        // Loading a specific UI controller
+        protected virtual void LoadController<T>(T controllerAttribute) where T : UIController
+        {
+            if (controllerAttribute == null)
+            {
+                // The found controller is assigned only to the parameter, so the caller's field
+                // keeps its value.
+                controllerAttribute = FindObjectOfType<T>();
+            }
+        }
+
+        public virtual void Refresh()
+        {
+            
+        }
+
+        protected virtual IEnumerator refreshDelayed(float time)
+        {
+            // Uses scaled time and needs the object active for the coroutine to run.
+            yield return new WaitForSeconds(time);
+
+            Refresh();
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using Priravex.Common.Data;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace TelleFen {
+    /// <summary>
+    /// Constructor defaults: range 1, delay 0, damage 1, empty effect id.
+    /// </summary>
+    [Serializable]
+    public class ButterflyTileData : TileData {
+        public float range;
+        public float delay;
+        public int damage;
+        public string specialEffectId;
+
+        public ButterflyTileData() {
+            this.range = 1;
+            this.delay = 0f;
+            this.damage = 1;
+            this.specialEffectId = string.Empty;
+        }
+
+        /// <summary>
+        /// Copies base fields deeply, then the butterfly fields. An empty specialEffectId keeps the
+        /// default string.Empty.
+        /// </summary>
+        public override object Clone() {
+            var data = new ButterflyTileData();
+            data.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : data.id;
+            data.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : data.resourcePath;
+            data.thumbnail = this.thumbnail != null ? (ThumbnailData)this.thumbnail.Clone() : null;
+            data.type = this.type;
+            data.color = this.color;
+            data.health = this.health;
+            data.velocityModifier = this.velocityModifier;
+            data.matchConfig = this.matchConfig != null ? (TileMatchConfigData)this.matchConfig.Clone() : null;
+            data.shape = this.shape != null ? (ShapeData)this.shape.Clone() : null;
+            data.effectConfig = this.effectConfig != null ? (TileEffectConfigData)this.effectConfig.Clone() : null;
+            data.soundConfig = this.soundConfig != null ? (TileSoundConfigData)this.soundConfig.Clone() : null;
+            data.damageConfig = this.damageConfig != null ? (TileDamageConfigData)this.damageConfig.Clone() : null;
+            data.isDetachable = this.isDetachable;
+            data.range = this.range;
+            data.delay = this.delay;
+            data.damage = this.damage;
+            data.specialEffectId = !string.IsNullOrEmpty(this.specialEffectId) ? (string)this.specialEffectId.Clone() : data.specialEffectId;
+            return data;
+        }
+
+        public override string[] getItemIds() {
+            return base.getItemIds();
+        }
+    }
+
+    public static class ButterflyTileDataExtension {
+        public static ButterflyTileData ToButterflyTileData(this TileData data) {
+            return data as ButterflyTileData;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TelleFen.Editor
+{
+	/// <summary>
+	/// Singleton access point for the editor tile config implementation.
+	/// </summary>
+	public class EditorTileConfigManager :  Priravex.Tools.Singleton<EditorTileConfigManagerImpl>
+	{
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using Priravex.Common.Data;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace TelleFen {
+    /// <summary>
+    /// Defaults: range 0, delay 0, damage 0.
+    /// </summary>
+    [Serializable]
+    public class ExplosiveTileData : TileData {
+        public float range;
+        public float delay;
+        public int damage;
+
+        public ExplosiveTileData() {
+            this.range = 0f;
+            this.delay = 0f;
+            this.damage = 0;
+        }
+
+        /// <summary>
+        /// Base fields not set here (velocityModifier, shape, soundConfig, damageConfig) stay at
+        /// their constructor defaults in the clone.
+        /// </summary>
+        public override object Clone() {
+            var data = new ExplosiveTileData();
+            data.color = this.color;
+            // matchConfig is assigned by reference, so the clone and the source share one match
+            // config object.
+            data.matchConfig = this.matchConfig;
+            data.health = this.health;
+            data.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : data.id;
+            data.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : data.resourcePath;
+            data.thumbnail = this.thumbnail != null ? (ThumbnailData)this.thumbnail.Clone() : null;
+            data.type = this.type;
+            data.range = this.range;
+            data.delay = this.delay;
+            data.damage = this.damage;
+            data.effectConfig = this.effectConfig != null ? (TileEffectConfigData)this.effectConfig.Clone() : null;
+            data.isDetachable = this.isDetachable;
+
+            return data;
+        }
+
+        public override string[] getItemIds() {
+            return base.getItemIds();
+        }
+    }
+
+    public static class ExplosiveTileDataExtension {
+        public static ExplosiveTileData ToExplosiveTileData(this TileData data) {
+            return data as ExplosiveTileData;
+        }
+    }
+}

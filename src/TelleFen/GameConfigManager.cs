@@ -1,0 +1,41 @@
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// Static access point wrapping a single GameConfigManagerImpl instance.
+    /// </summary>
+    public class GameConfigManager : Singleton<GameConfigManagerImpl>
+    {
+        public GameConfigManager()
+        {
+
+        }
+    }
+
+    public class GameConfigManagerImpl : Priravex.Common.Manager
+    {
+
+        public GameConfigManagerImpl()
+        {
+
+        }
+
+        protected override void LoadControllers()
+        {
+            base.LoadControllers();
+        }
+
+        protected override void InitControllers()
+        {
+            base.InitControllers();
+        }
+
+        //Service functions
+        public GameConfigData GetGameConfigData(string configId)
+        {
+            return DataManager.instance.GetGameConfigData(configId);
+        }
+    }
+}

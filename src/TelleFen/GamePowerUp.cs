@@ -1,0 +1,14 @@
+using UnityEngine;
+using Gamelogic.Grids2;
+using Priravex.Utils;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// View controller for power-up objects, with no behaviour beyond UnityViewController.
+    /// </summary>
+    public class GamePowerUp : UnityViewController
+    {
+
+    }
+}

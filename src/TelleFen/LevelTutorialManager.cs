@@ -1,0 +1,10 @@
+namespace TelleFen
+{
+    /// <summary>
+    /// Singleton entry point for the level tutorial manager.
+    /// </summary>
+    public class LevelTutorialManager : Singleton<LevelTutorialManagerImpl>
+    {
+        
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Priravex.Common;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// Reads level tutorials through the data manager.
+    /// </summary>
+    public class LevelTutorialManagerImpl : Manager
+    {
+        public LevelTutorialData GetLevelTutorial(string id)
+        {
+            return DataManager.instance.GetLevelTutorialData(id);
+        }
+
+        public List<LevelTutorialData> GetLevelTutorials()
+        {
+            return DataManager.instance.GetLevelTutoriaslData();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Entitas;
+
+namespace TelleFen
+{
+    [Game]
+    public sealed class LoseConditionFinishComponent : IComponent
+    {
+        /// <summary>
+        /// Entity of the lose condition that this command refers to.
+        /// </summary>
+        public GameEntity loseConditionEntity;
+    }
+}

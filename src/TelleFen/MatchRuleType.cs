@@ -1,0 +1,7 @@
+namespace TelleFen
+{
+    /// <summary>
+    /// Kinds of match rule.
+    /// </summary>
+    public enum MatchRuleType {Island,            Special }
+}

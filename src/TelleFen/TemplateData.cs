@@ -1,0 +1,12 @@
+using System;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// Empty serializable data template.
+    /// </summary>
+    [Serializable]
+    public class TemplateData
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using Entitas;
+using Priravex.Common.Data;
+using Priravex.Utils;
+
+namespace TelleFen {
+    /// <summary>
+    /// Creates a tile at a world position instead of at a cell, after a delay.
+    /// </summary>
+    [Game]
+    public sealed class TileCreateByPartyTimeComponent : IComponent {
+        public string tileId;
+        public Vector3 position;
+        public float delay;
+    }
+}

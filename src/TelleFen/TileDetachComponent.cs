@@ -1,0 +1,14 @@
+using UnityEngine;
+using Entitas;
+using Priravex.Common.Data;
+using Priravex.Utils;
+
+namespace TelleFen {
+    /// <summary>
+    /// Marker for detaching the referenced entity.
+    /// </summary>
+    [Game]
+    public sealed class TileDetachComponent : IComponent {
+        public GameEntity entity;
+    }
+}

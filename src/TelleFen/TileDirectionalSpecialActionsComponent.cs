@@ -1,0 +1,8 @@
+using UnityEngine;
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace TelleFen {
+    [Game]
+    public sealed class TileDirectionalSpecialActionsComponent : IComponent { }
+}

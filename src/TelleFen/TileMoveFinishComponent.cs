@@ -1,0 +1,10 @@
+using UnityEngine;
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace TelleFen {
+    [Game]
+    public sealed class TileMoveFinishComponent : IComponent {
+        public GameEntity entity;
+    }
+}

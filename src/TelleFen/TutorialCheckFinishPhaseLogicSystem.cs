@@ -1,0 +1,36 @@
+using Entitas;
+using System.Collections.Generic;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// Ends the tutorial-check phase by setting the phase finished when the tutorial checker flag
+    /// is removed.
+    /// </summary>
+    public sealed class TutorialCheckFinishPhaseLogicSystem : ReactiveSystem<MetaGameEntity>
+    {
+        readonly GameStateContext _gameStateContext;
+        public TutorialCheckFinishPhaseLogicSystem(Contexts contexts) : base(contexts.metaGame)
+        {
+            _gameStateContext = contexts.gameState;
+        }
+
+        protected override ICollector<MetaGameEntity> GetTrigger(IContext<MetaGameEntity> context)
+        {
+            return context.CreateCollector(MetaGameMatcher.TutorialChecker.Removed());
+        }
+
+        protected override bool Filter(MetaGameEntity entity)
+        {
+            return true;
+        }
+
+        protected override void Execute(List<MetaGameEntity> entities)
+        {
+            var entity = entities[0];
+            entity.isConsumed = true;
+            entity.isDestroyed = true;
+            _gameStateContext.currentPhase.entity.isFinished = true;
+        }
+    }
+}

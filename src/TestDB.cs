@@ -1,0 +1,18 @@
+using TelleFen;
+using UnityEngine;
+
+/// <summary>
+/// Loads the data manager when the scene starts.
+/// </summary>
+public class TestDB : MonoBehaviour
+{
+    public TextAsset json;
+    
+    
+        
+    // Start is called before the first frame update
+    void Start()
+    {
+        DataManager.instance.Init(true);
+    }
+}
