@@ -1,0 +1,444 @@
+// Engine stand-in (UnityEngine): PlayerPrefs, Resources, JsonUtility, Application, Debug, Input, device info,
+// the legacy WWW, Android bridge and the attributes the scripts carry.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+
+namespace UnityEngine
+{
+    /// <summary>Kept as JSON in one file, playerprefs.json, in $UNITY_PLAYERPREFS_DIR (default: unity-playerprefs under
+    /// the temp folder). Every write is saved at once.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, object> values;
+        static string loadedFrom;
+
+        static string FilePath
+        {
+            get
+            {
+                var dir = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS_DIR");
+                if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Path.GetTempPath(), "unity-playerprefs");
+                return Path.Combine(dir, "playerprefs.json");
+            }
+        }
+
+        static Dictionary<string, object> Values
+        {
+            get
+            {
+                var path = FilePath;
+                if (values == null || loadedFrom != path)
+                {
+                    loadedFrom = path;
+                    values = File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(path)) : new Dictionary<string, object>();
+                }
+                return values;
+            }
+        }
+
+        static void Set(string key, object value) { Values[key] = value; Save(); }
+        public static void Save()
+        {
+            var path = FilePath;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, JsonConvert.SerializeObject(Values, Formatting.Indented));
+        }
+        public static void SetInt(string key, int value) => Set(key, (long)value);
+        public static void SetFloat(string key, float value) => Set(key, (double)value);
+        public static void SetString(string key, string value) => Set(key, value);
+        public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is long l ? (int)l : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is double d ? (float)d : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static bool HasKey(string key) => Values.ContainsKey(key);
+        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset(string text) { data = System.Text.Encoding.UTF8.GetBytes(text ?? ""); }
+        internal TextAsset(byte[] bytes) { data = bytes; }
+        public string text => System.Text.Encoding.UTF8.GetString(data).TrimStart('\uFEFF');
+        public byte[] bytes => data;
+        public override string ToString() => text;
+    }
+
+    public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
+
+    /// <summary>Reads the folder "Resources" beside the running assembly (or $UNITY_RESOURCES_DIR): text files give
+    /// TextAssets, images give Sprites/Texture2Ds, JSON fills ScriptableObjects. Prefabs the project doesn't hold are
+    /// blank placeholders: a template GameObject carrying the component asked for. The host may Register its own.</summary>
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        static readonly string[] imageExt = { ".png", ".jpg", ".jpeg" };
+
+        public static string Root
+        {
+            get
+            {
+                var env = Environment.GetEnvironmentVariable("UNITY_RESOURCES_DIR");
+                return string.IsNullOrEmpty(env) ? Path.Combine(AppContext.BaseDirectory, "Resources") : env;
+            }
+        }
+
+        /// <summary>Host: the asset to give for path (e.g. a prefab built with NewPrefab).</summary>
+        public static void Register(string path, Object asset) => assets[path] = asset;
+
+        /// <summary>Host: a prefab (template) GameObject, outside any scene, with the given components.</summary>
+        public static GameObject NewPrefab(string name, params Type[] components)
+        {
+            var go = new GameObject(name, true);
+            foreach (var t in components) go.AddComponent(t);
+            return go;
+        }
+
+        internal static void Reset() => assets.Clear();
+
+        static string FindFile(string path, params string[] exts)
+        {
+            var full = Path.Combine(Root, path.Replace('/', Path.DirectorySeparatorChar));
+            var dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return null;
+            return Directory.GetFiles(dir, Path.GetFileName(full) + ".*")
+                .FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(full) && (exts.Length == 0 || exts.Contains(Path.GetExtension(f).ToLowerInvariant())));
+        }
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+
+        public static Object Load(string path, Type type)
+        {
+            if (assets.TryGetValue(path, out var a) && !a.destroyed)
+                return type.IsInstanceOfType(a) ? a : a is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
+            var file = FindFile(path);
+            Object made = null;
+            if (file != null && imageExt.Contains(Path.GetExtension(file).ToLowerInvariant()))
+            {
+                var tex = new Texture2D(1, 1) { name = Path.GetFileNameWithoutExtension(file) };
+                tex.LoadImage(File.ReadAllBytes(file));
+                made = type == typeof(Texture2D) || type == typeof(Texture) ? (Object)tex : Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+            }
+            else if (file != null && typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                var so = ScriptableObject.CreateInstance(type);
+                JsonUtility.FromJsonOverwrite(File.ReadAllText(file), so);
+                made = so;
+            }
+            else if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
+                made = new TextAsset(File.ReadAllBytes(file));
+            else if (type == typeof(TextAsset))
+                return null;
+            else made = Placeholder(type);
+            if (made == null) return null;
+            made.name = Path.GetFileName(path);
+            assets[path] = made;
+            return Load(path, type);
+        }
+
+        static Object Placeholder(Type type)
+        {
+            if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject("", true);
+            if (type.IsAbstract) return null;
+            if (typeof(Component).IsAssignableFrom(type)) return NewPrefab("", type);
+            if (typeof(ScriptableObject).IsAssignableFrom(type)) return ScriptableObject.CreateInstance(type);
+            if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+            if (type == typeof(Material)) return new Material((Shader)null);
+            if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1);
+            try { return (Object)Activator.CreateInstance(type, true); } catch (MissingMethodException) { return null; }
+        }
+
+        /// <summary>Every asset of type T directly in the folder path (image files for sprites and textures).</summary>
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var dir = Path.Combine(Root, path.Replace('/', Path.DirectorySeparatorChar));
+            if (!Directory.Exists(dir)) return new T[0];
+            return Directory.GetFiles(dir).Where(f => !f.EndsWith(".meta"))
+                .Select(f => Load(path.TrimEnd('/') + "/" + Path.GetFileNameWithoutExtension(f), typeof(T)) as T)
+                .Where(x => x != null).ToArray();
+        }
+
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var r = new ResourceRequest { asset = Load(path, type) };
+            r.Complete();
+            return r;
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
+        public static void UnloadAsset(Object asset) { }
+    }
+
+    /// <summary>Newtonsoft.Json with Unity's field rules: public fields and [SerializeField] private ones, never
+    /// properties, static, readonly or [NonSerialized] fields.</summary>
+    public static class JsonUtility
+    {
+        internal static bool IsSerialized(FieldInfo f) =>
+            !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType)
+            && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
+
+        class UnityFieldResolver : DefaultContractResolver
+        {
+            protected override List<MemberInfo> GetSerializableMembers(Type type)
+            {
+                var list = new List<MemberInfo>();
+                for (var t = type; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(ScriptableObject) && t != typeof(MonoBehaviour); t = t.BaseType)
+                    list.InsertRange(0, t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(IsSerialized));
+                return list;
+            }
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                var p = base.CreateProperty(member, memberSerialization);
+                p.Readable = p.Writable = true;
+                return p;
+            }
+        }
+
+        static readonly JsonSerializerSettings settings = new JsonSerializerSettings
+        {
+            ContractResolver = new UnityFieldResolver(),
+            ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+            ObjectCreationHandling = ObjectCreationHandling.Replace,
+        };
+
+        public static string ToJson(object obj) => ToJson(obj, false);
+        public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, settings);
+        public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
+        public static object FromJson(string json, Type type)
+        {
+            if (string.IsNullOrEmpty(json)) return null;
+            if (typeof(Object).IsAssignableFrom(type)) throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + type.Name + ".'");
+            return JsonConvert.DeserializeObject(json, type, settings);
+        }
+        public static void FromJsonOverwrite(string json, object objectToOverwrite)
+        {
+            if (!string.IsNullOrEmpty(json)) JsonConvert.PopulateObject(json, objectToOverwrite, settings);
+        }
+    }
+
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Portuguese = 28, Spanish = 34, Unknown = 42 }
+    public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Application
+    {
+        public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
+
+        /// <summary>Settable by the host; must parse as System.Version for the game.</summary>
+        public static string version { get; set; } = "1.0.0";
+        public static string identifier { get; set; } = "com.elmenex.bubblechef";
+        public static bool isEditor { get; set; }
+        public static bool isPlaying { get; set; } = true;
+        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
+        public static int targetFrameRate { get; set; } = -1;
+        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
+        /// <summary>$UNITY_PERSISTENT_DATA_PATH, default: unity-persistent under the temp folder.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                var env = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+                var p = string.IsNullOrEmpty(env) ? Path.Combine(Path.GetTempPath(), "unity-persistent") : env;
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+        public static readonly List<string> openedURLs = new List<string>();
+        public static bool quitRequested { get; private set; }
+        public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("[Application] OpenURL " + url); }
+        public static void Quit() => quitRequested = true;
+        /// <summary>No advertising id on this device: calls back at once with an error.</summary>
+        public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)
+        {
+            delegateMethod?.Invoke("", false, "Advertising identifier not available");
+            return false;
+        }
+    }
+
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier { get; set; } = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID") ?? "host-" + Environment.MachineName.ToLowerInvariant();
+        public static string deviceModel { get; set; } = "Host";
+        public static string operatingSystem => Environment.OSVersion.ToString();
+    }
+
+    public static class QualitySettings { public static int vSyncCount { get; set; } = 1; }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+
+    /// <summary>Writes to the console: "[Warning] ", "[Error] ", "[Exception] " before those kinds.</summary>
+    public static class Debug
+    {
+        public static bool isDebugBuild { get; set; } = true;
+        public static event Action<string, string, LogType> logMessageReceived;
+        static void Write(LogType type, object message)
+        {
+            string text = message?.ToString() ?? "Null";
+            string prefix = type == LogType.Log ? "" : $"[{type}] ";
+            Console.WriteLine(prefix + text);
+            logMessageReceived?.Invoke(text, "", type);
+        }
+        public static void Log(object message) => Write(LogType.Log, message);
+        public static void Log(object message, Object context) => Write(LogType.Log, message);
+        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
+        public static void LogWarning(object message) => Write(LogType.Warning, message);
+        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
+        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
+        public static void LogError(object message) => Write(LogType.Error, message);
+        public static void LogError(object message, Object context) => Write(LogType.Error, message);
+        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
+        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
+        public static void LogException(Exception exception, Object context) => Write(LogType.Exception, exception);
+    }
+
+    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position, deltaPosition;
+        public TouchPhase phase;
+        public int tapCount;
+    }
+
+    /// <summary>Fed by the host before each Engine.Step: SetMouse(position, pressed), AddTouch(...), PressKey(key).
+    /// Down/Up hold for the frame in which the state changed.</summary>
+    public static class Input
+    {
+        static readonly bool[] held = new bool[3], before = new bool[3];
+        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        static readonly List<Touch> touchList = new List<Touch>();
+        public static Vector3 mousePosition { get; set; }
+        public static bool multiTouchEnabled { get; set; } = true;
+
+        public static void SetMouse(Vector3 position, bool pressed, int button = 0) { mousePosition = position; held[button] = pressed; }
+        public static void AddTouch(Touch t) => touchList.Add(t);
+        public static void PressKey(KeyCode key) => keysDown.Add(key);
+
+        public static bool GetMouseButton(int button) => held[button];
+        public static bool GetMouseButtonDown(int button) => held[button] && !before[button];
+        public static bool GetMouseButtonUp(int button) => !held[button] && before[button];
+        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
+        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
+        public static int touchCount => touchList.Count;
+        public static Touch[] touches => touchList.ToArray();
+        public static Touch GetTouch(int index) => touchList[index];
+
+        internal static void EndFrame() { Array.Copy(held, before, 3); keysDown.Clear(); touchList.Clear(); }
+        internal static void Reset() { Array.Clear(held, 0, 3); EndFrame(); mousePosition = Vector3.zero; }
+    }
+
+    /// <summary>Offline: every request fails at once (isDone true, error set, no data).</summary>
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        public WWW(string url) { this.url = url; Debug.LogWarning("[WWW] offline: " + url); }
+        public string url { get; }
+        public bool isDone => true;
+        public string error => "Cannot resolve destination host";
+        public string text => "";
+        public byte[] bytes => new byte[0];
+        public float progress => 1f;
+        public Texture2D texture => new Texture2D(8, 8);
+        public override bool keepWaiting => false;
+        public void Dispose() { }
+    }
+
+    /// <summary>Android bridge: nothing runs; each call is recorded in calls as "Class.method".</summary>
+    public class AndroidJavaObject : IDisposable
+    {
+        public static readonly List<string> calls = new List<string>();
+        protected readonly string className;
+        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        public void Call(string methodName, params object[] args) => calls.Add(className + "." + methodName);
+        public T Call<T>(string methodName, params object[] args) { calls.Add(className + "." + methodName); return default; }
+        public void CallStatic(string methodName, params object[] args) => calls.Add(className + "." + methodName);
+        public T CallStatic<T>(string methodName, params object[] args) { calls.Add(className + "." + methodName); return default; }
+        public T GetStatic<T>(string fieldName) => default;
+        public void Dispose() { }
+    }
+    public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
+
+    public enum HideFlags { None = 0, HideInHierarchy = 1, DontSave = 52, HideAndDontSave = 61 }
+
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    public class PropertyAttribute : Attribute { }
+    public sealed class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
+    public sealed class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
+    public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+    public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
+    public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
+    public sealed class MultilineAttribute : PropertyAttribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0, m_Type1, m_Type2;
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
+    }
+    public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
+    public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+    public sealed class ExecuteInEditMode : Attribute { }
+    public sealed class DisallowMultipleComponent : Attribute { }
+    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+}
+
+namespace UnityEngine.Serialization
+{
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public sealed class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    /// <summary>Runtime listeners (AddListener) run on Invoke; they are not copied by Instantiate, as in Unity.</summary>
+    [Serializable]
+    public class UnityEvent
+    {
+        [NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
+        List<UnityAction> L => listeners ??= new List<UnityAction>();
+        public void AddListener(UnityAction call) => L.Add(call);
+        public void RemoveListener(UnityAction call) => L.Remove(call);
+        public void RemoveAllListeners() => L.Clear();
+        public void Invoke() { foreach (var l in L.ToArray()) l(); }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0>
+    {
+        [NonSerialized] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        List<UnityAction<T0>> L => listeners ??= new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) => L.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => L.Remove(call);
+        public void RemoveAllListeners() => L.Clear();
+        public void Invoke(T0 arg0) { foreach (var l in L.ToArray()) l(arg0); }
+    }
+}
+
+namespace UnityEngine.Assertions
+{
+    public static class Assert
+    {
+        public static void IsTrue(bool condition, string message = null) { if (!condition) Debug.LogError("Assertion failed. " + message); }
+    }
+}
+
+// Imported by src but unused: one placeholder type each so the namespaces resolve.
+namespace UnityEngine.Timeline { public class TimelineAsset : ScriptableObject { } }
+namespace UnityEngine.Experimental.PlayerLoop { public struct Initialization { } }

@@ -1,0 +1,63 @@
+// Engine stand-in (UnityEngine.Networking): offline -- every request fails at once, as with no network.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Networking
+{
+    public abstract class DownloadHandler : IDisposable
+    {
+        internal byte[] received = new byte[0];
+        public byte[] data => received;
+        public string text => System.Text.Encoding.UTF8.GetString(received);
+        public bool isDone { get; internal set; }
+        public void Dispose() { }
+    }
+    public sealed class DownloadHandlerBuffer : DownloadHandler { }
+
+    public abstract class UploadHandler : IDisposable
+    {
+        public byte[] data { get; protected set; }
+        public string contentType { get; set; }
+        public void Dispose() { }
+    }
+    public sealed class UploadHandlerRaw : UploadHandler { public UploadHandlerRaw(byte[] data) { this.data = data; } }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation { public UnityWebRequest webRequest { get; internal set; } }
+
+    public class UnityWebRequest : IDisposable
+    {
+        public const string kHttpVerbGET = "GET", kHttpVerbPOST = "POST";
+        readonly Dictionary<string, string> headers = new Dictionary<string, string>();
+        public string url { get; set; }
+        public string method { get; set; }
+        public UploadHandler uploadHandler { get; set; }
+        public DownloadHandler downloadHandler { get; set; }
+        public int timeout { get; set; }
+        public string error { get; private set; }
+        public bool isDone { get; private set; }
+        public bool isNetworkError => error != null;
+        public bool isHttpError => false;
+        public long responseCode { get; private set; }
+
+        public UnityWebRequest() : this(null, kHttpVerbGET) { }
+        public UnityWebRequest(string url) : this(url, kHttpVerbGET) { }
+        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
+        public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET) { downloadHandler = new DownloadHandlerBuffer() };
+
+        public void SetRequestHeader(string name, string value) => headers[name] = value;
+        public string GetRequestHeader(string name) => headers.TryGetValue(name, out var v) ? v : null;
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            Debug.LogWarning($"[UnityWebRequest] offline: {method} {url}");
+            error = "Cannot resolve destination host";
+            responseCode = 0;
+            isDone = true;
+            if (downloadHandler != null) downloadHandler.isDone = true;
+            var op = new UnityWebRequestAsyncOperation { webRequest = this };
+            op.Complete();
+            return op;
+        }
+        public void Dispose() { }
+    }
+}
