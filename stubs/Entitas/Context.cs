@@ -128,14 +128,14 @@ namespace Entitas {
             _reusableEntities.Push(entity);
         }
 
-        public void DestroyAllEntities() {
+        void destroyAllEntities() {
             foreach (var entity in GetEntities()) entity.Destroy();
             _entities.Clear();
             _entitiesCache = null;
         }
 
         public void Reset() {
-            DestroyAllEntities();
+            destroyAllEntities();
             _creationIndex = _startCreationIndex;
         }
 

@@ -73,7 +73,7 @@ namespace Entitas {
         IAERC _aerc;
         ContextInfo _contextInfo;
 
-        public void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] componentPools, ContextInfo contextInfo, IAERC aerc) {
+        internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] componentPools, ContextInfo contextInfo, IAERC aerc) {
             _components = new IComponent[totalComponents];
             _componentPools = componentPools;
             _contextInfo = contextInfo;
@@ -81,7 +81,7 @@ namespace Entitas {
             Reactivate(creationIndex);
         }
 
-        public void Reactivate(int creationIndex) {
+        internal void Reactivate(int creationIndex) {
             this.creationIndex = creationIndex;
             isEnabled = true;
         }
@@ -164,7 +164,7 @@ namespace Entitas {
         }
 
         /// Called by the context: disables the entity, removes its components and drops its change handlers.
-        public void InternalDestroy() {
+        internal void InternalDestroy() {
             isEnabled = false;
             RemoveAllComponents();
             OnComponentAdded = null;

@@ -10,7 +10,6 @@ namespace Entitas {
         event GroupChanged<T> OnEntityAdded;
         event GroupChanged<T> OnEntityRemoved;
         int count { get; }
-        IMatcher<T> matcher { get; }
         T[] GetEntities();
         List<T> GetEntities(List<T> buffer);
         T GetSingleEntity();

@@ -14,14 +14,21 @@ namespace Game.Tests
             var system = new PhaseFinishSystem(contexts);
             var phase = context.CreateEntity();
             phase.AddPhase("WinCheck", 0f, "Turn");
-            context.CreateEntity().AddPhaseFinish(phase);
+            var command = context.CreateEntity();
+            command.AddPhaseFinish(phase);
 
             system.Execute();
-            Assert.True(phase.isFinished && phase.isDestroyed);
+            Assert.True(phase.isFinished && phase.isDestroyed && command.isDestroyed);
 
             phase.isFinished = false;
             system.Execute();
             Assert.False(phase.isFinished);
+
+            // A replaced component counts as added again.
+            command.isDestroyed = false;
+            command.ReplacePhaseFinish(phase);
+            system.Execute();
+            Assert.True(phase.isFinished);
         }
 
         [Fact]
