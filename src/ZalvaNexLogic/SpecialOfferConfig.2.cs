@@ -13,6 +13,7 @@ namespace ZalvaNexLogic
 	{
 		public static string TableName = "specialOfferConfig";
 		public static string Fieldenable = "enable";
+		public static string Keydefault = "default";
 	}
 
 	public class specialOfferConfig : RowBase

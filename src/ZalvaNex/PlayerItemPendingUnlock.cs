@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameDBLibrary;
+using GameDBHelpers;
+
+namespace ZalvaNex
+{
+	public static class PlayerItemPendingUnlockSchema
+	{
+		public static string TableName = "PlayerItemPendingUnlock";
+		public static string FieldplayerId = "playerId";
+		public static string FielditemId = "itemId";
+		public static string FieldtierId = "tierId";
+		public static string FieldskinId = "skinId";
+		public static string FieldtimeToUnlock = "timeToUnlock";
+		public static string FieldtimeStamp = "timeStamp";
+	}
+
+	public class PlayerItemPendingUnlockTable : TableBase
+	{
+		public PlayerItemPendingUnlockTable(Func<string, RowBase> rowFactory) : base(PlayerItemPendingUnlockSchema.TableName, KeyType.Internal, null, rowFactory)
+		{
+			m_fields = new Dictionary<string, FieldBase>
+			{
+				{ PlayerItemPendingUnlockSchema.FieldplayerId, new FieldBase(PlayerItemPendingUnlockSchema.FieldplayerId, FieldType.Reference, false, "Player") },
+				{ PlayerItemPendingUnlockSchema.FielditemId, new FieldBase(PlayerItemPendingUnlockSchema.FielditemId, FieldType.Reference, false, "Item") },
+				{ PlayerItemPendingUnlockSchema.FieldtierId, new FieldBase(PlayerItemPendingUnlockSchema.FieldtierId, FieldType.Reference, false, "Tier") },
+				{ PlayerItemPendingUnlockSchema.FieldskinId, new FieldBase(PlayerItemPendingUnlockSchema.FieldskinId, FieldType.Reference, false, "ItemSkin") },
+				{ PlayerItemPendingUnlockSchema.FieldtimeToUnlock, new FieldBase(PlayerItemPendingUnlockSchema.FieldtimeToUnlock, FieldType.Int, false, null) },
+				{ PlayerItemPendingUnlockSchema.FieldtimeStamp, new FieldBase(PlayerItemPendingUnlockSchema.FieldtimeStamp, FieldType.String, false, null) },
+			};
+		}
+
+		public PlayerItemPendingUnlock GetByKey(string key)
+		{
+			return m_data[key] as PlayerItemPendingUnlock;
+		}
+
+		public bool TryGetByKey(string key, out PlayerItemPendingUnlock row)
+		{
+			row = null;
+			if (m_data.ContainsKey(key))
+			{
+				row = m_data[key] as PlayerItemPendingUnlock;
+				return row != null;
+			}
+			return false;
+		}
+
+		public Dictionary<string, PlayerItemPendingUnlock> GetRows()
+		{
+			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerItemPendingUnlock)entry.Value);
+		}
+	}
+
+	public class PlayerItemPendingUnlock : RowBase
+	{
+		private GameDB m_gameDB;
+
+		public PlayerItemPendingUnlock(string key, GameDB gameDB) : base(key)
+		{
+			m_gameDB = gameDB;
+		}
+
+		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldplayerId), typeof(string)); } }
+		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
+		public string itemIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FielditemId), typeof(string)); } }
+		public Item itemIdVal { get { return itemIdKeyVal != null ? m_gameDB.ItemTable.GetByKey(itemIdKeyVal) : null; } }
+		public string tierIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldtierId), typeof(string)); } }
+		public Tier tierIdVal { get { return tierIdKeyVal != null ? m_gameDB.TierTable.GetByKey(tierIdKeyVal) : null; } }
+		public string skinIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldskinId), typeof(string)); } }
+		public ItemSkin skinIdVal { get { return skinIdKeyVal != null ? m_gameDB.ItemSkinTable.GetByKey(skinIdKeyVal) : null; } }
+		public int timeToUnlockVal { get { return (int)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldtimeToUnlock), typeof(int)); } }
+		public string timeStampVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldtimeStamp), typeof(string)); } }
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameDBLibrary;
+using GameDBHelpers;
+
+namespace ZalvaNex
+{
+	public static class StageObstacleSchema
+	{
+		public static string TableName = "StageObstacle";
+		public static string FieldresourcePath = "resourcePath";
+		public static string Fieldhealth = "health";
+		public static string FieldsoundConfig = "soundConfig";
+	}
+
+	public class StageObstacleTable : TableBase
+	{
+		public StageObstacleTable(Func<string, RowBase> rowFactory) : base(StageObstacleSchema.TableName, KeyType.None, null, rowFactory)
+		{
+			m_fields = new Dictionary<string, FieldBase>
+			{
+				{ StageObstacleSchema.FieldresourcePath, new FieldBase(StageObstacleSchema.FieldresourcePath, FieldType.String, false, null) },
+				{ StageObstacleSchema.Fieldhealth, new FieldBase(StageObstacleSchema.Fieldhealth, FieldType.Int, false, null) },
+				{ StageObstacleSchema.FieldsoundConfig, new FieldBase(StageObstacleSchema.FieldsoundConfig, FieldType.Reference, false, "StageObstacleSoundConfig") },
+			};
+		}
+
+		public StageObstacle GetByKey(string key)
+		{
+			return m_data[key] as StageObstacle;
+		}
+
+		public bool TryGetByKey(string key, out StageObstacle row)
+		{
+			row = null;
+			if (m_data.ContainsKey(key))
+			{
+				row = m_data[key] as StageObstacle;
+				return row != null;
+			}
+			return false;
+		}
+
+		public Dictionary<string, StageObstacle> GetRows()
+		{
+			return m_data.ToDictionary(entry => entry.Key, entry => (StageObstacle)entry.Value);
+		}
+	}
+
+	public class StageObstacle : RowBase
+	{
+		private GameDB m_gameDB;
+
+		public StageObstacle(string key, GameDB gameDB) : base(key)
+		{
+			m_gameDB = gameDB;
+		}
+
+		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(StageObstacleSchema.FieldresourcePath), typeof(string)); } }
+		public int healthVal { get { return (int)Convert.ChangeType(GetValue(StageObstacleSchema.Fieldhealth), typeof(int)); } }
+		public string soundConfigKeyVal { get { return (string)Convert.ChangeType(GetValue(StageObstacleSchema.FieldsoundConfig), typeof(string)); } }
+		public StageObstacleSoundConfig soundConfigVal { get { return soundConfigKeyVal != null ? m_gameDB.StageObstacleSoundConfigTable.GetByKey(soundConfigKeyVal) : null; } }
+	}
+}

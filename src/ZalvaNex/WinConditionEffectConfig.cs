@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameDBLibrary;
+using GameDBHelpers;
+
+namespace ZalvaNex
+{
+	public static class WinConditionEffectConfigSchema
+	{
+		public static string TableName = "WinConditionEffectConfig";
+		public static string FieldstepEffectIds = "stepEffectIds";
+		public static string FieldcompletedEffectId = "completedEffectId";
+	}
+
+	public class WinConditionEffectConfigTable : TableBase
+	{
+		public WinConditionEffectConfigTable(Func<string, RowBase> rowFactory) : base(WinConditionEffectConfigSchema.TableName, KeyType.None, null, rowFactory)
+		{
+			m_fields = new Dictionary<string, FieldBase>
+			{
+				{ WinConditionEffectConfigSchema.FieldstepEffectIds, new FieldBase(WinConditionEffectConfigSchema.FieldstepEffectIds, FieldType.Reference, true, "Effect") },
+				{ WinConditionEffectConfigSchema.FieldcompletedEffectId, new FieldBase(WinConditionEffectConfigSchema.FieldcompletedEffectId, FieldType.Reference, false, "Effect") },
+			};
+		}
+
+		public WinConditionEffectConfig GetByKey(string key)
+		{
+			return m_data[key] as WinConditionEffectConfig;
+		}
+
+		public bool TryGetByKey(string key, out WinConditionEffectConfig row)
+		{
+			row = null;
+			if (m_data.ContainsKey(key))
+			{
+				row = m_data[key] as WinConditionEffectConfig;
+				return row != null;
+			}
+			return false;
+		}
+
+		public Dictionary<string, WinConditionEffectConfig> GetRows()
+		{
+			return m_data.ToDictionary(entry => entry.Key, entry => (WinConditionEffectConfig)entry.Value);
+		}
+	}
+
+	public class WinConditionEffectConfig : RowBase
+	{
+		private GameDB m_gameDB;
+
+		public WinConditionEffectConfig(string key, GameDB gameDB) : base(key)
+		{
+			m_gameDB = gameDB;
+		}
+
+		public List<string> stepEffectIdsKeyVal { get { return (GetValue(WinConditionEffectConfigSchema.FieldstepEffectIds) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
+		public List<Effect> stepEffectIdsVal { get { return stepEffectIdsKeyVal.Select(key => key == null ? null : m_gameDB.EffectTable.GetByKey(key)).ToList(); } }
+		public string completedEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(WinConditionEffectConfigSchema.FieldcompletedEffectId), typeof(string)); } }
+		public Effect completedEffectIdVal { get { return completedEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(completedEffectIdKeyVal) : null; } }
+	}
+}
