@@ -1,0 +1,4 @@
+namespace TelleFen
+{
+    public enum AimType { Default }
+}
