@@ -10,27 +10,26 @@ namespace GameDBLibrary
 {
     public class FieldBase
     {
-        public string Name { get; }
-        public FieldType Type { get; }
-        public bool IsList { get; }
+        readonly FieldType type;
+        readonly bool isList;
         // A table name for references, an enum type for enum fields, or null.
-        public object RefTable { get; }
+        readonly object refTable;
 
         public FieldBase(string name, FieldType type, bool isList = false, object refTableName = null)
         {
-            Name = name; Type = type; IsList = isList; RefTable = refTableName;
+            this.type = type; this.isList = isList; refTable = refTableName;
         }
 
         public FieldBase(string name, FieldType type, bool isArray, string refTable) : this(name, type, isArray, (object)refTable) { }
 
-        Type EnumType => RefTable is Type t && t.IsEnum ? t : null;
+        Type EnumType => refTable is Type t && t.IsEnum ? t : null;
 
         // What a row that leaves the field out reads: what the getters can cast or convert without failing.
-        public object Default()
+        internal object Default()
         {
-            if (IsList) return new List<object>();
+            if (isList) return new List<object>();
             if (EnumType != null) return Enum.ToObject(EnumType, 0);
-            switch (Type)
+            switch (type)
             {
                 case FieldType.Bool: case FieldType.BOOL: case FieldType.Boolean: case FieldType.BOOLEAN: case FieldType._Bool:
                     return false;
@@ -44,7 +43,7 @@ namespace GameDBLibrary
             }
         }
 
-        public object Read(JToken token)
+        internal object Read(JToken token)
         {
             switch (token.Type)
             {
@@ -62,8 +61,8 @@ namespace GameDBLibrary
         {
             float F(string k) => o.Value<float?>(k) ?? 0f;
             if (o.ContainsKey("r")) return new Color(o.Value<byte>("r"), o.Value<byte>("g"), o.Value<byte>("b"), o.Value<byte?>("a") ?? 255);
-            if (Type == FieldType.Vector2) return new Vector2(F("x"), F("y"));
-            if (Type == FieldType.Vector3) return new Vector3(F("x"), F("y"), F("z"));
+            if (type == FieldType.Vector2) return new Vector2(F("x"), F("y"));
+            if (type == FieldType.Vector3) return new Vector3(F("x"), F("y"), F("z"));
             if (o.ContainsKey("w")) return new Vector4(F("x"), F("y"), F("z"), F("w"));
             return o.ContainsKey("z") ? new Vector3(F("x"), F("y"), F("z")) : (object)new Vector2(F("x"), F("y"));
         }
@@ -90,15 +89,12 @@ namespace GameDBLibrary
         protected Dictionary<string, FieldBase> m_fields = new Dictionary<string, FieldBase>();
         protected Dictionary<string, RowBase> m_data = new Dictionary<string, RowBase>();
         readonly Func<string, RowBase> rowFactory;
-
-        public string Name { get; }
-        public KeyType KeyType { get; }
-        public object Parent { get; }
         internal Dictionary<string, FieldBase> Fields => m_fields;
 
+        // The key type and parent table only describe the DB's layout; rows are keyed by their JSON key.
         public TableBase(string name, KeyType keyType, object parent, Func<string, RowBase> rowFactory)
         {
-            Name = name; KeyType = keyType; Parent = parent; this.rowFactory = rowFactory;
+            this.rowFactory = rowFactory;
         }
 
         // Replaces every row with the rows of { "<rowKey>": { "<field>": value } }.
@@ -124,11 +120,10 @@ namespace GameDBLibrary
     {
         public Dictionary<string, TableBase> Tables { get; } = new Dictionary<string, TableBase>();
         public string Name { get; }
-        public string DBName { get; }
         public Logger Logger { get; set; }
         public event Action OnDBLoaded;
 
-        public GameDBBase(string name, string dbName) { Name = name; DBName = dbName; }
+        public GameDBBase(string name, string dbName) { Name = name; }
 
         // Fills every registered table from { "<TableName>": { "<rowKey>": { "<field>": value } } }; returns the error, if any.
         public Exception Import(string json, bool notify = true)
