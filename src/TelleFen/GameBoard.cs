@@ -30,7 +30,7 @@ namespace TelleFen
         public VerticalAlignment verticalAnchorPivot;
 
         [Tooltip ("The dimensions for the grid to use.")]
-        protected static InspectableGridPoint2 gridDimensions;
+        protected static InspectableGridPoint2 gridDimensions = new InspectableGridPoint2();
         /// <summary>
         /// Number of rows that come from level data. CreateCells treats rows above this as extra
         /// rows when extra rows are shown.
