@@ -68,26 +68,6 @@ public sealed partial class GameEntity : Entitas.Entity, IActivatedEntity, ICons
     /// </summary>
     static readonly TelleFen.ConsumedComponent consumedComponent = new TelleFen.ConsumedComponent();
     static readonly TelleFen.ContinueLoseComponent continueLoseComponent = new TelleFen.ContinueLoseComponent();
-    static readonly TelleFen.DamagedByIsolatedMatchComponent damagedByIsolatedMatchComponent = new TelleFen.DamagedByIsolatedMatchComponent();
-    static readonly TelleFen.DamagedByMatchComponent damagedByMatchComponent = new TelleFen.DamagedByMatchComponent();
-    static readonly TelleFen.DamagedByPowerUpComponent damagedByPowerUpComponent = new TelleFen.DamagedByPowerUpComponent();
-    static readonly TelleFen.DamagedBySpecialsComponent damagedBySpecialsComponent = new TelleFen.DamagedBySpecialsComponent();
-    static readonly TelleFen.DamagedComponent damagedComponent = new TelleFen.DamagedComponent();
-    static readonly TelleFen.DelayedAddMovesComponent delayedAddMovesComponent = new TelleFen.DelayedAddMovesComponent();
-    static readonly TelleFen.DestroyableBlockerTileComponent destroyableBlockerTileComponent = new TelleFen.DestroyableBlockerTileComponent();
-    static readonly TelleFen.DestroyDirectionalLineTileComponent destroyDirectionalLineTileComponent = new TelleFen.DestroyDirectionalLineTileComponent();
-    static readonly TelleFen.DestroyedComponent destroyedComponent = new TelleFen.DestroyedComponent();
-    static readonly TelleFen.DestroyLineTileComponent destroyLineTileComponent = new TelleFen.DestroyLineTileComponent();
-    static readonly TelleFen.DestroySameColorTileComponent destroySameColorTileComponent = new TelleFen.DestroySameColorTileComponent();
-    static readonly TelleFen.DestroyVerticalLineTileComponent destroyVerticalLineTileComponent = new TelleFen.DestroyVerticalLineTileComponent();
-    static readonly TelleFen.DetachableByIslandComponent detachableByIslandComponent = new TelleFen.DetachableByIslandComponent();
-    static readonly TelleFen.DetachableComponent detachableComponent = new TelleFen.DetachableComponent();
-    static readonly TelleFen.EmptyComponent emptyComponent = new TelleFen.EmptyComponent();
-    static readonly TelleFen.EnemyLoseComponent enemyLoseComponent = new TelleFen.EnemyLoseComponent();
-    static readonly TelleFen.EnemyWinComponent enemyWinComponent = new TelleFen.EnemyWinComponent();
-    static readonly TelleFen.ExplosiveTileComponent explosiveTileComponent = new TelleFen.ExplosiveTileComponent();
-    static readonly TelleFen.FallingComponent fallingComponent = new TelleFen.FallingComponent();
-    static readonly TelleFen.FinishedComponent finishedComponent = new TelleFen.FinishedComponent();
     static readonly TelleFen.GolemLayerComponent golemLayerComponent = new TelleFen.GolemLayerComponent();
     static readonly TelleFen.GolemLayerOpenComponent golemLayerOpenComponent = new TelleFen.GolemLayerOpenComponent();
     static readonly TelleFen.HiddenComponent hiddenComponent = new TelleFen.HiddenComponent();

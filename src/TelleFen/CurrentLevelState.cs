@@ -77,12 +77,12 @@ namespace TelleFen {
          LevelJson levelJson = Singleton<LevelManagerImpl>.instance.GetLevelJson(Singleton<LevelManagerImpl>.instance.GetCurrentLevelId());
          if (levelJson != null) {
             // A maxMoves component on the game state overrides the level's configured total moves.
-            currentLevelMoves = (TelleFen.Contexts.sharedInstance.gameState.hasMaxMoves ? TelleFen.Contexts.sharedInstance.gameState.maxMoves.count : levelJson.levelConfig.totalMoves);
+            currentLevelMoves = (Contexts.sharedInstance.gameState.hasMaxMoves ? Contexts.sharedInstance.gameState.maxMoves.count : levelJson.levelConfig.totalMoves);
 
             // The board tile count is captured only once, at the first update, so it stays the
             // starting ball count that the CleanBoard percentage below needs.
             if (this.currentLevelBalls == 0) {
-               this.currentLevelBalls = TelleFen.Contexts.sharedInstance.game.boardService.instance.GetBoardTilesAmount();
+               this.currentLevelBalls = Contexts.sharedInstance.game.boardService.instance.GetBoardTilesAmount();
             }
 
             this.tutorialLevel = !(Singleton<LevelTutorialManagerImpl>.instance.GetLevelTutorial(Singleton<LevelManagerImpl>.instance.GetCurrentLevelId()) == null);
@@ -106,7 +106,7 @@ namespace TelleFen {
             }
 
             currentBoard = 1;
-            currentMoves = TelleFen.Contexts.sharedInstance.gameState.stats.usedMoves;
+            currentMoves = Contexts.sharedInstance.gameState.stats.usedMoves;
 
             // Only the first win condition's progress is reported. With no conditions, or none
             // with a remaining value, completePercentage keeps its last value.
@@ -119,12 +119,12 @@ namespace TelleFen {
          score = Singleton<ScoreManagerImpl>.instance.CurrentScore;
          starsEarned = Singleton<ScoreManagerImpl>.instance.CurrentStars;
 
-         totalBubblesCauldron = TelleFen.Contexts.sharedInstance.gameState.stats.totalBubblesCauldron;
-         totalBubblesFallen = TelleFen.Contexts.sharedInstance.gameState.stats.totalBubblesFallen;
+         totalBubblesCauldron = Contexts.sharedInstance.gameState.stats.totalBubblesCauldron;
+         totalBubblesFallen = Contexts.sharedInstance.gameState.stats.totalBubblesFallen;
          // The simple bubble stat is reported one lower, and floored at 0. For example, a stat of
          // 5 reports 4, and a stat of 1 reports 0.
-         totalBubblesSimple = (TelleFen.Contexts.sharedInstance.gameState.stats.totalBubblesSimple > 1 ? TelleFen.Contexts.sharedInstance.gameState.stats.totalBubblesSimple - 1 : 0);
-         totalBubblesExploded = TelleFen.Contexts.sharedInstance.gameState.stats.totalBubblesExploded;
+         totalBubblesSimple = (Contexts.sharedInstance.gameState.stats.totalBubblesSimple > 1 ? Contexts.sharedInstance.gameState.stats.totalBubblesSimple - 1 : 0);
+         totalBubblesExploded = Contexts.sharedInstance.gameState.stats.totalBubblesExploded;
 
          // A duration of 0 means the level has not started. The first call records startTime and
          // sets the duration to 1 as a started marker. Later calls report the seconds elapsed
@@ -137,8 +137,8 @@ namespace TelleFen {
          }
 
          this.aimingMiliseconds = GetAimingMiliseconds();
-         this.shootType = TelleFen.Contexts.sharedInstance.gameState.stats.shootType;
-         this.ballsChanged = TelleFen.Contexts.sharedInstance.gameState.stats.ballsChanged;
+         this.shootType = Contexts.sharedInstance.gameState.stats.shootType;
+         this.ballsChanged = Contexts.sharedInstance.gameState.stats.ballsChanged;
       }
 
       /// <summary>
@@ -147,9 +147,9 @@ namespace TelleFen {
       /// </summary>
       protected int GetAimingMiliseconds() {
          int milliseconds = 0;
-         if (!string.IsNullOrEmpty(TelleFen.Contexts.sharedInstance.gameState.stats.startAimingTime) && !string.IsNullOrEmpty(TelleFen.Contexts.sharedInstance.gameState.stats.endAimigTime)) {
-            DateTime startTime = DateTime.Parse(TelleFen.Contexts.sharedInstance.gameState.stats.startAimingTime);
-            DateTime endTime = DateTime.Parse(TelleFen.Contexts.sharedInstance.gameState.stats.endAimigTime);
+         if (!string.IsNullOrEmpty(Contexts.sharedInstance.gameState.stats.startAimingTime) && !string.IsNullOrEmpty(Contexts.sharedInstance.gameState.stats.endAimigTime)) {
+            DateTime startTime = DateTime.Parse(Contexts.sharedInstance.gameState.stats.startAimingTime);
+            DateTime endTime = DateTime.Parse(Contexts.sharedInstance.gameState.stats.endAimigTime);
 
             TimeSpan timeSpan = endTime - startTime;
             milliseconds = (int)timeSpan.TotalMilliseconds;

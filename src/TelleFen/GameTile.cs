@@ -1,3 +1,4 @@
+using Entitas;
 using System;
 using Priravex.BSM;
 using UnityEngine;

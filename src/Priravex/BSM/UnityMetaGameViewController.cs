@@ -1,3 +1,4 @@
+using Entitas;
 using Entitas.Unity;
 using TelleFen;
 using Priravex.BSM;
