@@ -57,5 +57,12 @@ namespace TelleFen
             entity.AddGameModeChangeTurn(turnId);
             return entity;
         }
+
+        public static GameStateEntity CreateMetaGameModeStartCommand(this GameStateContext context, string gameModeId)
+        {
+            GameStateEntity entity = context.CreateEntity();
+            entity.AddMetaGameModeStart(gameModeId);
+            return entity;
+        }
     }
 }
