@@ -453,7 +453,7 @@ namespace UnityEngine
         static readonly Assembly engine = typeof(Object).Assembly;
         static readonly HashSet<Type> baseTypes = new HashSet<Type> { typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(Transform), typeof(ScriptableObject) };
 
-        /// <summary>Stand-in (stubs) types copy all their state; the game's scripts copy Unity-serialized fields only
+        /// <summary>Stand-in (stubs) types copy all their non-readonly state; the game's scripts copy Unity-serialized fields only
         /// (public or [SerializeField], not static/readonly/[NonSerialized]), so private state keeps its initial value.</summary>
         static void CopyFields(Component src, Object dst, Dictionary<Object, Object> map)
         {
@@ -461,7 +461,7 @@ namespace UnityEngine
             {
                 bool all = t.Assembly == engine;
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (all || JsonUtility.IsSerialized(f)) f.SetValue(dst, all ? Remap(f.GetValue(src), map) : Copy(f.GetValue(src), map));
+                    if (all ? !f.IsInitOnly : JsonUtility.IsSerialized(f)) f.SetValue(dst, Copy(f.GetValue(src), map));
             }
         }
 
@@ -471,8 +471,6 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     f.SetValue(dst, f.GetValue(src));
         }
-
-        static object Remap(object v, Dictionary<Object, Object> map) => v is Object o && map.TryGetValue(o, out var n) ? n : v;
 
         static object Copy(object v, Dictionary<Object, Object> map)
         {

@@ -178,11 +178,12 @@ namespace UnityEngine
     }
 
     /// <summary>Newtonsoft.Json with Unity's field rules: public fields and [SerializeField] private ones, never
-    /// properties, static, readonly or [NonSerialized] fields.</summary>
+    /// properties, static, readonly or [NonSerialized] fields, nor dictionaries, interfaces or delegates.</summary>
     public static class JsonUtility
     {
         internal static bool IsSerialized(FieldInfo f) =>
-            !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType)
+            !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.FieldType.IsInterface
+            && (!f.FieldType.IsGenericType || f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
             && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
 
         class UnityFieldResolver : DefaultContractResolver
