@@ -39,11 +39,11 @@ namespace UnityEngine
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + 1e-6f)
             {
                 Time.fixedTime += Time.fixedDeltaTime;
-                foreach (var b in Live()) Call(b, "FixedUpdate");
+                foreach (var b in Live()) if (b.isOn) Call(b, "FixedUpdate");
                 Physics.Simulate(Time.fixedDeltaTime);
             }
             Time.inFixedTimeStep = false;
-            foreach (var b in Live()) Call(b, "Update");
+            foreach (var b in Live()) if (b.isOn) Call(b, "Update");
             foreach (var i in invokes.Where(i => i.at <= Time.time && i.frame < Time.frameCount).ToList())
             {
                 invokes.Remove(i);
@@ -51,7 +51,7 @@ namespace UnityEngine
             }
             RunCoroutines(Phase.Update);
             RunStarts();
-            foreach (var b in Live()) Call(b, "LateUpdate");
+            foreach (var b in Live()) if (b.isOn) Call(b, "LateUpdate");
             RunCoroutines(Phase.EndOfFrame);
             foreach (var d in pendingDestroy.Where(d => d.at <= Time.time).ToList()) { pendingDestroy.Remove(d); DestroyNow(d.obj); }
             SceneManager.RunPendingLoad();
