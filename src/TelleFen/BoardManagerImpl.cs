@@ -9,6 +9,7 @@ using TelleFen.Editor;
 
 namespace TelleFen {
     public class BoardManagerImpl : Manager {
+        public static BoardManagerImpl instance { get { return Singleton<BoardManagerImpl>.instance; } }
         public BoardFactory boardFactory;
         public CellFactory cellFactory;
         public TileFactory tileFactory;

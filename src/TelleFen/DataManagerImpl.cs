@@ -9,6 +9,7 @@ namespace TelleFen
 {
     public class DataManagerImpl : Manager
     {
+        public static DataManagerImpl instance { get { return Singleton<DataManagerImpl>.instance; } }
         #region Events
         /// <summary>
         /// Static, so every listener shares one event across all instances. Subscribers are not

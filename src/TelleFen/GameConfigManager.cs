@@ -16,6 +16,7 @@ namespace TelleFen
 
     public class GameConfigManagerImpl : Priravex.Common.Manager
     {
+        public static GameConfigManagerImpl instance { get { return Singleton<GameConfigManagerImpl>.instance; } }
 
         public GameConfigManagerImpl()
         {

@@ -9,6 +9,8 @@ namespace TelleFen
 	/// </summary>
 	public class GameManagerImpl : Manager
 	{
+		public static GameManagerImpl instance { get { return Singleton<GameManagerImpl>.instance; } }
+		public static GameManagerImpl Instance { get { return instance; } }
 		private GameMode _gameMode;
 
 		public GameManagerImpl()

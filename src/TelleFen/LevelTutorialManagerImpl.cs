@@ -8,6 +8,7 @@ namespace TelleFen
     /// </summary>
     public class LevelTutorialManagerImpl : Manager
     {
+        public static LevelTutorialManagerImpl instance { get { return Singleton<LevelTutorialManagerImpl>.instance; } }
         public LevelTutorialData GetLevelTutorial(string id)
         {
             return DataManager.instance.GetLevelTutorialData(id);

@@ -11,6 +11,7 @@ namespace TelleFen
     /// </summary>
     public class ScoreManagerImpl : Manager
     {
+        public static ScoreManagerImpl instance { get { return Singleton<ScoreManagerImpl>.instance; } }
         public static event Action<float> OnScoreUpdated;
 
         public float CurrentScore { get { return currentScore; } }

@@ -9,6 +9,7 @@ namespace TelleFen
 	/// </summary>
 	public class ShooterManagerImpl : Common.Manager
 	{
+        public static ShooterManagerImpl instance { get { return Singleton<ShooterManagerImpl>.instance; } }
         #region public fields
 
         public ShooterFactory shooterFactory;

@@ -10,6 +10,7 @@ namespace TelleFen
     /// </summary>
     public class SpriteProviderImpl : MonoBehaviour
     {
+        public static SpriteProviderImpl instance { get { return Singleton<SpriteProviderImpl>.instance; } }
         protected Dictionary<string, Dictionary<string, Sprite>> preloadedAtlas;
 
         public bool IsInitialized { get; protected set; }

@@ -18,6 +18,8 @@ namespace Priravex.BSM
     /// </summary>
     public class AnalyticsManagerImpl : Common.Manager
     {
+        public static AnalyticsManagerImpl instance { get { return Singleton<AnalyticsManagerImpl>.instance; } }
+        public static AnalyticsManagerImpl Instance { get { return instance; } }
         protected List<IAnalyticsController> controllers;
 
         protected List<IAnalyticsInstallsController> installControllers;

@@ -4,6 +4,6 @@ namespace Priravex.BSM {
    /// <summary>
    /// Singleton access point for BlackboardImpl.
    /// </summary>
-   public class Blackboard : Priravex.Singleton<BlackboardImpl> {
+   public class Blackboard : Singleton<BlackboardImpl> {
    }
 }

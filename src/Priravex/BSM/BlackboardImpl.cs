@@ -9,6 +9,8 @@ namespace Priravex.BSM {
    /// Holds the shared transient data. Each Reset method replaces one section with fresh defaults.
    /// </summary>
    public class BlackboardImpl : MonoBehaviour { 
+      public static BlackboardImpl instance { get { return Singleton<BlackboardImpl>.instance; } }
+      public static BlackboardImpl Instance { get { return instance; } }
 
       public BlackboardTransientData transientData = new BlackboardTransientData();
 

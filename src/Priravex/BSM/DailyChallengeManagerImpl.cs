@@ -25,6 +25,7 @@ namespace Priravex.BSM
 
 	public class DailyChallengeManagerImpl : Priravex.Common.Manager
 	{
+	    public static DailyChallengeManagerImpl instance { get { return Singleton<DailyChallengeManagerImpl>.instance; } }
 	    protected DailyChallengeGameConfigData defaultConfig;
 	    protected System.Collections.Generic.List<DailyChallengeConfigData> dailyChallengeConfigs;
 	    protected List<string> playerLevels;

@@ -12,6 +12,7 @@ namespace Priravex.BSM
 	/// </summary>
 	public class DataManagerImpl : BSF.DataManagerImpl
 	{
+		public static new DataManagerImpl instance { get { return Singleton<DataManagerImpl>.instance; } }
 		// Events
 		public static Action<GameDB> OngameDBLoaded;
 

@@ -12,6 +12,7 @@ namespace Priravex.BSM
     /// </summary>
     public class MetaGameManagerImpl : Manager
     {
+        public static MetaGameManagerImpl instance { get { return Singleton<MetaGameManagerImpl>.instance; } }
         #region Properties
         private GameMode _gameMode;
 

@@ -29,6 +29,7 @@ namespace Priravex.BSM
     /// </summary>
     public class MetaMissionManagerImpl : Manager
     {
+        public static MetaMissionManagerImpl instance { get { return Singleton<MetaMissionManagerImpl>.instance; } }
         public const string DEFAULT_MISSION_ID = "Collect_Red_500";
         protected BSF.MissionConfigData missionConfig;
 

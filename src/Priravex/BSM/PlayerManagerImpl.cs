@@ -12,6 +12,8 @@ namespace Priravex.BSM
 	/// </summary>
 	public class PlayerManagerImpl : Manager 
 	{
+		public static PlayerManagerImpl instance { get { return Singleton<PlayerManagerImpl>.instance; } }
+		public static PlayerManagerImpl Instance { get { return instance; } }
 		public const string LOCAL_PLAYER_ID = "PlayerLocal";
 		public const string REMOTE_PLAYER_ID = "PlayerRemote";
 

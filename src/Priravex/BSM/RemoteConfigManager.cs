@@ -10,7 +10,7 @@ using UnityEngine.iOS;
 #endif
 namespace Priravex.BSM
 {
-    public class RemoteConfigManager : Priravex.Common.Singleton<RemoteConfigManagerImpl> {
+    public class RemoteConfigManager : Singleton<RemoteConfigManagerImpl> {
     }
 
     // Types

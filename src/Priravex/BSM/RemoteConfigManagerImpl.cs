@@ -15,6 +15,7 @@ namespace Priravex.BSM
 {
     public class RemoteConfigManagerImpl : Manager
     {
+		public static RemoteConfigManagerImpl instance { get { return Singleton<RemoteConfigManagerImpl>.instance; } }
 		// Protected Constants
 		protected const string REMOTE_CONFIG_URL 			= "https://config.example/gameConfig.json";
 		protected const string REMOTE_CONFIG_IOS_URL 		= "https://config.example/gameConfig.json";

@@ -15,6 +15,7 @@ namespace Priravex.BSM
     /// </summary>
     public class RemoteEventManagerImpl : Manager
     {
+        public static RemoteEventManagerImpl instance { get { return Singleton<RemoteEventManagerImpl>.instance; } }
         public static event System.Action OnEventsDataLoaded;
         private RemoteEventsConfigData _remoteEvents;
         private List<GameEventData> _activeGameEvents;

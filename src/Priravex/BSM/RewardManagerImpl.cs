@@ -8,6 +8,7 @@ using TelleFen;
 
 namespace Priravex.BSM {
   public class RewardManagerImpl : Manager {
+    public static RewardManagerImpl instance { get { return Singleton<RewardManagerImpl>.instance; } }
     protected List<ProductRewardData> allRewards;
 
     protected List<ProductRewardData> missionRewards;

@@ -7,6 +7,8 @@ using Priravex.Common.UI;
 
 namespace Priravex.BSM {
   public class StoreManagerImpl : Manager {
+    public static StoreManagerImpl instance { get { return Singleton<StoreManagerImpl>.instance; } }
+    public static StoreManagerImpl Instance { get { return instance; } }
     // DELEGATES
     public static Action<string> OnPurchaseCompleted;
 

@@ -22,6 +22,7 @@ namespace Priravex.BSM
     /// </summary>
     public class ThreeStarsEventManagerImpl : Manager
     {
+        public static ThreeStarsEventManagerImpl instance { get { return Singleton<ThreeStarsEventManagerImpl>.instance; } }
 
         public class RemoteLevelSelectedData
         {

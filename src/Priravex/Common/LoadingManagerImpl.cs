@@ -12,6 +12,7 @@ namespace Priravex.Common
 	/// </summary>
 	public class LoadingManagerImpl : MonoBehaviour
 	{
+		public static LoadingManagerImpl instance { get { return Singleton<LoadingManagerImpl>.instance; } }
 		#region Constants
 
 		public const string PREF_INTRO_ALREADY_SHOWED = "pref_introAlreadyShowed";

@@ -3,7 +3,7 @@ namespace TelleFen.Editor
 	/// <summary>
 	/// Singleton access point for the editor tile config implementation.
 	/// </summary>
-	public class EditorTileConfigManager :  Priravex.Tools.Singleton<EditorTileConfigManagerImpl>
+	public class EditorTileConfigManager : Singleton<EditorTileConfigManagerImpl>
 	{
 	}
 }
