@@ -3,6 +3,7 @@ using ZalvaNex;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using BSF = TelleFen;
 
 namespace Priravex.BSM
 {

@@ -4,7 +4,7 @@ using Entitas;
 using UnityEngine.SceneManagement;
 using Priravex.Common;
 using Priravex.Common.UI;
-using Debug = Priravex.Common.Debug;
+using Debug = Priravex.Debug;
 using TelleFen;
 using Priravex.Utils;
 

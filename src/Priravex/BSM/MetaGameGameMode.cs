@@ -5,7 +5,7 @@ using Priravex.BSM.UI;
 using Priravex.Common;
 using UnityEngine;
 using Priravex.Common.UI;
-using Debug = Priravex.Common.Debug;
+using Debug = Priravex.Debug;
 using TelleFen;
 
 namespace Priravex.BSM

@@ -4,7 +4,7 @@ using Priravex.Common;
 using UnityEngine;
 using GameDBLibrary;
 using MetaMissions = GameDBLibrary.MetaMissions;
-using BSF;
+using TelleFen;
 using UI;
 using ZalvaNexLogic;
 using ZalvaNex;

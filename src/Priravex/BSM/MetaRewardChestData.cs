@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using BSF = TelleFen;
 
 namespace Priravex.BSM {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Priravex.BSM
 {
-    using BSF;
+    using TelleFen;
     using Editor;
 
     /// <summary>

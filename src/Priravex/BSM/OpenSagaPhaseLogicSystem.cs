@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using BSF = TelleFen;
 
 namespace Priravex.BSM
 {

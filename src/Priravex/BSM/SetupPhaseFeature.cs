@@ -1,5 +1,6 @@
 using Entitas;
 using ZalvaNexLogic;
+using BSF = TelleFen;
 
 namespace Priravex.BSM
 {

@@ -5,6 +5,7 @@ using UnityEngine;
 using Priravex;
 using Priravex.Common;
 using Priravex.Common.UI;
+using BSF = TelleFen;
 
 namespace Priravex.BSM
 {

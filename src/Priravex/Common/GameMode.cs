@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Priravex.Common.UI;
 using TelleFen;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common
 {

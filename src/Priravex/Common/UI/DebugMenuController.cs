@@ -3,6 +3,7 @@ using TelleFen;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI
 {

@@ -9,6 +9,7 @@ using TelleFen;
 using ZalvaNexLogic;
 using Entitas;
 using System.Linq;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 namespace Priravex.Common.UI
 {
 	/// <summary>

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using Stores.Editor;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI
 {

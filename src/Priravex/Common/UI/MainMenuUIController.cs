@@ -3,6 +3,7 @@ namespace Priravex.Common.UI
 
     using TelleFen;
     using Priravex.BSM;
+    using DataManagerImpl = Priravex.BSM.DataManagerImpl;
     using Priravex.BSM.UI;
     using System;
     using System.Collections;

@@ -10,6 +10,7 @@ using Priravex.Modules.CountryFlow.UI;
 using Priravex.Modules.CountryFlow;
 using Priravex.Modules.AnimationModule.Screens;
 using Priravex.Modules.AnimationModule;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI
 {

@@ -10,6 +10,7 @@ using TMPro;
 using Priravex;
 using Priravex.BSM;
 using TelleFen;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI
 {

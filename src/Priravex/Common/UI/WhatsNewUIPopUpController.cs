@@ -2,6 +2,7 @@ using UnityEngine;
 using Priravex.BSM;
 using TelleFen;
 using TMPro;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI
 {
