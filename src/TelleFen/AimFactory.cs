@@ -8,7 +8,7 @@ namespace TelleFen
 	/// Builds aim game objects from aim data looked up by id; a missing prefab yields null rather
 	/// than an exception.
 	/// </summary>
-	public class AimFactory : Common.Factory<GameAim, AimData>
+	public class AimFactory : Priravex.Common.Factory<GameAim, AimData>
 	{
 		protected override AimData GetGameObjectData(string objectDataId)
 		{

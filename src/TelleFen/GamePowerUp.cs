@@ -1,6 +1,5 @@
 using UnityEngine;
 using Gamelogic.Grids2;
-using Priravex.Utils;
 
 namespace TelleFen
 {

@@ -1,5 +1,4 @@
 using ZalvaNex;
-using Stores;
 using UnityEngine;
 
 namespace TelleFen

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ZalvaNex;
-using Stores;
 using UnityEngine;
 
 namespace TelleFen

@@ -68,7 +68,7 @@ namespace TelleFen
                         // false.
                         int totalTilesInLevel = _gameStateContext.winConditionAmountEntity != null ? _gameStateContext.winConditionAmount.count : 0;
                         int amount = 0;
-                        if (winConditionEntity.winCondition.type == WinCondition.ALL)
+                        if (winConditionEntity.winCondition.type == WinConditionType.CleanBoard)
                         {
                             amount = _context.boardService.instance.GetBoardTilesAmount();
                             int rows = _context.level.activeBoardEntity.currentVisibleRow.value;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Priravex.Common.Data;
-using Priravex.Tools;
 
 namespace TelleFen
 {

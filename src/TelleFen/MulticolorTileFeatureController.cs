@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Priravex.Common.Data;
-using Priravex.Tools;
 
 namespace TelleFen
 {

@@ -2,7 +2,6 @@ using Entitas;
 using Priravex.BSM;
 using UnityEngine;
 using System.Collections.Generic;
-using Priravex.BSM.Templates;
 
 namespace TelleFen
 {

@@ -1,5 +1,4 @@
 using Entitas;
-using Priravex.Stores;
 using UnityEngine;
 
 namespace TelleFen

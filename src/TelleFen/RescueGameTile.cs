@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using TelleFen;
 using Priravex.BSM;
 using Priravex.Common.Data;
-using Priravex.Scripts;
-using Priravex.Tools;
 
 namespace TelleFen
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using PriravexUtils3;
 using Priravex.Common;
 
 namespace TelleFen

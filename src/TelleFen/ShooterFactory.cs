@@ -7,7 +7,7 @@ namespace TelleFen
 	/// <summary>
 	/// Builds shooter game objects and shooter entities from shooter data and level configuration.
 	/// </summary>
-	public class ShooterFactory : Common.Factory<GameShooter, ShooterData>
+	public class ShooterFactory : Priravex.Common.Factory<GameShooter, ShooterData>
 	{
 		protected override ShooterData GetGameObjectData(string objectDataId)
 		{

@@ -7,7 +7,7 @@ namespace TelleFen
 	/// Owns the shooter and aim factories and exposes creation helpers; each helper returns null
 	/// when its factory is missing.
 	/// </summary>
-	public class ShooterManagerImpl : Common.Manager
+	public class ShooterManagerImpl : Priravex.Common.Manager
 	{
         public static ShooterManagerImpl instance { get { return Singleton<ShooterManagerImpl>.instance; } }
         #region public fields

@@ -1,4 +1,3 @@
-using Priravex.Utils;
 using System.Collections.Generic;
 using UnityEngine;
 

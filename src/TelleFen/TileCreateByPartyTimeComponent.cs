@@ -1,7 +1,6 @@
 using UnityEngine;
 using Entitas;
 using Priravex.Common.Data;
-using Priravex.Utils;
 
 namespace TelleFen {
     /// <summary>

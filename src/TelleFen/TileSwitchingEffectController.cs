@@ -1,5 +1,4 @@
 using UnityEngine;
-using Priravex.Tools;
 
 namespace TelleFen
 {

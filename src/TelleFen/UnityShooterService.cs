@@ -12,7 +12,7 @@ namespace TelleFen
         protected Contexts _contexts;
         protected GameContext _context;
 
-        protected Common.UI.HUDUIController _hud;
+        protected Priravex.Common.UI.HUDUIController _hud;
 
         public UnityShooterService(Contexts contexts)
         {

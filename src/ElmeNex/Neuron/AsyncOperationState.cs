@@ -8,6 +8,7 @@ namespace ElmeNex.Neuron
         NONE,
         IN_PROGRESS,
         ERROR,
-        SUCCESS
+        SUCCESS,
+        INIT
     }
 }

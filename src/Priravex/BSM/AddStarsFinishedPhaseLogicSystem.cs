@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ZalvaNexLogic;
 using Priravex.Common;
 using Priravex.Common.UI;
-using Priravex.Common.IAP;
-using Priravex.BSM.Facebook;
 using UnityEngine;
 using TelleFen;
 

@@ -1,4 +1,3 @@
-using Priravex.Common.Settings;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using VersionUpdaterData;
+using static VersionUpdaterData;
 
 namespace Priravex.BSM
 {

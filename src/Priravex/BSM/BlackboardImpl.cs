@@ -2,7 +2,6 @@ using UnityEngine;
 
 using GameDBLibrary;
 using TelleFen;
-using Priravex.DB;
 
 namespace Priravex.BSM {
    /// <summary>

@@ -2,7 +2,6 @@ using Entitas;
 
 namespace Priravex.BSM
 {
-    using DBUtils;
     using TelleFen;
     using UnityEngine;
 

@@ -3,11 +3,8 @@ using System;
 using System.Collections.Generic;
 using Priravex.Common;
 using GameDBLibrary;
-using PriravexUtils;
-using PriravexUtils.Encrypt;
 using Priravex.Common.UI;
 using TelleFen;
-using Priravex.BSM.Pets;
 
 namespace Priravex.BSM
 {
@@ -16,8 +13,6 @@ namespace Priravex.BSM
 	using System.Collections.Generic;
 	using Priravex.Common;
 	using GameDBLibrary;
-	using PriravexUtils;
-	using PriravexUtils.Encrypt;
 	using Priravex.Common.UI;
 	using TelleFen;
 	using UnityEngine.EventSystems;

@@ -6,7 +6,6 @@ using Priravex.Common;
 using Priravex.Common.UI;
 using Debug = Priravex.Debug;
 using TelleFen;
-using Priravex.Utils;
 
 namespace Priravex.BSM
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using Priravex.Common;
 using UnityEngine;
 using GameDBLibrary;
-using MetaMissions = GameDBLibrary.MetaMissions;
 using TelleFen;
-using UI;
 using ZalvaNexLogic;
 using ZalvaNex;
 
@@ -13,7 +11,6 @@ namespace Priravex.BSM
 {
     using ZalvaNexLogic = ZalvaNexLogic;
     using BSF = TelleFen;
-    using PriravexUtils = PriravexUtils;
     using Priravex.Common.UI;
 
     /// <summary>

@@ -9,6 +9,10 @@ namespace Priravex.BSM
         Tutorial = 1,
         Bronze = 2,
         Silver = 3,
-        Gold = 4
+        Gold = 4,
+        BigChestTier01 = 5,
+        BigChestTier02 = 6,
+        BigChestTier03 = 7,
+        None = -1
     }
 }

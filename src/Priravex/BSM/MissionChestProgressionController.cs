@@ -1,16 +1,12 @@
 using BSF = TelleFen;
 using Priravex.Common;
-using UI;
 using GameDBLibrary;
-using UtilsBSF;
-using MetaMissions = GameDBLibrary.MetaMissions;
 using UnityEngine;
 using ZalvaNexLogic;
 using ZalvaNex;
 
 namespace Priravex.BSM
 {
-    using PriravexUtils = PriravexUtils;
     using Priravex.Common.UI;
 
     /// <summary>

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using BSF = TelleFen;
 using Priravex.Common;
-using UI;
 using GameDBLibrary;
-using UtilsBSF;
-using MetaMissions = GameDBLibrary.MetaMissions;
 using UnityEngine;
 using ZalvaNexLogic;
 using ZalvaNex;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using BSF = TelleFen;
 using Priravex.Common;
 using GameDBLibrary;
-using UtilsBSF;
-using MetaMissions = GameDBLibrary.MetaMissions;
 using UnityEngine;
 using ZalvaNexLogic;
 using ZalvaNex;

@@ -3,12 +3,10 @@ using Entitas.CodeGeneration.Attributes;
 
 namespace Priravex.BSM
 {
-    using DBUtils;
     using Gamelogic.Grids2;
     using UnityEngine;
     using Priravex.Common.Data;
     using TelleFen;
-    using GameDB = GameDB.GameDB;
 
     /// <summary>
     /// Unique, so the meta-game context holds at most one place at a time.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using GameDB;
 using ZalvaNex;
 using GameDBLibrary;
 using TelleFen;

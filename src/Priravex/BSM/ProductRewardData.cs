@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Priravex;
 using TelleFen;
-using Priravex.BSM.Anchor.Choice;
-using Priravex.BSM.Anchor.Unlock;
 using Priravex.Common.Data;
 using Newtonsoft.Json;
 

@@ -1,6 +1,4 @@
 using Priravex;
-using Priravex.BSM.Anchor.Choice;
-using Priravex.BSM.Anchor.Unlock;
 
 namespace Priravex.BSM
 {

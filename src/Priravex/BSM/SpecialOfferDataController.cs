@@ -1,8 +1,6 @@
-using Priravex.Activities;
 using TelleFen;
 using TelleFen.Editor;
 using Priravex.Common.Data;
-using Priravex.Utils;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

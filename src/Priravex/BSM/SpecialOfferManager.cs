@@ -1,5 +1,4 @@
 using TelleFen;
-using Priravex.Activities;
 
 namespace Priravex.BSM
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using VersionUpdaterData;
+using static VersionUpdaterData;
 
 namespace Priravex.BSM
 {

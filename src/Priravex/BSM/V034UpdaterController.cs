@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using VersionUpdaterData;
+using static VersionUpdaterData;
 
 namespace Priravex.BSM
 {

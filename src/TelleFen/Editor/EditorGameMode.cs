@@ -1,9 +1,8 @@
 namespace TelleFen.Editor
 {
     using UnityEngine;
-    using Common;
-    using Common.Data;
-    using Priravex.Common.Settings;
+    using Priravex.Common;
+    using Priravex.Common.Data;
 
     /// <summary>
     /// Game mode for editor use; it adds nothing to GameMode.

@@ -2,7 +2,6 @@ using UnityEngine;
 using Priravex.BSM;
 using TelleFen;
 using Priravex.Common.UI;
-using Priravex.Animation.Tweening;
 
 namespace Priravex.BSM.UI
 {

@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 using Priravex.BSM;
 using Priravex.Common.UI;
 using TelleFen;
-using TelleFen.UI;
 using TMPro;
 using Entitas;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TelleFen;
-using Priravex.BSM.ScriptableObjects;
 using Priravex.Common.UI;
 using UnityEngine;
 

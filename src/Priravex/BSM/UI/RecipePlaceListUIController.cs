@@ -1,6 +1,5 @@
 using UnityEngine;
 using TelleFen;
-using Priravex.BSM.ScriptableObjects;
 using Priravex.Common;
 using Priravex.Common.UI;
 using Newtonsoft.Json;

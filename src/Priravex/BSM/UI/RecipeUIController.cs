@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TMPro;
-using Priravex.UI;
 using System.Collections;
 using Priravex.Common.UI;
 using TelleFen;

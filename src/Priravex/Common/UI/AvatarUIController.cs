@@ -5,7 +5,6 @@ using TMPro;
 using TelleFen;
 using Priravex.BSM;
 using UnityEngine;
-using Priravex.Utils;
 using Random = UnityEngine.Random;
 
 namespace Priravex.Common.UI 

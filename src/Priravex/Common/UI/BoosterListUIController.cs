@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Priravex.BSM;
-using Priravex.Utils;
 using TelleFen;
 
 namespace Priravex.Common.UI 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using Priravex.BSM;
-using Priravex.Utils;
 using TelleFen;
 
 

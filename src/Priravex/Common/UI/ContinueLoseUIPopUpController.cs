@@ -1,7 +1,6 @@
 using UnityEngine;
 using TelleFen;
 using Priravex.BSM;
-using Priravex.Animation.Tweening;
 
 namespace Priravex.Common.UI
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Priravex.BSM;
 using TelleFen;
-using Priravex.Animation.Tweening;
 
 namespace Priravex.Common.UI
 {

@@ -8,7 +8,6 @@ using Priravex.BSM.UI;
 using Priravex.Common.UI;
 using Entitas;
 using TelleFen;
-using TelleFen.UI;
 
 namespace Priravex.Common.UI
 {

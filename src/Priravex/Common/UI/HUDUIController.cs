@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Priravex.BSM;
 using Priravex.BSM.UI;
-using TelleFen.UI.Action;
 using TelleFen;
 using ZalvaNexLogic;
 using Entitas;

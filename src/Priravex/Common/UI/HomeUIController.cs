@@ -6,7 +6,7 @@ using Priravex.BSM;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Stores.Editor;
+using Priravex.BSM.UI;
 using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI

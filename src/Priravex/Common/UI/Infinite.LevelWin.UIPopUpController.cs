@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Priravex.BSM.UI;
-using Priravex.BSM.UI.Action;
 using Priravex.BSM;
-using TelleFen.UI.Action;
 using TelleFen;
 
 namespace Priravex.Common.UI

@@ -7,7 +7,6 @@ namespace Priravex.Common.UI
     using TMPro;
     using UnityEngine;
     using UnityEngine.UI;
-    using Priravex.BSL;
 
     /// <summary>
     /// Tab bar for the main menu: each Open* method hides every panel, shows one, and raises

@@ -5,11 +5,6 @@ using UnityEngine.UI;
 using Priravex.BSM;
 using Priravex.BSM.UI;
 using TelleFen;
-using TelleFen.UI;
-using Priravex.Modules.CountryFlow.UI;
-using Priravex.Modules.CountryFlow;
-using Priravex.Modules.AnimationModule.Screens;
-using Priravex.Modules.AnimationModule;
 using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 
 namespace Priravex.Common.UI

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using TMPro;
-using Priravex.UI;
 using TelleFen;
 using UnityEngine.UI;
-using Priravex.DB.Json;
 using Priravex.BSM;
 
 namespace Priravex.Common.UI

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Priravex.UI;
 using TMPro;
 using UnityEngine;
 using Priravex.BSM;

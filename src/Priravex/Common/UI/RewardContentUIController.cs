@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Priravex.BSM;
-using Priravex.UI;
 using UnityEngine;
 
 namespace Priravex.Common.UI

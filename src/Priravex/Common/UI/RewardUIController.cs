@@ -1,5 +1,4 @@
 using TelleFen;
-using Priravex.UI;
 using UnityEngine;
 
 namespace Priravex.Common.UI

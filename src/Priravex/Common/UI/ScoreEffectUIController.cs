@@ -1,4 +1,3 @@
-using Priravex.UI;
 using TMPro;
 using UnityEngine;
 

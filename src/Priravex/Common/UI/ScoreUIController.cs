@@ -1,5 +1,4 @@
 using TelleFen;
-using Priravex.UI;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;

@@ -12,5 +12,8 @@ namespace Priravex.Common.UI
         Text,
         Time,
         Stars,
+        Gems = HardCoin,
+        Coins = SoftCoin,
+        Unlock = Progression,
     }
 }

@@ -1,0 +1,20 @@
+using System;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// Marks a string field that holds an id of the given data type (an inspector drop-down of its
+    /// ids, with an empty entry when includeEmpty).
+    /// </summary>
+    public class EnumTypeAttribute : Attribute
+    {
+        public Type type;
+        public bool includeEmpty;
+
+        public EnumTypeAttribute(Type type, bool includeEmpty = true)
+        {
+            this.type = type;
+            this.includeEmpty = includeEmpty;
+        }
+    }
+}
