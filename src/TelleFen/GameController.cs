@@ -217,7 +217,7 @@ namespace TelleFen
 
         protected virtual Feature getSetupPhasesFeature(Contexts contexts)
         {
-            return new SetupPhaseFeature(contexts, "SetupPhaseSystems");
+            return new Priravex.BSM.SetupPhaseFeature(contexts, "SetupPhaseSystems");
         }
 
         protected virtual Feature getCorePhasesFeature(Contexts contexts)

@@ -1,6 +1,7 @@
 using Entitas;
 using System.Collections.Generic;
 using UnityEngine;
+using Priravex.BSM;
 
 namespace TelleFen
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Priravex.Common;
+using Priravex.BSM;
 
 namespace TelleFen
 {

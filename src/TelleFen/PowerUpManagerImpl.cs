@@ -1,6 +1,7 @@
 using UnityEngine;
 using Priravex.Common;
 using System.Collections.Generic;
+using Priravex.BSM;
 
 namespace TelleFen {
 

@@ -1,3 +1,5 @@
+using Priravex.BSM;
+
 namespace TelleFen
 {
     /// <summary>

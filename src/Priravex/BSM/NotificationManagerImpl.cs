@@ -447,7 +447,7 @@ namespace Priravex.BSM
                     }
                     else
                     {
-                        ZalvaNex.RecipeData recipe = Singleton<DataManagerImpl>.instance.GetRecipeData(missionLevelData.unlockedRecipeId);
+                        RecipeData recipe = Singleton<DataManagerImpl>.instance.GetRecipeData(missionLevelData.unlockedRecipeId);
                         string name = Singleton<LocalizationManagerImpl>.instance.GetTextValueByKey(recipe.name);
 
                         result = Singleton<LocalizationManagerImpl>.instance.GetFormatedTextKey(message, new string[] { Convert.ToString(finalLevelsCount), name });

@@ -2,6 +2,7 @@ namespace Priravex.BSM.UI
 {
     using TelleFen;
     using Priravex.BSM;
+    using DataManagerImpl = Priravex.BSM.DataManagerImpl;
     using Priravex.Common.UI;
     using System;
     using System.Collections.Generic;

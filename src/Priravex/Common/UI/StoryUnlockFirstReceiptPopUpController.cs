@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.EventSystems;
+using Priravex.BSM;
 
 namespace Priravex.Common.UI
 {
