@@ -4,6 +4,7 @@ using System.Collections;
 using TelleFen;
 using Priravex.Common;
 using GameDBLibrary;
+using Vector2 = UnityEngine.Vector2;
 using System.Collections.Generic;
 
 namespace Priravex.BSM
