@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Priravex.Common;
+using Priravex.BSM;
 
 namespace TelleFen
 {
@@ -8,6 +9,7 @@ namespace TelleFen
     /// </summary>
     public class LevelTutorialManagerImpl : Manager
     {
+        public static LevelTutorialManagerImpl instance { get { return Singleton<LevelTutorialManagerImpl>.instance; } }
         public LevelTutorialData GetLevelTutorial(string id)
         {
             return DataManager.instance.GetLevelTutorialData(id);

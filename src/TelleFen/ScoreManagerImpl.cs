@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using PriravexUtils3;
 using Priravex.Common;
 
 namespace TelleFen
@@ -11,6 +10,7 @@ namespace TelleFen
     /// </summary>
     public class ScoreManagerImpl : Manager
     {
+        public static ScoreManagerImpl instance { get { return Singleton<ScoreManagerImpl>.instance; } }
         public static event Action<float> OnScoreUpdated;
 
         public float CurrentScore { get { return currentScore; } }

@@ -2,13 +2,14 @@ using UnityEngine;
 
 using GameDBLibrary;
 using TelleFen;
-using Priravex.DB;
 
 namespace Priravex.BSM {
    /// <summary>
    /// Holds the shared transient data. Each Reset method replaces one section with fresh defaults.
    /// </summary>
    public class BlackboardImpl : MonoBehaviour { 
+      public static BlackboardImpl instance { get { return Singleton<BlackboardImpl>.instance; } }
+      public static BlackboardImpl Instance { get { return instance; } }
 
       public BlackboardTransientData transientData = new BlackboardTransientData();
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using Priravex.Common;
 using UnityEngine;
 using GameDBLibrary;
-using MetaMissions = GameDBLibrary.MetaMissions;
-using BSF;
-using UI;
+using TelleFen;
 using ZalvaNexLogic;
 using ZalvaNex;
 
@@ -13,7 +11,6 @@ namespace Priravex.BSM
 {
     using ZalvaNexLogic = ZalvaNexLogic;
     using BSF = TelleFen;
-    using PriravexUtils = PriravexUtils;
     using Priravex.Common.UI;
 
     /// <summary>
@@ -29,6 +26,7 @@ namespace Priravex.BSM
     /// </summary>
     public class MetaMissionManagerImpl : Manager
     {
+        public static MetaMissionManagerImpl instance { get { return Singleton<MetaMissionManagerImpl>.instance; } }
         public const string DEFAULT_MISSION_ID = "Collect_Red_500";
         protected BSF.MissionConfigData missionConfig;
 

@@ -4,6 +4,7 @@ using System.Collections;
 using TelleFen;
 using Priravex.Common;
 using GameDBLibrary;
+using Vector2 = UnityEngine.Vector2;
 using System.Collections.Generic;
 
 namespace Priravex.BSM
@@ -15,6 +16,7 @@ namespace Priravex.BSM
     /// </summary>
     public class RemoteEventManagerImpl : Manager
     {
+        public static RemoteEventManagerImpl instance { get { return Singleton<RemoteEventManagerImpl>.instance; } }
         public static event System.Action OnEventsDataLoaded;
         private RemoteEventsConfigData _remoteEvents;
         private List<GameEventData> _activeGameEvents;
