@@ -16,5 +16,7 @@ public enum ContentState
 	/// progress.
 	/// </summary>
 	Unavailable = 8,
-	CompletedSpecial = 9
+	CompletedSpecial = 9,
+	Changed = 10,
+	CompleteAnimation = 11
 }

@@ -5,5 +5,6 @@ public enum IdfaManagerState{
 	NONE,
 	IDFA_OK,
 	IDFA_FAKE,
-	RETRIEVING_IDFA
+	RETRIEVING_IDFA,
+	INITIALIZING_IDFA
 }

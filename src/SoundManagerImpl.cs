@@ -2,9 +2,11 @@ using System;
 using UnityEngine;
 using Priravex;
 using Priravex.Common;
+using Debug = UnityEngine.Debug;
 
 public class SoundManagerImpl : Manager
 {
+    public static SoundManagerImpl instance { get { return Singleton<SoundManagerImpl>.instance; } }
     /// <summary>
     /// These events are static, so they are shared by every instance. Subscribers must remove their
     /// handlers themselves.

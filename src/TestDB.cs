@@ -1,5 +1,6 @@
 using TelleFen;
 using UnityEngine;
+using Priravex.BSM;
 
 /// <summary>
 /// Loads the data manager when the scene starts.

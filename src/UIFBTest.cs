@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Priravex;
 using Priravex.BSM;
+using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Test component that logs in through Facebook, syncs the player save with the remote user
