@@ -1,14 +1,124 @@
-// The start: does Unity's part for the game (see README).
+// The start: does Unity's part for the game (see README): loads scene 0, runs frames, feeds input, shows the screen.
 using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 namespace Host
 {
     public static class Program
     {
+        const float Frame = 1f / 60f;
+        static readonly CultureInfo inv = CultureInfo.InvariantCulture;
+
         public static int Main(string[] args)
         {
-            Console.WriteLine("host: the game's scenes are not in the build yet");
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS_DIR")))
+                Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.GetFullPath(".playerprefs"));
+            Application.version = "2.0.1";
+            Debug.isDebugBuild = true;
+            Scenes.Register();
+            SceneManager.LoadScene(0);
+
+            using var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+            string line;
+            while ((line = input.ReadLine()) != null && !Application.quitRequested)
+            {
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                Console.WriteLine("> " + line);
+                var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                try { if (!Run(w)) break; }
+                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + Usage); }
+            }
             return 0;
+        }
+
+        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller.Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
+
+        static bool Run(string[] w)
+        {
+            switch (w[0])
+            {
+                case "frames": Engine.RunFrames(int.Parse(w[1], inv), Frame); break;
+                case "seconds": Engine.RunFrames((int)Math.Round(float.Parse(w[1], inv) / Frame), Frame); break;
+                case "down": case "move": case "up":
+                    Input.SetMouse(new Vector3(float.Parse(w[1], inv), float.Parse(w[2], inv), 0), w[0] != "up");
+                    Engine.Step(Frame);
+                    break;
+                case "click": Click(w[1], w.Skip(2).ToArray()); Engine.Step(Frame); break;
+                case "until":
+                    bool scene = w[1] == "scene";
+                    int at = scene ? 3 : 2;
+                    float s = w.Length > at ? float.Parse(w[at], inv) : 60f;
+                    Func<bool> done = scene ? () => SceneManager.GetActiveScene().buildIndex == int.Parse(w[2], inv) : () => w[1].Split('|').Any(n => Live(n).Any());
+                    if (!Engine.RunUntil(done, (int)(s / Frame), Frame)) Console.WriteLine($"(not reached after {s} s)");
+                    break;
+                case "show": Show(); break;
+                case "clearprefs": PlayerPrefs.DeleteAll(); break;
+                case "quit": return false;
+                default: Console.WriteLine("? " + Usage); break;
+            }
+            return true;
+        }
+
+        /// <summary>Live, active scripts whose class (or a base class) has this name.</summary>
+        static MonoBehaviour[] Live(string name) => Object.FindObjectsOfType<MonoBehaviour>()
+            .Where(b => b.isActiveAndEnabled && Bases(b.GetType()).Any(t => t.Name == name || t.FullName == name)).ToArray();
+
+        static System.Collections.Generic.IEnumerable<Type> Bases(Type t) { for (; t != null; t = t.BaseType) yield return t; }
+
+        /// <summary>A button press: the named public handler of the named controller, as the prefab's button calls it.</summary>
+        static void Click(string target, string[] args)
+        {
+            int dot = target.LastIndexOf('.');
+            string name = target.Substring(0, dot), method = target.Substring(dot + 1);
+            var c = Live(name).FirstOrDefault();
+            var m = c?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            if (m == null) { Console.WriteLine(c == null ? $"(no {name} on screen)" : $"({name} has no public {method} with {args.Length} arguments)"); return; }
+            var values = m.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType, inv)).ToArray();
+            try { m.Invoke(c, values); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+        }
+
+        /// <summary>What the screen would show: the scene, the shown screens and pop-ups with their texts, the player.</summary>
+        static void Show()
+        {
+            var sceneNow = SceneManager.GetActiveScene();
+            Console.WriteLine($"== scene {sceneNow.buildIndex} {sceneNow.name}, t={Time.time.ToString("0.00", inv)}s");
+            var screen = Scenes.FindType("Priravex.Common.UI.UIScreenController");
+            var popUp = Scenes.FindType("Priravex.Common.UI.UIPopUpController");
+            if (screen != null)
+                foreach (var c in Object.FindObjectsOfType(screen).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
+                {
+                    var texts = c.GetComponentsInChildren<Text>().Select(t => t.text)
+                        .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
+                    Console.WriteLine($"{(popUp != null && popUp.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
+                }
+            var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
+            var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
+            if (player != null)
+                Console.WriteLine($"player: lives {Get(player, "GetCurrentPlayerState", "lives")}, coins {Get(player, "GetCurrentPlayerEconomy", "softCoins")}"
+                    + $" (hard {Get(player, "GetCurrentPlayerEconomy", "hardCoins")}), stars {Get(player, "GetCurrentPlayerStarsCount")},"
+                    + $" level {Get(player, "GetCurrentPlayerCurrentLevelId")}, last completed {Get(player, "GetLastCurrentPlayerLevelCompletedId")}");
+        }
+
+        /// <summary>The value of a getter of the player manager, then of a member of what it returns.</summary>
+        static object Get(object o, string getter, string member = null)
+        {
+            try
+            {
+                var v = o.GetType().GetMethod(getter, Type.EmptyTypes)?.Invoke(o, null);
+                if (member != null && v != null)
+                    v = (object)v.GetType().GetField(member)?.GetValue(v) ?? v.GetType().GetProperty(member)?.GetValue(v);
+                return v ?? "-";
+            }
+            catch (TargetInvocationException) { return "?"; }
         }
     }
 }
