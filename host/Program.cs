@@ -79,9 +79,11 @@ namespace Host
             int dot = target.LastIndexOf('.');
             string name = target.Substring(0, dot), method = target.Substring(dot + 1);
             var c = Live(name).FirstOrDefault();
-            var m = c?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            var m = c?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && args.Length <= x.GetParameters().Length);
             if (m == null) { Console.WriteLine(c == null ? $"(no {name} on screen)" : $"({name} has no public {method} with {args.Length} arguments)"); return; }
-            var values = m.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType, inv)).ToArray();
+            var values = m.GetParameters().Select((p, i) => i >= args.Length ? p.DefaultValue
+                : p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType, inv)).ToArray();
             try { m.Invoke(c, values); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
