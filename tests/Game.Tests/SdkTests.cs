@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+using Priravex.BSM;
+using TelleFen;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SdkTests
+    {
+        [Fact]
+        public void FacebookLoginEndsNotLoggedIn()
+        {
+            var facebook = new GameObject("Facebook").AddComponent<FacebookManager>();
+            bool succeeded = false, failed = false;
+            facebook.Login(() => succeeded = true, () => failed = true);
+
+            Assert.True(failed);
+            Assert.False(succeeded);
+            Assert.False(facebook.IsLoggedIn);
+            Assert.Null(facebook.LocalUser);
+        }
+
+        [Fact]
+        public void AnalyticsManagerRecordsLevelStartThroughDeltaDNA()
+        {
+            // The stats a level start creates (LevelInitializeSystem.createStats).
+            global::Contexts.sharedInstance.gameState.ReplaceStats(0f, 0, 0, 0, 0, string.Empty, string.Empty, string.Empty, 0,
+                new List<TileDestroyedData>(), new List<LayerDestroyedData>(), false, 0);
+            var analytics = Singleton<AnalyticsManagerImpl>.instance;
+            analytics.Init(true);
+            var recorded = DeltaDNA.DDNA.Instance.RecordedEvents;
+            int before = recorded.Count;
+
+            analytics.TrackLevelStart();
+
+            var started = recorded.Skip(before).Single(e => e.Name == "missionStarted");
+            Assert.Equal("NONE", started.Parameters["boosterUsed"]);
+            Assert.Equal(0, started.Parameters["boosterAmount"]);
+            Assert.Equal("2.0.1", started.Parameters["clientVersion"]);
+        }
+    }
+}
