@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using UnityEngine;
+using Priravex.BSM;
 
 namespace TelleFen
 {
@@ -16,6 +17,7 @@ namespace TelleFen
 
     public class GameConfigManagerImpl : Priravex.Common.Manager
     {
+        public static GameConfigManagerImpl instance { get { return Singleton<GameConfigManagerImpl>.instance; } }
 
         public GameConfigManagerImpl()
         {

@@ -3,6 +3,7 @@ using ZalvaNex;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using BSF = TelleFen;
 
 namespace Priravex.BSM
 {
@@ -12,6 +13,7 @@ namespace Priravex.BSM
 	/// </summary>
 	public class DataManagerImpl : BSF.DataManagerImpl
 	{
+		public static new DataManagerImpl instance { get { return Singleton<DataManagerImpl>.instance; } }
 		// Events
 		public static Action<GameDB> OngameDBLoaded;
 

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Priravex.BSM;
 using Priravex.BSM.UI;
-using TelleFen.UI.Action;
 using TelleFen;
 using ZalvaNexLogic;
 using Entitas;
 using System.Linq;
+using DataManagerImpl = Priravex.BSM.DataManagerImpl;
 namespace Priravex.Common.UI
 {
 	/// <summary>
