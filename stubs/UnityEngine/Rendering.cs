@@ -73,6 +73,12 @@ namespace UnityEngine
         public static Shader Find(string name) => new Shader { name = name };
     }
 
+    public class ShaderVariantCollection : Object
+    {
+        public bool isWarmedUp { get; private set; }
+        public void WarmUp() { isWarmedUp = true; }
+    }
+
     public class Material : Object
     {
         readonly Dictionary<string, object> props = new Dictionary<string, object>();
