@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace Priravex.BSM
+{
+	[Serializable]
+	public class PlayerMetaMissionData
+	{
+		public string id;
+		public string tierId;
+		public float tokenProgression;
+		public long startedTimestamp;
+		public long completedTimestamp;
+		public bool isCollected;
+		public bool isNotified;
+		public PlayerMetaMissionPendingRewardData pendingReward;
+	}
+}

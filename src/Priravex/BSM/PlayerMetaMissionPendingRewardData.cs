@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Priravex.BSM
+{
+	[Serializable]
+	public class PlayerMetaMissionPendingRewardData
+	{
+		public string id;
+	}
+}

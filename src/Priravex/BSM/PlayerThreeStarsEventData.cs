@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+
+namespace Priravex.BSM
+{
+	[Serializable]
+	public class PlayerThreeStarsEventData
+	{
+		[Serializable]
+		public class ThreeStarsEventLevel
+		{
+			public string levelId;
+			public int points;
+			public int stars;
+		}
+
+		[Serializable]
+		public class ThreeStarsEventFriendsLevel
+		{
+			public string levelId;
+			public string friendId;
+			public int friendsPoints;
+			public int friendStars;
+			public int friendTotalStars;
+		}
+
+		public List<ThreeStarsEventLevel> selectedLevels = new List<ThreeStarsEventLevel>();
+		public List<ThreeStarsEventFriendsLevel> selectedFriendsLevels = new List<ThreeStarsEventFriendsLevel>();
+		public long startTimeStamp;
+		public long endTimeStamp;
+		public bool starsCompleted;
+		public bool friendsCompleted;
+		public bool starsClaimed;
+		public bool friendsClaimed;
+	}
+}
