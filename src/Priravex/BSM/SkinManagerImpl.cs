@@ -1,0 +1,13 @@
+using Priravex.Common;
+
+namespace Priravex.BSM
+{
+	/// <summary>
+	/// Home scene manager of the place item skins; skins change through ItemManagerImpl, so there is
+	/// nothing to hold here.
+	/// </summary>
+	public class SkinManagerImpl : Manager
+	{
+		public static SkinManagerImpl instance { get { return Singleton<SkinManagerImpl>.instance; } }
+	}
+}
