@@ -153,7 +153,6 @@ namespace ElmeNex.Neuron
         {
             GGNeuronDebug.Log("[GGNeuron] Doing Preinitialization");
             Amazon.UnityInitializer.AttachToGameObject(this.gameObject);
-            Amazon.AWSConfigs.HttpClient = Amazon.AWSConfigs.HttpClientOption.UnityWebRequest;
 
             _idfaManager = this.gameObject.AddComponent<GGNeuronIdfa>();
         }
