@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Priravex.BSM;
+
+namespace Priravex.Common.UI
+{
+	/// <summary>
+	/// HUD list of the player's power-ups, one slot each. Init rebuilds the slots from the data;
+	/// Refresh redraws them.
+	/// </summary>
+	public class PowerUpListUIController : UIController
+	{
+		public PowerUpUIController powerUpTemplate;
+		public Transform container;
+
+		protected List<PlayerPowerUpData> _data;
+		protected List<PowerUpUIController> _slots = new List<PowerUpUIController>();
+
+		protected override void BindEvents()
+		{
+			base.BindEvents();
+			PowerUpUIController.OnActivatePowerUp += Refresh;
+		}
+
+		protected override void UnBindEvents()
+		{
+			PowerUpUIController.OnActivatePowerUp -= Refresh;
+			base.UnBindEvents();
+		}
+
+		protected override void InitControllers()
+		{
+			base.InitControllers();
+
+			foreach (PowerUpUIController slot in _slots)
+			{
+				if (slot != null)
+					Destroy(slot.gameObject);
+			}
+			_slots.Clear();
+
+			if (_data != null && powerUpTemplate != null)
+			{
+				foreach (PlayerPowerUpData powerUp in _data)
+				{
+					PowerUpUIController slot = Instantiate(powerUpTemplate);
+					slot.transform.SetParent(container != null ? container : transform);
+					slot.transform.localScale = Vector3.one;
+					slot.SetData(powerUp);
+					slot.Init(true);
+					_slots.Add(slot);
+				}
+			}
+		}
+
+		public override void Refresh()
+		{
+			base.Refresh();
+
+			foreach (PowerUpUIController slot in _slots)
+			{
+				if (slot != null)
+					slot.Refresh();
+			}
+		}
+
+		public void SetData(List<PlayerPowerUpData> data)
+		{
+			_data = data;
+		}
+	}
+}
