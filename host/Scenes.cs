@@ -48,7 +48,9 @@ namespace Host
             var mode = Add(Obj("SplashGameMode"), "Priravex.BSM.SplashGameMode");
             Set(mode, "splashController", splash);
             Set(mode, "forceUploadPopUp", Add(forceUpdate, "ForceUpdatePopUpController"));
-            Add(Obj("EventSystem"), "UnityEngine.EventSystems.EventSystem");
+            var eventSystem = Obj("EventSystem");
+            Add(eventSystem, "UnityEngine.EventSystems.EventSystem");
+            Set(mode, "eventSystem", eventSystem);
             WireScene();
         }
 
