@@ -89,7 +89,8 @@ namespace Host
         }
 
         /// <summary>Prefabs the game loads by path: the loading screen, and each path named in the game DB whose last part
-        /// names one of the game's scripts (pop-ups, stories, tutorials...): a prefab holding that script.</summary>
+        /// names one of the game's scripts, in full or without its "UIPopUpController" (or "PopUpController", "UIController")
+        /// ending (pop-ups, stories, tutorials...): a prefab holding that script.</summary>
         static void RegisterPrefabs()
         {
             Resources.Register("UI/UILoadingDefault", Prefab("UILoadingDefault", FindType("Priravex.Common.UI.UIPopUpControllerTemplate")));
@@ -100,7 +101,9 @@ namespace Host
             foreach (Match m in Regex.Matches(db.text, "\"\\w*[pP]ath\"\\s*:\\s*\"([^\"]+)\""))
             {
                 var path = m.Groups[1].Value;
-                if (scripts.TryGetValue(path.Substring(path.LastIndexOf('/') + 1), out var type)) Resources.Register(path, Prefab(type.Name, type));
+                var name = path.Substring(path.LastIndexOf('/') + 1);
+                var type = new[] { "", "UIPopUpController", "PopUpController", "UIController" }.Select(s => scripts.GetValueOrDefault(name + s)).FirstOrDefault(t => t != null);
+                if (type != null) Resources.Register(path, Prefab(name, type));
             }
         }
 
