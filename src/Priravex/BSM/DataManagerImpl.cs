@@ -159,6 +159,9 @@ namespace Priravex.BSM
 			playerLevelDataController = new PlayerLevelDataController();
 			playerLevelDataController.Init(gameDB, false);
 
+			playerPendingUnlockDataController = new PlayerPendingUnlockDataController();
+			playerPendingUnlockDataController.Init(gameDB, false);
+
 			playerPlaceDataController = new PlayerPlaceDataController();
 			playerPlaceDataController.Init(gameDB, false);
 
@@ -401,6 +404,10 @@ namespace Priravex.BSM
 
 		public List<PlayerMetaMissionData> GetPlayersMissionData() {
 			return GetGameDBValues<PlayerMetaMissionData, PlayerMetaMission>(playerMetaMissionDataController);
+		}
+
+		public List<PlayerMetaMissionData> GetPlayerMetaMissionsData(string playerId) {
+			return playerMetaMissionDataController != null ? playerMetaMissionDataController.GetPlayerMetaMissions(playerId) : null;
 		}
 
 		public List<PlayerDailyRewardData> GetPlayersDailyRewardsData()
