@@ -1,4 +1,5 @@
-// Engine stand-in (UnityEngine.Networking): offline -- every request fails at once, as with no network.
+// Engine stand-in (UnityEngine.Networking): offline -- every request fails at once, as with no network, but for the
+// game servers a stand-in is registered for in UnityWebRequest.servers (by URL prefix).
 using System;
 using System.Collections.Generic;
 
@@ -47,11 +48,20 @@ namespace UnityEngine.Networking
         public void SetRequestHeader(string name, string value) => headers[name] = value;
         public string GetRequestHeader(string name) => headers.TryGetValue(name, out var v) ? v : null;
 
+        /// <summary>Game servers' stand-ins by URL prefix: each answers a request with the reply's text.</summary>
+        public static readonly Dictionary<string, Func<UnityWebRequest, string>> servers = new Dictionary<string, Func<UnityWebRequest, string>>();
+
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            Debug.LogWarning($"[UnityWebRequest] offline: {method} {url}");
-            error = "Cannot resolve destination host";
-            responseCode = 0;
+            Func<UnityWebRequest, string> server = null;
+            foreach (var s in servers) if (url != null && url.StartsWith(s.Key)) server = s.Value;
+            if (server != null && downloadHandler != null) { downloadHandler.received = System.Text.Encoding.UTF8.GetBytes(server(this)); responseCode = 200; }
+            else
+            {
+                Debug.LogWarning($"[UnityWebRequest] offline: {method} {url}");
+                error = "Cannot resolve destination host";
+                responseCode = 0;
+            }
             isDone = true;
             if (downloadHandler != null) downloadHandler.isDone = true;
             var op = new UnityWebRequestAsyncOperation { webRequest = this };
