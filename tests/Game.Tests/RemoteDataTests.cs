@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Text;
+using System.Threading;
+using Amazon;
+using Amazon.DynamoDBv2;
+using Amazon.DynamoDBv2.Model;
+using Amazon.Runtime;
+using ElmeNex.Neuron;
+using ElmeNex.Neuron.Internal;
+using UnityEngine;
+using UnityEngine.Networking;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Runs against the local DynamoDB-compatible server that .ci/dynamodb.sh starts (setting AWS_ENDPOINT_URL_DYNAMODB).</summary>
+    [Collection("Engine")]
+    public class RemoteDataTests
+    {
+        sealed class DynamoFactAttribute : FactAttribute
+        {
+            public DynamoFactAttribute()
+            {
+                if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("AWS_ENDPOINT_URL_DYNAMODB")))
+                    Skip = "no local DynamoDB: AWS_ENDPOINT_URL_DYNAMODB is not set (source .ci/dynamodb.sh)";
+            }
+        }
+
+        // The game's login service: signs a device id up, then answers its identity.
+        static readonly HashSet<string> registered = new HashSet<string>();
+        static string LoginService(UnityWebRequest request)
+        {
+            string user = (string)Newtonsoft.Json.Linq.JObject.Parse(Encoding.UTF8.GetString(request.uploadHandler.data))["username"];
+            if (request.url.EndsWith("signup")) registered.Add(user);
+            else if (!registered.Contains(user)) return "No user found";
+            return "{\"id\":\"" + user + "\",\"cognitoIdentity\":{\"IdentityId\":\"local:" + user + "\",\"Token\":\"t-" + user + "\"}}";
+        }
+
+        static void RunUntil(Func<bool> done)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed < TimeSpan.FromSeconds(20)) { Engine.Step(1f / 60f); Thread.Sleep(5); }
+            Assert.True(done());
+        }
+
+        static Dictionary<string, AttributeValue> ReadItem(string table, string id) =>
+            new AmazonDynamoDBClient(new BasicAWSCredentials("local", "local"), RegionEndpoint.EUWest1)
+                .GetItemAsync(table, new Dictionary<string, AttributeValue> { { "id", new AttributeValue(id) } }).Result.Item;
+
+        [DynamoFact]
+        public void NeuronSavesAnalyticsIdsUnderTheIdentityTheLoginServiceAnswers()
+        {
+            Engine.Reset();
+            UnityWebRequest.servers["http://login.test/players/"] = LoginService;
+            var config = ScriptableObject.CreateInstance<GGNeuronConfigData>();
+            JsonUtility.FromJsonOverwrite("{\"_loginServiceUrl\":\"http://login.test/players/\"}", config);
+            var neuron = GGNeuron.Instance.gameObject;
+            Amazon.UnityInitializer.AttachToGameObject(neuron);
+            string idfa = "device-" + Guid.NewGuid().ToString("N");
+
+            var credentials = new GGNeuronCredentials(idfa, config);
+            string identity = null;
+            credentials.GetIdentityIdAsync(r => identity = r.Exception == null ? r.Response : r.Exception.Message);
+            RunUntil(() => identity != null);
+            Assert.Equal("local:" + idfa, identity);
+
+            var dynamo = neuron.AddComponent<GGNeuronDynamo>();
+            dynamo.Initialize(credentials, config, idfa);
+            foreach (string id in new[] { "ddna-1", "ddna-2", "ddna-1" })
+            {
+                bool? saved = null;
+                dynamo.SaveAnalyticsID(new AnalyticsPlatformData { platform = AnalyticsPlatform.DeltaDNA, id = id }, ok => saved = ok);
+                RunUntil(() => saved != null);
+                Assert.True(saved);
+            }
+
+            var item = ReadItem("neuron-dev", identity);
+            Assert.Equal(idfa, item["idfa"].S);
+            Assert.Equal("[{\"platform\":0,\"id\":\"ddna-1\"},{\"platform\":0,\"id\":\"ddna-2\"}]", item["analyticsIDsJson"].S);
+        }
+    }
+}
