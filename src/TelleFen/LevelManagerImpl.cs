@@ -206,8 +206,7 @@ namespace TelleFen
 			int difficulty = Singleton<RemoteConfigManagerImpl>.instance.GetRemoteLevelDifficulty(levelId);
 			if (difficulty < 0)
 			{
-				MapLevelData mapLevel = Singleton<MapManagerImpl>.instance.GetMapLevel(mapId, levelId);
-				difficulty = mapLevel != null ? mapLevel.difficulty : 0;
+				difficulty = Singleton<MapManagerImpl>.instance.GetLevelDifficulty(mapId, levelId);
 			}
 			return difficulty > 0;
 		}

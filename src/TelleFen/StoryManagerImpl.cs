@@ -31,7 +31,7 @@ namespace TelleFen
 			{
 				return null;
 			}
-			return stories.Find(s => s != null && levelId.Equals(s.level) && (gamePlayStory == null || s.gamePlayStory == gamePlayStory.Value));
+			return stories.Find(s => s != null && levelId.Equals(s.levelId) && (gamePlayStory == null || s.gamePlayStory == gamePlayStory.Value));
 		}
 	}
 }

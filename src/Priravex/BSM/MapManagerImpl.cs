@@ -1,10 +1,13 @@
 using System.Collections.Generic;
+using UnityEngine;
 using Priravex.Common;
 
 namespace Priravex.BSM
 {
 	/// <summary>
-	/// Maps: each lists its levels in play order, each level in one of the map's places.
+	/// Maps: the file a Map row names lists the map's places in order, each with its levels in play
+	/// order and their difficulty: { "places": [ { "placeId": "...", "levels": [ { "levelId": "...",
+	/// "difficulty": 0 } ] } ] }.
 	/// </summary>
 	public class MapManagerImpl : Manager
 	{
@@ -12,6 +15,57 @@ namespace Priravex.BSM
 
 		public static MapManagerImpl instance { get { return Singleton<MapManagerImpl>.instance; } }
 		public static MapManagerImpl Instance { get { return instance; } }
+
+		protected class MapFile { public List<MapFilePlace> places; }
+		protected class MapFilePlace { public string placeId; public List<MapFileLevel> levels; }
+		protected class MapFileLevel { public string levelId; public int difficulty; }
+
+		protected class Map
+		{
+			public List<MapLevelData> levels = new List<MapLevelData>();
+			public Dictionary<string, MapPlaceData> places = new Dictionary<string, MapPlaceData>();
+			public Dictionary<string, int> difficulties = new Dictionary<string, int>();
+		}
+
+		protected Dictionary<string, Map> maps = new Dictionary<string, Map>();
+
+		protected override void LoadData()
+		{
+			maps.Clear();
+		}
+
+		protected Map getMap(string mapId)
+		{
+			Map map;
+			if (string.IsNullOrEmpty(mapId) || maps.TryGetValue(mapId, out map))
+			{
+				return string.IsNullOrEmpty(mapId) ? null : map;
+			}
+
+			MapData data = GetMapData(mapId);
+			TextAsset file = data != null && !string.IsNullOrEmpty(data.resourcePath) ? Resources.Load<TextAsset>(data.resourcePath) : null;
+			MapFile content = file != null ? Newtonsoft.Json.JsonConvert.DeserializeObject<MapFile>(file.text) : null;
+			if (content == null)
+			{
+				Debug.LogWarning("[" + GetType().Name + "] No map file for " + mapId);
+			}
+			else if (content.places != null)
+			{
+				map = new Map();
+				foreach (MapFilePlace place in content.places)
+				{
+					MapPlaceData placeData = new MapPlaceData { placeId = place.placeId };
+					foreach (MapFileLevel level in place.levels ?? new List<MapFileLevel>())
+					{
+						map.levels.Add(new MapLevelData { levelId = level.levelId, mapId = mapId });
+						map.places[level.levelId] = placeData;
+						map.difficulties[level.levelId] = level.difficulty;
+					}
+				}
+			}
+			maps[mapId] = map;
+			return map;
+		}
 
 		public string GetCurrentMapId()
 		{
@@ -26,14 +80,8 @@ namespace Priravex.BSM
 
 		public List<MapLevelData> GetAllMapLevels(string mapId)
 		{
-			MapData map = GetMapData(mapId);
+			Map map = getMap(mapId);
 			return map != null ? map.levels : null;
-		}
-
-		public MapLevelData GetMapLevel(string mapId, string levelId)
-		{
-			List<MapLevelData> levels = GetAllMapLevels(mapId);
-			return levels != null ? levels.Find(l => l != null && l.levelId == levelId) : null;
 		}
 
 		public MapLevelData GetFirstLevel(string mapId)
@@ -77,13 +125,19 @@ namespace Priravex.BSM
 
 		public MapPlaceData GetMapLevelPlace(string mapId, string levelId)
 		{
-			MapData map = GetMapData(mapId);
-			MapLevelData level = GetMapLevel(mapId, levelId);
-			if (map == null || map.places == null || level == null)
-			{
-				return null;
-			}
-			return map.places.Find(p => p != null && p.placeId == level.placeId);
+			Map map = getMap(mapId);
+			MapPlaceData place;
+			return map != null && levelId != null && map.places.TryGetValue(levelId, out place) ? place : null;
+		}
+
+		/// <summary>
+		/// The level's difficulty in the map; 0 when not in it.
+		/// </summary>
+		public int GetLevelDifficulty(string mapId, string levelId)
+		{
+			Map map = getMap(mapId);
+			int difficulty;
+			return map != null && levelId != null && map.difficulties.TryGetValue(levelId, out difficulty) ? difficulty : 0;
 		}
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for the rewarded-video ad service: no video can be shown, so every request ends in OnVideoRewardFailed.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Priravex.Common;
 
@@ -23,40 +25,38 @@ namespace Priravex.BSM
 
 		#region Rewards
 
-		protected T getVideoReward<T>(string id) where T : VideoRewardData
+		protected T getVideoReward<T>(Predicate<T> match = null) where T : VideoRewardData
 		{
-			return Singleton<DataManagerImpl>.instance.GetVideoRewardData(id) as T;
+			List<VideoRewardData> rewards = Singleton<DataManagerImpl>.instance.GetVideoRewardsData();
+			return rewards != null ? rewards.OfType<T>().FirstOrDefault(r => match == null || match(r)) : null;
 		}
 
-		public StartLevelVideoRewardData GetStartLevelVideoRewardData() { return getVideoReward<StartLevelVideoRewardData>(ZalvaNex.VideoRewardSchema.KeyStartLevelFreeRandomBooster); }
-		public RetryVideoRewardData GetRetryVideoRewardData() { return getVideoReward<RetryVideoRewardData>(ZalvaNex.VideoRewardSchema.KeyRetryLevelFreeRandomBooster); }
-		public ContinueVideoRewardData GetContinueVideoRewardData() { return getVideoReward<ContinueVideoRewardData>(ZalvaNex.VideoRewardSchema.KeyContinueOncePerTry); }
-		public FillLivesVideoRewardData GetFillLivesVideoRewardData() { return getVideoReward<FillLivesVideoRewardData>(ZalvaNex.VideoRewardSchema.KeyFillFullLives); }
-		public MissionVideoRewardData GetMissionVideoRewardData() { return getVideoReward<MissionVideoRewardData>(ZalvaNex.VideoRewardSchema.KeyMission); }
-		public VideoRewardData GetInfiniteModeVideoRewardData() { return getVideoReward<VideoRewardData>(ZalvaNex.VideoRewardSchema.KeyInfinite); }
+		public StartLevelVideoRewardData GetStartLevelVideoRewardData() { return getVideoReward<StartLevelVideoRewardData>(); }
+		public RetryVideoRewardData GetRetryVideoRewardData() { return getVideoReward<RetryVideoRewardData>(); }
+		public ContinueVideoRewardData GetContinueVideoRewardData() { return getVideoReward<ContinueVideoRewardData>(); }
+		public FillLivesVideoRewardData GetFillLivesVideoRewardData() { return getVideoReward<FillLivesVideoRewardData>(); }
+		public MissionVideoRewardData GetMissionVideoRewardData() { return getVideoReward<MissionVideoRewardData>(); }
+
+		public VideoRewardData GetInfiniteModeVideoRewardData()
+		{
+			return getVideoReward<VideoRewardData>(r => r.placementId == ZalvaNex.VideoRewardPlacementSchema.KeyinfiniteMode);
+		}
 
 		/// <summary>
 		/// The video that brings a level to 1, 2 or 3 stars; a negative count asks for the main menu's.
 		/// </summary>
 		public AddStarsVideoRewardData GetAddStarVideoRewardData(int stars)
 		{
-			string id = stars < 0 ? ZalvaNex.VideoRewardSchema.KeyMainMenuStar
-				: stars == 1 ? ZalvaNex.VideoRewardSchema.KeyOneStarEarn
-				: stars == 2 ? ZalvaNex.VideoRewardSchema.KeyTwoStarsEarn
-				: stars == 3 ? ZalvaNex.VideoRewardSchema.KeyThreeStarsEarn : null;
-			return id != null ? getVideoReward<AddStarsVideoRewardData>(id) : null;
+			AddStarsVideoRewardRequisites requisites = stars < 0 ? AddStarsVideoRewardRequisites.MainMenu
+				: stars == 1 ? AddStarsVideoRewardRequisites.OneStarEarn
+				: stars == 2 ? AddStarsVideoRewardRequisites.TwoStarsEarn
+				: stars == 3 ? AddStarsVideoRewardRequisites.ThreeStarsEarn : AddStarsVideoRewardRequisites.None;
+			return requisites != AddStarsVideoRewardRequisites.None ? getVideoReward<AddStarsVideoRewardData>(r => r.requisites == requisites) : null;
 		}
 
-		/// <summary>
-		/// Only star chests can be doubled: DoubleChestStar01 for the first chest type, and on.
-		/// </summary>
 		public DoubleVideoRewardData GetDoubleVideoRewardData(MetaRewardType type, MetaRewardSystem system)
 		{
-			if (system != MetaRewardSystem.Star || type < 0)
-			{
-				return null;
-			}
-			return getVideoReward<DoubleVideoRewardData>("DoubleChestStar" + ((int)type + 1).ToString("00"));
+			return getVideoReward<DoubleVideoRewardData>(r => r.rewardType == type && r.rewardSystem == system);
 		}
 
 		#endregion
