@@ -120,6 +120,7 @@ namespace TelleFen
 				if (!string.IsNullOrEmpty(stageId) || winConditions != null)
 				{
 					level = (LevelJson)level.Clone();
+					level.levelConfig = (LevelConfig)level.levelConfig.Clone();
 					if (!string.IsNullOrEmpty(stageId))
 					{
 						level.levelConfig.stageId = stageId;
