@@ -71,20 +71,8 @@ namespace TelleFen
 
 		public List<RecipeData> GetCurrentLevelRecipes()
 		{
-			List<RecipeData> recipes = new List<RecipeData>();
 			LevelData data = GetCurrentLevelData();
-			if (data != null && data.recipesList != null)
-			{
-				foreach (string recipeId in data.recipesList)
-				{
-					RecipeData recipe = Singleton<Priravex.BSM.DataManagerImpl>.instance.GetRecipeData(recipeId);
-					if (recipe != null)
-					{
-						recipes.Add(recipe);
-					}
-				}
-			}
-			return recipes;
+			return data != null && data.recipesList != null ? new List<RecipeData>(data.recipesList) : new List<RecipeData>();
 		}
 
 		#endregion
@@ -120,7 +108,6 @@ namespace TelleFen
 				if (!string.IsNullOrEmpty(stageId) || winConditions != null)
 				{
 					level = (LevelJson)level.Clone();
-					level.levelConfig = (LevelConfig)level.levelConfig.Clone();
 					if (!string.IsNullOrEmpty(stageId))
 					{
 						level.levelConfig.stageId = stageId;
@@ -136,17 +123,11 @@ namespace TelleFen
 
 		protected LevelJson loadLevelFile(string levelId)
 		{
-			ZalvaNex.Level row;
-			if (!Singleton<DataManagerImpl>.instance.gameDB.LevelTable.TryGetByKey(levelId, out row))
-			{
-				Debug.LogWarning("[" + GetType().Name + "] No level: " + levelId);
-				return null;
-			}
-
-			TextAsset file = Resources.Load<TextAsset>(row.resourcePathVal);
+			LevelData data = GetLevelData(levelId);
+			TextAsset file = data != null && !string.IsNullOrEmpty(data.resourcePath) ? Resources.Load<TextAsset>(data.resourcePath) : null;
 			if (file == null)
 			{
-				Debug.LogWarning("[" + GetType().Name + "] No level file: " + row.resourcePathVal);
+				Debug.LogWarning("[" + GetType().Name + "] No level file for " + levelId);
 				return null;
 			}
 

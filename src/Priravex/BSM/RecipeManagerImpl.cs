@@ -29,7 +29,7 @@ namespace Priravex.BSM
 			{
 				return null;
 			}
-			return GetRecipeTileCollector(level.recipesList[0], winConditions[0].id, level.tileCollectorType);
+			return findTileCollector(level.recipesList[0], winConditions[0].id, level.tileCollectorType);
 		}
 
 		public RecipeTileCollectorConfigData GetRecipeTileCollector(string recipeId, string winConditionId, TileCollectorType tileCollectorType)
