@@ -50,6 +50,17 @@ namespace Priravex.BSM
 		}
 
 		/// <summary>
+		/// No data is chosen: the sync ends failed and the player keeps what they have.
+		/// </summary>
+		public void CancelSync()
+		{
+			if (OnSyncFailed != null)
+			{
+				OnSyncFailed();
+			}
+		}
+
+		/// <summary>
 		/// The player keeps the chosen data as theirs.
 		/// </summary>
 		public void SelectData(PlayerData data, bool saveOnFinish)

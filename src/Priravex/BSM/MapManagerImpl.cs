@@ -36,10 +36,14 @@ namespace Priravex.BSM
 
 		protected Map getMap(string mapId)
 		{
-			Map map;
-			if (string.IsNullOrEmpty(mapId) || maps.TryGetValue(mapId, out map))
+			if (string.IsNullOrEmpty(mapId))
 			{
-				return string.IsNullOrEmpty(mapId) ? null : map;
+				return null;
+			}
+			Map map;
+			if (maps.TryGetValue(mapId, out map))
+			{
+				return map;
 			}
 
 			MapData data = GetMapData(mapId);
