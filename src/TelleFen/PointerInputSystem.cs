@@ -1,0 +1,119 @@
+using System;
+using Entitas;
+using UnityEngine;
+
+namespace TelleFen
+{
+    /// <summary>
+    /// Reads the engine's pointer (first touch, else the left mouse button) and creates input
+    /// entities in world space: AimInput while pressed and moving, then on release a ShootInput
+    /// after a drag or a TapInput when the pointer stayed within the tap distance.
+    /// </summary>
+    public sealed class PointerInputSystem : IExecuteSystem
+    {
+        const float TAP_MAX_DISTANCE = 10f; // screen pixels
+
+        private readonly InputContext _inputContext;
+        private readonly GameContext _gameContext;
+        private readonly GameStateContext _gameStateContext;
+        private readonly IGroup<GameEntity> _inputServices;
+
+        private bool _pressed;
+        private bool _dragging;
+        private Vector3 _pressPosition;
+        private Vector3 _lastPosition;
+
+        public PointerInputSystem(Contexts contexts)
+        {
+            _inputContext = contexts.input;
+            _gameContext = contexts.game;
+            _gameStateContext = contexts.gameState;
+            _inputServices = contexts.game.GetGroup(GameMatcher.InputService);
+        }
+
+        public void Execute()
+        {
+            bool down, held, up;
+            Vector3 screenPosition;
+            if (Input.touchCount > 0)
+            {
+                var touch = Input.GetTouch(0);
+                screenPosition = touch.position;
+                down = touch.phase == TouchPhase.Began;
+                up = touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled;
+                held = !up;
+            }
+            else
+            {
+                screenPosition = Input.mousePosition;
+                down = Input.GetMouseButtonDown(0);
+                held = Input.GetMouseButton(0);
+                up = Input.GetMouseButtonUp(0);
+            }
+
+            if (!isEnabled())
+            {
+                _pressed = false;
+                return;
+            }
+
+            if (down)
+            {
+                _pressed = true;
+                _dragging = false;
+                _pressPosition = _lastPosition = screenPosition;
+            }
+            else if (_pressed && held && screenPosition != _lastPosition)
+            {
+                _lastPosition = screenPosition;
+                _dragging |= Vector3.Distance(_pressPosition, screenPosition) > TAP_MAX_DISTANCE;
+                if (_dragging)
+                {
+                    _inputContext.CreateEntity().AddAimInput(toWorld(screenPosition), timeStamp());
+                }
+            }
+
+            if (_pressed && up)
+            {
+                _pressed = false;
+                var service = getService();
+                if (_dragging)
+                {
+                    service?.OnDrag();
+                    _inputContext.CreateEntity().AddShootInput(toWorld(screenPosition), timeStamp());
+                }
+                else
+                {
+                    service?.OnTap();
+                    _inputContext.CreateEntity().AddTapInput(toWorld(screenPosition), timeStamp());
+                }
+            }
+        }
+
+        bool isEnabled()
+        {
+            var service = getService();
+            if (service == null || !service.Enabled)
+            {
+                return false;
+            }
+            return (!_gameStateContext.hasInputState || _gameStateContext.inputState.enabled) && _gameContext.hasShooter;
+        }
+
+        Vector3 toWorld(Vector3 screenPosition)
+        {
+            return getService().GetWorldPosition(screenPosition, LayerMask.GetMask("Input"));
+        }
+
+        IInputService getService()
+        {
+            var entity = _inputServices.GetSingleEntity();
+            return entity != null ? entity.inputService.instance : null;
+        }
+
+        static long timeStamp()
+        {
+            return DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond;
+        }
+    }
+}
