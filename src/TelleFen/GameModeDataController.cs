@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace TelleFen
 {
     /// <summary>
-    /// A game mode row is extended by the gameplay or metagame row with the same key, which gives its turns.
+    /// A game mode row is extended by the gameplay or metagame row with the same key, which gives its
+    /// turns.
     /// </summary>
     public class GameModeDataController : DataController<GameModeData, ZalvaNexLogic.GameMode>
     {

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace TelleFen
 {
     /// <summary>
-    /// Levels list their recipes, which come from the meta controllers; so level data is never cached and is read after those controllers exist.
+    /// Levels list their recipes, which come from the meta controllers; so level data is never cached
+    /// and is read after those controllers exist.
     /// </summary>
     public class LevelDataController : DataController<LevelData, ZalvaNex.Level>
     {

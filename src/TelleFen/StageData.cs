@@ -93,5 +93,9 @@ namespace TelleFen
         public float showLifetime;
         public float delayToShowEffect;
         public float delayToShowActions;
+        /// <summary>
+        /// How many tiles the booster changes.
+        /// </summary>
+        public int amount;
     }
 }

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace TelleFen
 {
     /// <summary>
-    /// A special tile has a row with its own key in the table of its kind (TileExplosive, TileButterfly ...), which picks the TileData subclass.
+    /// A special tile has a row with its own key in the table of its kind (TileExplosive, TileButterfly
+    /// ...), which picks the TileData subclass.
     /// </summary>
     public class TileDataController : DataController<TileData, ZalvaNex.Tile>
     {

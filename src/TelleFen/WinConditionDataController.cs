@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace TelleFen
 {
     /// <summary>
-    /// Each condition type has its own data class; its tiles come from the type table row with the same key.
+    /// Each condition type has its own data class; its tiles come from the type table row with the same
+    /// key.
     /// </summary>
     public class WinConditionDataController : DataController<WinConditionData, ZalvaNex.WinCondition>
     {

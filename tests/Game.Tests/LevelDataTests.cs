@@ -1,3 +1,5 @@
+using Gamelogic.Grids2;
+using Newtonsoft.Json;
 using TelleFen;
 using UnityEngine;
 using Xunit;
@@ -53,6 +55,23 @@ namespace Game.Tests
             Assert.Equal(TileColor.Red, data.GetWinConditionData("WinCollect").ToCollectTilesWinConditionData().tileColors[0]);
             var mode = Assert.IsType<GameplayGameModeData>(data.GetGameModeData("GameplayDefault"));
             Assert.Equal("TurnWin", mode.winTurnId);
+        }
+
+        [Fact]
+        public void LevelJsonReadsShortKeysAndFindsCellsByGridPoint()
+        {
+            var level = JsonConvert.DeserializeObject<LevelJson>(@"{ ""id"": ""Level_0001"",
+              ""levelConfig"": { ""sId"": ""StageDefault"", ""mxM"": 25, ""wC"": [ { ""id"": ""WinCollect"", ""amount"": 10 } ] },
+              ""boardDataList"": [ { ""boardId"": ""Board1"", ""config"": { ""rows"": 8, ""columns"": 9 },
+                ""spawnSettings"": { ""availableTiles"": [ { ""tileId"": ""TileRed"" }, { ""tileId"": ""TileRed"" }, { ""tileId"": ""TileBlue"" } ] },
+                ""cells"": [ { ""id"": ""CellDefault"", ""boardPosition"": { ""value"": { ""x"": 2, ""y"": 3 } }, ""configurations"": [ { ""configId"": ""A"", ""tileId"": ""TileRed"" } ] } ] } ] }");
+
+            Assert.Equal(25, level.levelConfig.totalMoves);
+            Assert.Equal(10, level.levelConfig.winConditions[0].amount);
+            var board = level.boardDataList[0];
+            Assert.Equal("TileRed", board.GetCellJson(new GridPoint2(2, 3)).configurations[0].tileId);
+            Assert.Null(board.GetCellJson(new GridPoint2(3, 2)));
+            Assert.Equal(new[] { "TileRed", "TileBlue" }, board.spawnSettings.getAvailableTilesIds());
         }
     }
 }
