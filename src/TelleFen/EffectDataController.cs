@@ -4,6 +4,9 @@ namespace TelleFen
 {
     public class EffectDataController : DataController<EffectData, ZalvaNex.Effect>
     {
+        readonly static CameraShakeConfigDataController cameraShakeConfigController = new CameraShakeConfigDataController();
+        readonly static EffectSoundConfigDataController soundConfigController = new EffectSoundConfigDataController();
+
         public static EffectData Create(ZalvaNex.Effect dbData)
         {
             EffectData data = null;
@@ -13,10 +16,12 @@ namespace TelleFen
                 data.id = dbData.Name;
                 data.resourcePath = dbData.resourcePathVal;
                 data.time = dbData.timeVal;
+                data.delay = dbData.delayVal;
                 data.loop = dbData.loopVal;
                 data.unparented = dbData.unparentedVal;
                 data.isWinConditionEffect = dbData.isWinConditionEffectVal;
-                data.soundConfigId = dbData.soundConfigKeyVal;
+                data.cameraShakeConfig = cameraShakeConfigController.Convert(dbData.cameraShakeConfigVal);
+                data.soundConfig = soundConfigController.Convert(dbData.soundConfigVal);
             }
             return data;
         }

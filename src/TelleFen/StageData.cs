@@ -55,10 +55,12 @@ namespace TelleFen
     public class EffectData : DBDataResource
     {
         public float time;
+        public float delay;
         public bool loop;
         public bool unparented;
         public bool isWinConditionEffect;
-        public string soundConfigId;
+        public CameraShakeConfigData cameraShakeConfig;
+        public EffectSoundConfigData soundConfig;
     }
 
     [Serializable]
