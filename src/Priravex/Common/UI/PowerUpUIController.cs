@@ -37,7 +37,7 @@ namespace Priravex.Common.UI
 
 			if (powerUpImage != null)
 			{
-				powerUpImage.overrideSprite = _data.locked ? PowerUpManagerImpl.instance.GetPowerUpLockedSprite(_data.powerUpId) : PowerUpManagerImpl.instance.GetPowerUpSprite(_data.powerUpId);
+				powerUpImage.overrideSprite = _data.locked ? Singleton<PowerUpManagerImpl>.instance.GetPowerUpLockedSprite(_data.powerUpId) : Singleton<PowerUpManagerImpl>.instance.GetPowerUpSprite(_data.powerUpId);
 			}
 
 			if (amountText != null)
