@@ -342,11 +342,11 @@ namespace Priravex.Common.UI
 
 			if( VideoRewardManagerImpl.instance.CanShowVideoReward( data ) )
 			{
-				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpTypeE.ADD_LIVES, new FillLivesUIPopUpController.FillLivesUIPopUpData( data, true, popUpType ) );
+				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpType.FillLivesVideo, new FillLivesUIPopUpController.FillLivesUIPopUpData( data, true, popUpType ) );
 			}
 			else
 			{
-				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpTypeE.REMOVELIVES, new FillLivesUIPopUpController.FillLivesUIPopUpData( null, true, popUpType ) );
+				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpType.FillLives, new FillLivesUIPopUpController.FillLivesUIPopUpData( null, true, popUpType ) );
 			}
 		}
 
