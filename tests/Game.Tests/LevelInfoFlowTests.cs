@@ -27,10 +27,10 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
             Engine.RunFrames(120);
 
-            UnityEngine.Object.FindObjectOfType<HomeUIController>().Play();
+            string levelId = PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelId();
+            UnityEngine.Object.FindObjectOfType<HomeUIController>().Play(levelId);
             LevelInfoUIPopUpController levelInfo = null;
             Assert.True(Engine.RunUntil(() => (levelInfo = UnityEngine.Object.FindObjectOfType<LevelInfoUIPopUpController>()) != null && levelInfo.IsShowed, 600));
-            string levelId = PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelId();
 
             levelInfo.PlayLevel();
 
