@@ -392,7 +392,7 @@ namespace Priravex.Common.UI
 		/// </summary>
 		protected void OnVideoRewardComplete( string videoId )
 		{
-			if( playingVideo && !string.IsNullOrEmpty( videoId ) && videoId.Equals( _data.videoId ) )
+			if( playingVideo && _data != null && !string.IsNullOrEmpty( videoId ) && videoId.Equals( _data.videoId ) )
 			{
 				playingVideo = false;
 				videoButton.interactable = false;
