@@ -342,11 +342,11 @@ namespace Priravex.Common.UI
 
 			if( VideoRewardManagerImpl.instance.CanShowVideoReward( data ) )
 			{
-				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpTypeE.ADD_LIVES, new FillLivesUIPopUpController.FillLivesUIPopUpData( data, true, popUpType ) );
+				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpType.FillLivesVideo, new FillLivesUIPopUpController.FillLivesUIPopUpData( data, true, popUpType ) );
 			}
 			else
 			{
-				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpTypeE.REMOVELIVES, new FillLivesUIPopUpController.FillLivesUIPopUpData( null, true, popUpType ) );
+				PopUpManagerImpl.instance.ShowPopUp( (int)PopUpType.FillLives, new FillLivesUIPopUpController.FillLivesUIPopUpData( null, true, popUpType ) );
 			}
 		}
 
@@ -392,7 +392,7 @@ namespace Priravex.Common.UI
 		/// </summary>
 		protected void OnVideoRewardComplete( string videoId )
 		{
-			if( playingVideo && !string.IsNullOrEmpty( videoId ) && videoId.Equals( _data.videoId ) )
+			if( playingVideo && _data != null && !string.IsNullOrEmpty( videoId ) && videoId.Equals( _data.videoId ) )
 			{
 				playingVideo = false;
 				videoButton.interactable = false;

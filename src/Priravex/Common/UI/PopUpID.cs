@@ -7,6 +7,7 @@ namespace Priravex.Common.UI
     {
         PopUp_LevelInfo = (int)PopUpType.LevelInfo,
         RecipeBook = (int)PopUpType.RecipeBook,
+    /// Pop-ups opened from the welcome, story and tutorial screens; each value is its PopUpType number.
         RewardLoginFacebook = (int)PopUpType.Login,
         Settings = (int)PopUpType.Settings,
         TweakerManager = (int)PopUpType.Tweaks

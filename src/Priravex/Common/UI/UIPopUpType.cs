@@ -3,6 +3,7 @@ namespace Priravex.Common.UI
     /// <summary>
     /// Older upper-case names of some pop-ups; each value is the PopUpType number of the pop-up it
     /// names.
+    /// Pop-ups opened from stories, rewards and the store; each value is its PopUpType number.
     /// </summary>
     public enum UIPopUpType
     {
@@ -13,6 +14,7 @@ namespace Priravex.Common.UI
         RECIPE_BOOK_POPUP = (int)PopUpType.RecipeBook,
         CHALLENGE_PACK_POPUP = (int)PopUpType.ThanksForPurchase,
         RATE_APP_CONFIRMATION = (int)PopUpType.RewardCollectSimple,
+        RATE_APP_CONFIRMATION = (int)PopUpType.OpenReward,
         COMMENTS = (int)PopUpType.SendComment
     }
 }
