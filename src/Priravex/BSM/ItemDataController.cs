@@ -16,7 +16,7 @@ namespace Priravex.BSM {
 				data.placeId = dbData.placeIdKeyVal;
 				foreach(string tierKey in dbData.tiersKeyVal) {
 					ZalvaNex.ItemTier tier = gameDB.ItemTierTable.GetByKey(tierKey);
-					data.tiers.Add(new ItemTierData { id = tier.Name, itemId = tier.itemIdKeyVal, tierId = tier.tierIdKeyVal, skins = tier.skinsKeyVal });
+					data.tiers.Add(new ItemTierData { id = tier.Name, itemId = tier.itemIdKeyVal, tierId = tier.tierIdKeyVal, skins = tier.skinsKeyVal.ConvertAll(Singleton<DataManagerImpl>.instance.GetItemSkinData) });
 				}
 			}
 			return data;

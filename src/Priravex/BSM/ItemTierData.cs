@@ -10,6 +10,6 @@ namespace Priravex.BSM
 		public string id;
 		public string itemId;
 		public string tierId;
-		public List<string> skins = new List<string>();
+		public List<ItemSkinData> skins = new List<ItemSkinData>();
 	}
 }

@@ -13,6 +13,7 @@ namespace Priravex.BSM
 	{
 		public string id;
 		public string gameVersion;
+		public string remoteUserId;
 		public long updateTimestamp;
 		public PlayerStateData state;
 		public PlayerEconomyData economy;

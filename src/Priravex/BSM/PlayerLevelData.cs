@@ -9,7 +9,7 @@ namespace Priravex.BSM
 	{
 		public string playerId;
 		public string levelId;
-		public int score;
+		public float score;
 		public int stars;
 		public bool isCompleted;
 		public int timesPlayed;

@@ -13,6 +13,6 @@ namespace Priravex.BSM
 		public int experienceLevel;
 		public string currentLevelMission;
 		public string currentStarMission;
-		public float handicap;
+		public int handicap;
 	}
 }

@@ -10,6 +10,7 @@ namespace Priravex.BSM
 		public string productId;
 		public PlayerSpecialOfferState state;
 		public string requeriment;
+		public int requerimentAmount;
 		public long shownTimestamp;
 		public long boughtTimestamp;
 	}

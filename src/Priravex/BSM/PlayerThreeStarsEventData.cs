@@ -10,7 +10,8 @@ namespace Priravex.BSM
 		public class ThreeStarsEventLevel
 		{
 			public string levelId;
-			public int points;
+			public float points;
+			public bool beat;
 			public int stars;
 		}
 
@@ -19,7 +20,8 @@ namespace Priravex.BSM
 		{
 			public string levelId;
 			public string friendId;
-			public int friendsPoints;
+			public float friendsPoints;
+			public bool beat;
 			public int friendStars;
 			public int friendTotalStars;
 		}
