@@ -23,24 +23,24 @@ namespace Game.Tests
             data.Init(true);
             var manager = PopUpManagerImpl.instance;
             manager.Init(true);
-            UIPopUpController PopUp(PopUpType t) => manager.GetComponentsInChildren<UIPopUpController>(true).Single(p => p.popUpType == t);
+            PopUpType[] Shown() => Object.FindObjectsOfType<UIPopUpController>().Select(p => p.popUpType).OrderBy(t => t).ToArray();
+            void Close(PopUpType t) => Object.FindObjectsOfType<UIPopUpController>().Single(p => p.popUpType == t).Close();
 
             manager.ShowPopUp(PopUpType.Settings);
             manager.ShowPopUp(PopUpType.Store);
             manager.ShowPopUp(12345);
             Assert.True(manager.isFirstInQueue((int)PopUpType.Settings));
-            Assert.True(PopUp(PopUpType.Settings).IsShowed);
-            Assert.False(PopUp(PopUpType.Store).IsShowed);
+            Assert.Equal(new[] { PopUpType.Settings }, Shown());
 
             manager.ShowForcedPopUp(PopUpType.Pause, "paused");
             Assert.True(manager.isFirstInQueue((int)PopUpType.Pause));
-            PopUp(PopUpType.Pause).Close();
+            Assert.Equal(new[] { PopUpType.Pause, PopUpType.Settings }, Shown());
+            Close(PopUpType.Pause);
             Assert.True(manager.isFirstInQueue((int)PopUpType.Settings));
-            Assert.False(PopUp(PopUpType.Store).IsShowed);
 
-            PopUp(PopUpType.Settings).Close();
-            Assert.True(PopUp(PopUpType.Store).IsShowed);
-            PopUp(PopUpType.Store).Close();
+            Close(PopUpType.Settings);
+            Assert.Equal(new[] { PopUpType.Store }, Shown());
+            Close(PopUpType.Store);
             Assert.True(manager.isQueueEmpty());
         }
     }

@@ -6,9 +6,9 @@ using UnityEngine.UI;
 namespace Priravex.Common.UI
 {
 	/// <summary>
-	/// Shows pop-ups one at a time. Each type is built once from the prefab its PopUp row names and
-	/// kept under this object. The first in the queue is the one on screen; closing it shows the
-	/// next. A forced pop-up goes on screen at once, over the one showing.
+	/// Shows pop-ups one at a time. Each type is built once per scene from the prefab its PopUp row
+	/// names, and goes with the scene. The first in the queue is the one on screen; closing it shows
+	/// the next. A forced pop-up goes on screen at once, over the one showing.
 	/// </summary>
 	public class PopUpManagerImpl : Manager
 	{
@@ -56,6 +56,7 @@ namespace Priravex.Common.UI
 		/// </summary>
 		public void ShowPopUp(int popUpType, object data = null, bool forceInit = false, bool inFront = false, bool dontCloseWhenNoNext = false)
 		{
+			dropUnloaded();
 			QueuedPopUp entry = queue.Find(e => e.type == popUpType);
 			if (entry != null)
 			{
@@ -86,6 +87,7 @@ namespace Priravex.Common.UI
 		/// </summary>
 		public void ShowForcedPopUp(int popUpType, object data = null, bool forceInit = false, bool dontCloseWhenNoNext = false)
 		{
+			dropUnloaded();
 			QueuedPopUp entry = queue.Find(e => e.type == popUpType);
 			if (entry != null)
 			{
@@ -126,11 +128,13 @@ namespace Priravex.Common.UI
 
 		public bool isQueueEmpty()
 		{
+			dropUnloaded();
 			return queue.Count == 0;
 		}
 
 		public bool isFirstInQueue(int popUpType)
 		{
+			dropUnloaded();
 			return queue.Count > 0 && queue[0].type == popUpType;
 		}
 
@@ -140,6 +144,7 @@ namespace Priravex.Common.UI
 		/// </summary>
 		public void ClosePopUp(UIPopUpController popUp, bool clearQueue = false)
 		{
+			dropUnloaded();
 			QueuedPopUp entry = queue.Find(e => e.popUp == popUp);
 			if (entry == null)
 			{
@@ -181,6 +186,17 @@ namespace Priravex.Common.UI
 		#endregion
 
 		#region Private Methods
+
+		/// <summary>
+		/// Pop-ups of a scene that has been unloaded leave the queue.
+		/// </summary>
+		protected void dropUnloaded()
+		{
+			if (queue.RemoveAll(e => e.popUp == null) > 0 && queue.Count > 0 && !queue[0].shown)
+			{
+				showEntry(queue[0]);
+			}
+		}
 
 		protected QueuedPopUp newEntry(int popUpType, object data, bool forceInit)
 		{
@@ -238,7 +254,6 @@ namespace Priravex.Common.UI
 			}
 
 			popUp = Instantiate<UIPopUpController>(prefab);
-			popUp.transform.SetParent(transform, false);
 			popUp.popUpType = row.popUpType;
 			popUp.gameObject.SetActive(false);
 			popUp.Preload();
