@@ -3,8 +3,8 @@ using UnityEngine;
 namespace TelleFen
 {
     /// <summary>
-    /// Character service: character data from the data manager, character entities from the
-    /// character manager.
+    /// Character service: character data from the data manager; a character entity is the
+    /// character's prefab placed at a position.
     /// </summary>
     public class UnityCharacterService : ICharacterService
     {
@@ -19,7 +19,14 @@ namespace TelleFen
 
         public GameEntity GetNewGameCharacterEntity(CharacterData characterdata, Vector3 position)
         {
-            return characterdata == null ? null : Singleton<CharacterManagerImpl>.instance.GetNewGameCharacterEntity(characterdata, position);
+            if (characterdata == null)
+            {
+                return null;
+            }
+            var entity = Contexts.sharedInstance.game.CreateEntity();
+            entity.AddPosition(position);
+            entity.AddAsset(characterdata.resourcePath);
+            return entity;
         }
     }
 }

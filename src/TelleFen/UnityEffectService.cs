@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TelleFen
 {
     /// <summary>
-    /// Creates effect entities from the effect data (asset, position, timing, sound); the effect
+    /// Creates effect entities from the effect data (asset, position, time, sound); the effect
     /// systems then start, activate, time out and destroy them.
     /// </summary>
     public class UnityEffectService : IEffectService
@@ -25,7 +25,8 @@ namespace TelleFen
             }
             var entity = _context.CreateEntity();
             entity.AddPosition(position);
-            entity.AddEffect(data.cameraShakeConfig != null ? data.cameraShakeConfig.id : null, data.time, data.loop, data.delay, null, data.soundConfig, playSound);
+            var soundConfig = string.IsNullOrEmpty(data.soundConfigId) ? null : Singleton<DataManagerImpl>.instance.GetEffectSoundConfigData(data.soundConfigId);
+            entity.AddEffect(null, data.time, data.loop, 0f, null, soundConfig, playSound);
             entity.isWinConditionEffect = data.isWinConditionEffect;
             if (parentView != null && !data.unparented)
             {
