@@ -55,10 +55,12 @@ namespace TelleFen
     public class EffectData : DBDataResource
     {
         public float time;
+        public float delay;
         public bool loop;
         public bool unparented;
         public bool isWinConditionEffect;
-        public string soundConfigId;
+        public CameraShakeConfigData cameraShakeConfig;
+        public EffectSoundConfigData soundConfig;
     }
 
     [Serializable]
@@ -93,5 +95,9 @@ namespace TelleFen
         public float showLifetime;
         public float delayToShowEffect;
         public float delayToShowActions;
+        /// <summary>
+        /// How many tiles the booster changes.
+        /// </summary>
+        public int amount;
     }
 }
