@@ -45,6 +45,24 @@ namespace TelleFen {
 			}
 		}
 
+        public void DelayedDestroy(float delay)
+		{
+			if (gameObject != null)
+			{
+				Destroy(gameObject, delay);
+			}
+		}
+
+        public virtual Priravex.BSM.GameItem[] GetGameItems()
+		{
+			return gameObject.GetComponentsInHierarchy<Priravex.BSM.GameItem>(true);
+		}
+
+        public GameStage GetGameStage()
+		{
+			return gameObject.GetComponent<GameStage>();
+		}
+
         public virtual void InitializeView(Contexts contexts, IEntity entity)
 		{
 			// Initialization happens only once; later calls with another entity are ignored.
