@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Priravex.Common;
@@ -8,8 +9,9 @@ using Priravex.Common.UI;
 namespace TelleFen
 {
 	/// <summary>
-	/// Gameplay mode: starts, restarts and finishes the level through a GameController and raises
-	/// static events for mission tracking.
+	/// Gameplay mode: starts, restarts and finishes the level through a GameController, shows the
+	/// level's results through the HUD and raises static events for mission tracking. The
+	/// infinite and event modes derive from it and re-show their level info pop-up.
 	/// </summary>
 	public class GameplayGameMode : GameMode
 	{
@@ -24,12 +26,57 @@ namespace TelleFen
 		public static event Action OnNextLevelSelected;
 
 		public GameController gameController;
+
+		public HUDUIController HUDUIController;
 		
 		protected bool isQuitingLevel;
+
+		protected bool levelInfoWasShowed;
+
+		protected PopUpType levelInfoType;
 
 		public void Start()
 		{
 			StartGameMode();
+		}
+
+		protected override void BindEvents()
+		{
+			base.BindEvents();
+			UIPopUpController.OnShowed += HandleOnPopUpShowed;
+			PopUpManagerImpl.OnPopUpDismissed += HandleOnPopUpDismissed;
+		}
+
+		protected override void UnBindEvents()
+		{
+			base.UnBindEvents();
+			UIPopUpController.OnShowed -= HandleOnPopUpShowed;
+			PopUpManagerImpl.OnPopUpDismissed -= HandleOnPopUpDismissed;
+		}
+
+		/// <summary>
+		/// Modes with a level info pop-up note here when it was shown.
+		/// </summary>
+		protected virtual void HandleOnPopUpShowed(UIPopUpController popUp)
+		{
+		}
+
+		/// <summary>
+		/// Once a level info pop-up was shown, every dismissal restarts the delayed check that
+		/// may show it again.
+		/// </summary>
+		protected virtual void HandleOnPopUpDismissed(UIPopUpController popUp)
+		{
+			if (levelInfoWasShowed)
+			{
+				StopAllCoroutines();
+				StartCoroutine(CheckLevelInfo());
+			}
+		}
+
+		protected virtual IEnumerator CheckLevelInfo()
+		{
+			yield break;
 		}
 
 		protected override void LoadControllers()
@@ -44,6 +91,10 @@ namespace TelleFen
 					GameObject _go = new GameObject("GameController");
 					gameController = _go.AddComponent<GameController>();
 				}
+			}
+			if (HUDUIController == null)
+			{
+				HUDUIController = GameObject.FindObjectOfType<HUDUIController>();
 			}
 		}
 
@@ -135,6 +186,11 @@ namespace TelleFen
 
 		public virtual void Win()
 		{
+			WinActions();
+			if (HUDUIController != null)
+			{
+				HUDUIController.Win();
+			}
 		}
 
 		protected virtual void WinActions()
@@ -144,6 +200,11 @@ namespace TelleFen
 		public virtual void Lose()
 		{
 			Singleton<AnalyticsManagerImpl>.instance.TrackGameLose();
+			LoseActions();
+			if (HUDUIController != null)
+			{
+				HUDUIController.Lose();
+			}
 		}
 		
 		protected virtual void LoseActions()
@@ -152,26 +213,50 @@ namespace TelleFen
 
 		public virtual void PartyTime()
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.PartyTime();
+			}
 		}
 
 		public virtual void YouDidIt()
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.YouDidIt();
+			}
 		}
         
 		public virtual void InitHUD()
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.Init(true);
+			}
 		}
 		
 		public virtual void ShowShooter(bool show)
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.ShowShooter(show);
+			}
 		}
 
 		public virtual void CleanWinCondition()
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.CleanWinCondition();
+			}
 		}
 
 		public virtual void InitializeWinCondtions()
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.InitWinCondition();
+			}
 		}
 
 		public virtual void ShowGoals()
@@ -205,6 +290,10 @@ namespace TelleFen
 
 		public virtual void ShowContinueLevel()
 		{
+			if (HUDUIController != null)
+			{
+				HUDUIController.ShowContinuePopUp();
+			}
 		}
 
 		/// <summary>
