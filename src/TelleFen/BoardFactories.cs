@@ -119,7 +119,8 @@ namespace TelleFen
     }
 
     /// <summary>
-    /// Creates layer objects from the layer prefabs and the layer entities.
+    /// Creates layer objects from the layer prefabs and the layer entities, flagged by layer type
+    /// (a hook holds the cell, the others sit on the tile).
     /// </summary>
     public class LayerFactory : Factory<GameLayer, LayerData>
     {
@@ -154,9 +155,20 @@ namespace TelleFen
             }
             var entity = Contexts.sharedInstance.game.CreateEntity();
             entity.AddLayer(layerData.id);
+            entity.isHiddenLayer = layerData.type == LayerType.Hidden;
+            entity.isBlockerLayer = layerData.type == LayerType.Blocker;
+            entity.isHookLayer = layerData.type == LayerType.Hook;
+            entity.isMovesCountDownLayer = layerData.type == LayerType.MovesCountDown;
+            entity.isGolemLayer = layerData.type == LayerType.Golem;
+            entity.isCellLayer = layerData.type == LayerType.Hook;
+            entity.isTileLayer = !entity.isCellLayer;
             if (layerData.health > 0)
             {
                 entity.AddHealth(layerData.health);
+                if (entity.isMovesCountDownLayer)
+                {
+                    entity.AddAmount(layerData.health);
+                }
             }
             if (applyBoardPosition)
             {

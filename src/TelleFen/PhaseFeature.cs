@@ -38,6 +38,8 @@ namespace TelleFen
             Add(new SetupCameraFinishedPhaseLogicSystem(contexts));
             Add(new SetupCharacterPhaseLogicSystem(contexts));
             Add(new SetupCharacterFinishedPhaseLogicSystem(contexts));
+            Add(new SetupConditionsPhaseLogicSystem(contexts));
+            Add(new SetupConditionsFinishedPhaseLogicSystem(contexts));
             Add(new SetupShooterPhaseLogicSystem(contexts));
             Add(new SetupShooterFinishedPhaseLogicSystem(contexts));
             Add(new PreloadEffectsPhaseLogicSystem(contexts));
