@@ -388,21 +388,3 @@ namespace Priravex.BSM
 		}
 	}
 }
-
-namespace Priravex.BSM
-{
-	public abstract class DataController<T, K> : TelleFen.DataController<T, K> where T : class, new () where K : RowBase
-	{
-		protected DataController()
-        {
-
-        }
-	}
-
-	public class DataManager : Singleton<DataManagerImpl>
-	{
-		public DataManager()
-		{
-		}
-	}
-}
