@@ -58,10 +58,10 @@ namespace ZalvaNex
 		{
 			get { return (Int32)Convert.ChangeType(GetValue(MetaRewardSchema.FieldproductMinAmount), typeof(Int32)); }
 		}
-		public MetaRewardSystem systemVal
+		public Priravex.BSM.MetaRewardSystem systemVal
 		{
 			// A plain cast, so the stored value must already be the enum type or unboxing fails.
-			get { return (MetaRewardSystem)GetValue(MetaRewardSchema.Fieldsystem); }
+			get { return (Priravex.BSM.MetaRewardSystem)GetValue(MetaRewardSchema.Fieldsystem); }
 		}
 		public MetaRewardType typeVal
 		{

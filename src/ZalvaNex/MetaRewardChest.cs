@@ -52,11 +52,11 @@ namespace ZalvaNex
 		{
 			get { return openTopThumbnailKeyVal == null ? null : m_gameDB.ThumbnailTable.GetByKey(openTopThumbnailKeyVal); }
 		}
-		public MetaRewardSystem rewardSystemVal
+		public Priravex.BSM.MetaRewardSystem rewardSystemVal
 		{
 			// The stored value must already be a boxed MetaRewardSystem; the table registers this
 			// field as an enum of that type.
-			get { return (MetaRewardSystem)GetValue(MetaRewardChestSchema.FieldrewardSystem); }
+			get { return (Priravex.BSM.MetaRewardSystem)GetValue(MetaRewardChestSchema.FieldrewardSystem); }
 		}
 		public MetaRewardType rewardTypeVal
 		{

@@ -20,7 +20,7 @@ namespace ZalvaNex
 				{ MetaRewardChestSchema.FieldcloseTopThumbnail, new FieldBase(MetaRewardChestSchema.FieldcloseTopThumbnail, FieldType.LString, false, "Thumbnail") },
 				{ MetaRewardChestSchema.FieldopenBottomThumbnail, new FieldBase(MetaRewardChestSchema.FieldopenBottomThumbnail, FieldType.LString, false, "Thumbnail") },
 				{ MetaRewardChestSchema.FieldopenTopThumbnail, new FieldBase(MetaRewardChestSchema.FieldopenTopThumbnail, FieldType.LString, false, "Thumbnail") },
-				{ MetaRewardChestSchema.FieldrewardSystem, new FieldBase(MetaRewardChestSchema.FieldrewardSystem, FieldType.Enum, false, typeof(MetaRewardSystem)) },
+				{ MetaRewardChestSchema.FieldrewardSystem, new FieldBase(MetaRewardChestSchema.FieldrewardSystem, FieldType.Enum, false, typeof(Priravex.BSM.MetaRewardSystem)) },
 				{ MetaRewardChestSchema.FieldrewardType, new FieldBase(MetaRewardChestSchema.FieldrewardType, FieldType.Enum, false, typeof(MetaRewardType)) },
 				{ MetaRewardChestSchema.Fieldthumbnail, new FieldBase(MetaRewardChestSchema.Fieldthumbnail, FieldType.LString, false, "Thumbnail") },
 			};
