@@ -2,7 +2,6 @@ using Priravex.Common.UI;
 using UnityEngine;
 using Priravex.BSM;
 using TelleFen;
-using static Priravex.BSM.DailyChallengeData;
 using System.Collections.Generic;
 
 namespace Priravex.BSM.UI
