@@ -15,7 +15,7 @@ namespace Priravex.BSM
         /// </summary>
         public override void Refresh()
         {
-            if (_data != null && _data.state != null && _data.dailyRewards != null && _data.state.lastCompleteDailyMissionTimeStamp >= 0)
+            if (_data != null && _data.state != null && _data.dailyRewards != null && _data.dailyRewards.Count > 0 && _data.state.lastCompleteDailyMissionTimeStamp >= 0)
             {
                 // The stamp holds UTC ticks, as DailyRewardUIController.Collect writes it.
                 DateTime lastCompleted = new DateTime(_data.state.lastCompleteDailyMissionTimeStamp);

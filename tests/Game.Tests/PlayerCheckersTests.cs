@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using Priravex.BSM;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class PlayerCheckersTests
+    {
+        class Players : PlayerManagerImpl
+        {
+            public void Set(PlayerData data) { players = new Dictionary<string, PlayerData> { [data.id] = data }; currentPlayerId = data.id; }
+        }
+
+        class RewardChecker : PlayerDailyRewardChecker
+        {
+            public void Check(PlayerData data) { _data = data; Refresh(); }
+        }
+
+        [Fact]
+        public void DailyRewardsCountDownToTheNextSlotAndResetOnANewDay()
+        {
+            Engine.Reset();
+            var go = new GameObject("Managers");
+            var players = go.AddComponent<Players>();
+            var checker = go.AddComponent<RewardChecker>();
+            var data = new PlayerData { id = PlayerManagerImpl.LOCAL_PLAYER_ID, dailyRewards = new List<PlayerDailyRewardData> {
+                new PlayerDailyRewardData { index = 0, isCompleted = true, activeTime = 3 },
+                new PlayerDailyRewardData { index = 1, activeTime = 3 } } };
+            players.Set(data);
+            TimeSpan? left = null;
+            Action<PlayerData, TimeSpan> onChanged = (p, t) => left = t;
+            PlayerDailyRewardChecker.OnPlayerDailyRewardChanged += onChanged;
+            try
+            {
+                data.state.lastCompleteDailyMissionTimeStamp = DateTime.UtcNow.Ticks;
+                checker.Check(data);
+                Assert.InRange(left.Value.TotalHours, 2.9, 3.0);
+
+                left = null;
+                data.state.lastCompleteDailyMissionTimeStamp = DateTime.UtcNow.AddDays(-1).Ticks;
+                checker.Check(data);
+                Assert.Null(left);
+                Assert.Equal(-1, data.state.lastCompleteDailyMissionTimeStamp);
+                Assert.False(data.dailyRewards[0].isCompleted);
+            }
+            finally
+            {
+                PlayerDailyRewardChecker.OnPlayerDailyRewardChanged -= onChanged;
+            }
+        }
+    }
+}
