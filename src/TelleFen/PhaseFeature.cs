@@ -48,7 +48,7 @@ namespace TelleFen
     }
 
     /// <summary>
-    /// The phases of a match after set-up: goals, tutorial, story, boosters, shooter, the wait
+    /// The phases of a match after set-up: goals, tutorial, story, boosters, shooter, input and HUD, the wait
     /// for a move, special tiles, win checks, party time and the end of the game mode.
     /// </summary>
     public class CorePhaseFeature : Feature
@@ -78,6 +78,7 @@ namespace TelleFen
             Add(new ShooterHidePhaseLogicSystem(contexts));
             Add(new RefreshShooterPhaseLogicSystem(contexts));
             Add(new RefreshShooterPhaseFinishedLogicSystem(contexts));
+            Add(new InputStatePhaseLogicSystem(contexts));
             Add(new WaitForMovePhaseLogicSystem(contexts));
             Add(new SpecialActionsPhaseLogicSystem(contexts));
             Add(new WaitStageTilesPhaseLogicSystem(contexts));
