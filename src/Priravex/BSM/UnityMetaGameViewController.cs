@@ -43,6 +43,12 @@ namespace Priravex.BSM
             set { transform.localScale = value; }
         }
         
+        public Vector3 Rotation
+        {
+            get { return transform.rotation.eulerAngles; }
+            set { transform.rotation = Quaternion.Euler(value.x, value.y, value.z); }
+        }
+
         public int Layer {
             get { return transform.gameObject.layer; }
             set { transform.gameObject.layer = value; }
@@ -77,6 +83,11 @@ namespace Priravex.BSM
         public void DestroyView()
         {
             Destroy(gameObject);
+        }
+
+        public void DelayedDestroy(float delay)
+        {
+            Destroy(gameObject, delay);
         }
 
         public Collider[] GetCollidersInChildrens()

@@ -12,5 +12,13 @@ namespace TelleFen.Editor
         public EditorGameMode()
         {
         }
+
+        protected override void LoadControllers()
+        {
+        }
+
+        protected override void InitControllers()
+        {
+        }
     }
 }
