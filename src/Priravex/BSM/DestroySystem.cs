@@ -17,7 +17,7 @@ namespace Priravex.BSM
 
         protected override ICollector[] GetTrigger(Contexts contexts)
         {
-            return new[]
+            return new ICollector[]
             {
                 contexts.metaGame.CreateCollector(MetaGameMatcher.Destroyed.Added()),
                 contexts.gameState.CreateCollector(GameStateMatcher.Destroyed.Added())

@@ -352,9 +352,9 @@ namespace Priravex.BSM
                 if (Singleton<PlayerManagerImpl>.instance != null)
                 {
                     if (lifes > 1)
-                        Singleton<PlayerManagerImpl>.instance.AddPlayerDailyChallengeLose(Singleton<PlayerManagerImpl>.instance.currentPlayerId, forceSave: true, startLevelTime: startLevelDate);
+                        Singleton<PlayerManagerImpl>.instance.AddPlayerDailyChallengeLose(Singleton<PlayerManagerImpl>.instance.currentPlayerId, saveOnFinish: true, fixedLostLiveTimeStamp: startLevelDate);
                     else if (lifes != -1)
-                        Singleton<PlayerManagerImpl>.instance.RemoveLivesFromCurrentPlayer(1, forceSave:true, startLevelTime: startLevelDate);
+                        Singleton<PlayerManagerImpl>.instance.RemoveLivesFromCurrentPlayer(1, saveOnFinish:true, fixedLostLiveTimeStamp: startLevelDate);
                 }
 
                 PlayerPrefs.SetInt("LEVEL_IN_PROGRESS", 0);

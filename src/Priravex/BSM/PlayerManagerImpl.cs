@@ -974,7 +974,7 @@ namespace Priravex.BSM
 			return GetPlayerEconomy(currentPlayerId);
 		}
 
-		public void AddMoneyToCurrentPlayer(float softCurrencyAmount, float hardCurrencyAmount, bool saveOnFinish = false)
+		public void AddMoneyToCurrentPlayer(float softCurrencyAmount, float hardCurrencyAmount = 0, bool saveOnFinish = false)
 		{
 			AddMoney(currentPlayerId, softCurrencyAmount, hardCurrencyAmount, saveOnFinish);
 		}
@@ -1024,7 +1024,7 @@ namespace Priravex.BSM
 			}
 		}
 
-		public void RemoveMoneyFromCurrentPlayer(float softCurrencyAmount, float hardCurrencyAmount, bool saveOnFinish = false)
+		public void RemoveMoneyFromCurrentPlayer(float softCurrencyAmount, float hardCurrencyAmount = 0, bool saveOnFinish = false)
 		{
 			RemoveMoney(currentPlayerId, softCurrencyAmount, hardCurrencyAmount, saveOnFinish);
 		}
@@ -1719,7 +1719,7 @@ namespace Priravex.BSM
 			}
 		}
 
-		public void AddPlayerLastCompleteStarMission(string playerId, PlayerStarMissionData mission, bool saveOnFinish)
+		public void AddPlayerLastCompleteStarMission(string playerId, PlayerStarMissionData mission, bool saveOnFinish = false)
 		{
 			var player = GetPlayerData(playerId);
 			if (player != null && player.missions != null)
@@ -2559,7 +2559,7 @@ namespace Priravex.BSM
                AddLives(currentPlayerId, livesToAdd, false, saveOnFinish);
           }
 
-          public void AddLivesToCurrentPlayer(int amount, bool useExtraLives, bool saveOnFinish = false)
+          public void AddLivesToCurrentPlayer(int amount, bool useExtraLives = false, bool saveOnFinish = false)
 		{
 			AddLives(currentPlayerId, amount, useExtraLives, saveOnFinish);
 		}
@@ -4943,7 +4943,7 @@ namespace Priravex.BSM
                }
           }
 
-          public void SetClaimedToCurrentEventCurrentPlayer(bool online, bool saveOnFinish = false)
+          public void SetClaimedToCurrentEventCurrentPlayer(bool online = false, bool saveOnFinish = false)
           {
                SetClaimedToCurrentEvent(currentPlayerId, online, saveOnFinish);
           }

@@ -140,7 +140,7 @@ namespace Priravex.BSM {
 			}
 		}
 
-		public virtual void FetchAllUsers(int limit) {
+		public virtual void FetchAllUsers(int limit = 100) {
 			if(_controller != null) {
 				Debug.LogWarning(
 					"[" + 

@@ -1,4 +1,5 @@
 using Priravex.Common.UI;
+using TelleFen;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

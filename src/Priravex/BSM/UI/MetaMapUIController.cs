@@ -579,7 +579,7 @@ namespace Priravex.BSM.UI{
 			public string recipeId;
       public bool checkLevelCompleted;
       public bool startFilled;
-      public MetaMapUIData(List<MapLevelData> mapLevels, PlayerExtraMapLevelsData playerLevels, string recipeId, bool checkLevelCompleted, bool startFilled) {
+      public MetaMapUIData(List<MapLevelData> mapLevels, PlayerExtraMapLevelsData playerLevels, string recipeId, bool checkLevelCompleted, bool startFilled = false) {
         this.mapLevels = mapLevels;
         this.playerLevels = playerLevels;
         this.recipeId = recipeId;

@@ -83,7 +83,7 @@ namespace Priravex.Common.UI
 		/// Sets the data.
 		/// </summary>
 		/// <param name="canShowFreeBooster">If set to <c>true</c> can show free booster.</param>
-		public void SetData(bool canShowFreeBooster)
+		public void SetData(bool canShowFreeBooster = false)
 		{
 			_canShowFreeBooster = canShowFreeBooster;
 		}

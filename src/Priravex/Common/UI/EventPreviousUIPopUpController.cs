@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using TMPro;
+using TelleFen;
 
 namespace Priravex.Common.UI {
 	/// <summary>

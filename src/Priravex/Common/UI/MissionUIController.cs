@@ -336,7 +336,7 @@ namespace Priravex.Common.UI
         }
         #endregion
         
-        public void SetData(PlayerMetaMissionData data, bool isInitialMission, int index, int completedIndex)
+        public void SetData(PlayerMetaMissionData data, bool isInitialMission, int index = -1, int completedIndex = -1)
         {
             this.data = data;
             this.isInitialMission = isInitialMission;
