@@ -34,7 +34,7 @@ namespace ZalvaNex
             m_fields = new Dictionary<string, FieldBase>()
             {
                 { VideoRewardDoubleSchema.Fieldrequisites, new FieldBase(VideoRewardDoubleSchema.Fieldrequisites, FieldType.ValueType, false, typeof(DubleVideoRewardRequisites)) },
-                { VideoRewardDoubleSchema.FieldrewardSystem, new FieldBase(VideoRewardDoubleSchema.FieldrewardSystem, FieldType.ValueType, false, typeof(MetaRewardSystem)) },
+                { VideoRewardDoubleSchema.FieldrewardSystem, new FieldBase(VideoRewardDoubleSchema.FieldrewardSystem, FieldType.ValueType, false, typeof(Priravex.BSM.MetaRewardSystem)) },
                 { VideoRewardDoubleSchema.FieldrewardType, new FieldBase(VideoRewardDoubleSchema.FieldrewardType, FieldType.ValueType, false, typeof(MetaRewardType)) },
             };
         }

@@ -26,9 +26,9 @@ namespace ZalvaNex
             get { return (DubleVideoRewardRequisites)GetValue(VideoRewardDoubleSchema.Fieldrequisites); }
         }
 
-        public MetaRewardSystem rewardSystemVal
+        public Priravex.BSM.MetaRewardSystem rewardSystemVal
         {
-            get { return (MetaRewardSystem)GetValue(VideoRewardDoubleSchema.FieldrewardSystem); }
+            get { return (Priravex.BSM.MetaRewardSystem)GetValue(VideoRewardDoubleSchema.FieldrewardSystem); }
         }
 
         public MetaRewardType rewardTypeVal

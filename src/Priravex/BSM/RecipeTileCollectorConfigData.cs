@@ -13,7 +13,7 @@ namespace Priravex.BSM
 		public string recipeId;
 		public string winConditionId;
 		public string tileCollectorId;
-		public TileType tileCollectorType;
+		public TileCollectorType tileCollectorType;
 		public ThumbnailData winConditionThumbnail;
 		public string tileRescueId;
 

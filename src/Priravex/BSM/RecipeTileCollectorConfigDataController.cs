@@ -17,7 +17,7 @@ namespace Priravex.BSM {
         recipeTileCollectorConfigData.winConditionId = !string.IsNullOrEmpty(dbData.winConditionIdKeyVal) ? (string)dbData.winConditionIdKeyVal.Clone() : string.Empty;
         recipeTileCollectorConfigData.recipeId = !string.IsNullOrEmpty(dbData.recipeIdKeyVal) ? (string)dbData.recipeIdKeyVal.Clone() : string.Empty;
         recipeTileCollectorConfigData.tileCollectorId = !string.IsNullOrEmpty(dbData.tileCollectorIdKeyVal) ? (string)dbData.tileCollectorIdKeyVal.Clone() : string.Empty;
-        recipeTileCollectorConfigData.tileCollectorType = (TileType)dbData.tileCollectorTypeVal;
+        recipeTileCollectorConfigData.tileCollectorType = dbData.tileCollectorTypeVal;
         recipeTileCollectorConfigData.winConditionThumbnail = ThumbnailData.CreateFromThumbnail(dbData.winConditionThumbnailVal);
         recipeTileCollectorConfigData.tileRescueId = !string.IsNullOrEmpty(dbData.tileRescueIdKeyVal) ? (string)dbData.tileRescueIdKeyVal.Clone() : string.Empty;
       }

@@ -26,7 +26,7 @@ namespace Priravex.BSM {
 				} else if(gameDB.VideoRewardContinueTable.TryGetByKey(key, out continueReward)) {
 					data = new ContinueVideoRewardData { rewardId = continueReward.rewardKeyVal };
 				} else if(gameDB.VideoRewardDoubleTable.TryGetByKey(key, out doubleReward)) {
-					data = new DoubleVideoRewardData { requisites = doubleReward.requisitesVal, rewardSystem = (MetaRewardSystem)doubleReward.GetValue(ZalvaNex.VideoRewardDoubleSchema.FieldrewardSystem), rewardType = doubleReward.rewardTypeVal };
+					data = new DoubleVideoRewardData { requisites = doubleReward.requisitesVal, rewardSystem = doubleReward.rewardSystemVal, rewardType = doubleReward.rewardTypeVal };
 				} else if(gameDB.VideoRewardFillLivesTable.TryGetByKey(key, out fillLives)) {
 					data = new FillLivesVideoRewardData { livesAmount = fillLives.livesAmountVal, requisites = fillLives.requisitesVal };
 				} else if(gameDB.VideoRewardMissionTable.TryGetByKey(key, out mission)) {
