@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TelleFen
 {
     /// <summary>
-    /// Creates effect entities from the effect data (asset, position, time, sound); the effect
+    /// Creates effect entities from the effect data (asset, position, timing, sound); the effect
     /// systems then start, activate, time out and destroy them.
     /// </summary>
     public class UnityEffectService : IEffectService
@@ -25,8 +25,7 @@ namespace TelleFen
             }
             var entity = _context.CreateEntity();
             entity.AddPosition(position);
-            var soundConfig = string.IsNullOrEmpty(data.soundConfigId) ? null : Singleton<DataManagerImpl>.instance.GetEffectSoundConfigData(data.soundConfigId);
-            entity.AddEffect(null, data.time, data.loop, 0f, null, soundConfig, playSound);
+            entity.AddEffect(data.cameraShakeConfig != null ? data.cameraShakeConfig.id : null, data.time, data.loop, data.delay, null, data.soundConfig, playSound);
             entity.isWinConditionEffect = data.isWinConditionEffect;
             if (parentView != null && !data.unparented)
             {
@@ -63,7 +62,8 @@ namespace TelleFen
         }
 
         /// <summary>
-        /// Starts the effect: it becomes active and, unless it loops, lives for its time.
+        /// Starts the effect: it becomes active, shakes the camera when configured and, unless it
+        /// loops, lives for its time.
         /// </summary>
         public void ActivateEffect(GameEntity entity)
         {
@@ -72,6 +72,15 @@ namespace TelleFen
                 return;
             }
             entity.isActivated = true;
+            string shakeId = entity.effect.cameraShakeConfigId;
+            if (!string.IsNullOrEmpty(shakeId) && _context.hasCamera)
+            {
+                var shake = Singleton<DataManagerImpl>.instance.GetCameraShakeConfigData(shakeId);
+                if (shake != null)
+                {
+                    _context.cameraEntity.ReplaceCameraShake(shake.duration, shake.amount, shake.uiAmount, shake.frequency);
+                }
+            }
             if (!entity.effect.loop)
             {
                 entity.ReplaceLifeTime(Mathf.Max(0f, entity.effect.lifeTime));
