@@ -1,13 +1,12 @@
 namespace Priravex.Common.UI
 {
     /// <summary>
-    /// Older names of some pop-ups; each value is the PopUpType number of the pop-up it names.
+    /// Pop-ups opened from the welcome, story and tutorial screens; each value is its PopUpType number.
     /// </summary>
     public enum PopUpID
     {
-        PopUp_LevelInfo = (int)PopUpType.LevelInfo,
         RecipeBook = (int)PopUpType.RecipeBook,
-    /// Pop-ups opened from the welcome, story and tutorial screens; each value is its PopUpType number.
+        PopUp_LevelInfo = (int)PopUpType.LevelInfo,
         RewardLoginFacebook = (int)PopUpType.Login,
         Settings = (int)PopUpType.Settings,
         TweakerManager = (int)PopUpType.Tweaks

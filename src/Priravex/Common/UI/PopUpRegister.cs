@@ -1,8 +1,6 @@
 namespace Priravex.Common.UI
 {
     /// <summary>
-    /// The level info pop-ups; VYP are the ones with the video and the offer. Each value is the
-    /// PopUpType number of the pop-up it names.
     /// Level info pop-ups by layout (VYP: with offer and video); each value is its PopUpType number.
     /// </summary>
     public enum PopUpRegister

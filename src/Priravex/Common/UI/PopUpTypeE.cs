@@ -1,8 +1,6 @@
 namespace Priravex.Common.UI
 {
     /// <summary>
-    /// The lives pop-ups: ADD_LIVES offers the video, REMOVELIVES only the refill. Each value is the
-    /// PopUpType number of the pop-up it names.
     /// Lives pop-ups: with the video that refills them, or without; each value is its PopUpType number.
     /// </summary>
     public enum PopUpTypeE

@@ -1,8 +1,6 @@
 namespace Priravex.Common.UI
 {
     /// <summary>
-    /// Older upper-case names of some pop-ups; each value is the PopUpType number of the pop-up it
-    /// names.
     /// Pop-ups opened from stories, rewards and the store; each value is its PopUpType number.
     /// </summary>
     public enum UIPopUpType
@@ -13,7 +11,6 @@ namespace Priravex.Common.UI
         LEVEL_INFO_POPUP = (int)PopUpType.LevelInfo,
         RECIPE_BOOK_POPUP = (int)PopUpType.RecipeBook,
         CHALLENGE_PACK_POPUP = (int)PopUpType.ThanksForPurchase,
-        RATE_APP_CONFIRMATION = (int)PopUpType.RewardCollectSimple,
         RATE_APP_CONFIRMATION = (int)PopUpType.OpenReward,
         COMMENTS = (int)PopUpType.SendComment
     }
