@@ -214,7 +214,7 @@ namespace TelleFen {
         /// <summary>
         /// Returns null when no tile data is loaded, and an empty list when nothing matches.
         /// </summary>
-        public List<string> GetTilesIds(List<TileType> tileTypes, List<TileColor> tileColors, List<string> tileIds, bool excludeMulticolor = false) {
+        public List<string> GetTilesIds(List<TileType> tileTypes, List<TileColor> tileColors, List<string> tileIds = null, bool excludeMulticolor = false) {
             List<string> tilesIds = null;
             List<TileData> tiles = GetAllTiles();
             if(tiles != null && tiles.Count > 0) {
@@ -290,7 +290,7 @@ namespace TelleFen {
         /// tilesProbability when it is given and uniform otherwise. Returns null when nothing
         /// qualifies.
         /// </summary>
-        public string GetRandomTileId(List<TileType> tileTypes, List<TileColor> tileColors, List<string> tileIds, List<string> availableTiles = null, List<string> excludingTiles = null, List<SpawnTileProbability> tilesProbability = null, bool excludeMulticolor = false) {
+        public string GetRandomTileId(List<TileType> tileTypes, List<TileColor> tileColors, List<string> tileIds = null, List<string> availableTiles = null, List<string> excludingTiles = null, List<SpawnTileProbability> tilesProbability = null, bool excludeMulticolor = false) {
             string id = null;
 
             List<string> tiles = GetTilesIds(tileTypes, tileColors, tileIds, excludeMulticolor);

@@ -235,7 +235,7 @@ namespace TelleFen
             return neighours;
         }
 
-        public List<GameEntity> GetCellNeighbours(GameEntity source, int range, bool getEmptyCells = true)
+        public List<GameEntity> GetCellNeighbours(GameEntity source, int range = 1, bool getEmptyCells = true)
 		{
 			var neighbours = new List<GameEntity>();
 

@@ -22,7 +22,7 @@ namespace TelleFen
         /// With getEmptyCells false, neighbours without a tile are left out of the result; pass
         /// true to include them.
         /// </summary>
-        List<GameEntity> GetCellNeighbours(GameEntity source, int range, bool getEmptyCells = false);
+        List<GameEntity> GetCellNeighbours(GameEntity source, int range = 1, bool getEmptyCells = false);
         List<GameEntity> GetCellsNeighbours(List<GameEntity> sources, int range, bool getEmptyCells = false);
         List<Vector2> GetRowNeighboursPositions(Vector2 boardPosition, int range);
         List<GameEntity> GetRowCells(int row, bool getEmptyCells = false);

@@ -33,7 +33,7 @@ namespace TelleFen
         /// </summary>
         GameEntity CreateTileEntity(TileData tileData, Vector2 boardPosition, string layerConfigId, List<TileColor> multicolorData = null, bool applyPopulatingEffect = true, bool applyBoardPosition = true);
         GameEntity CreateTileEntity(string tileId, Vector2 boardPosition, string layerConfigId, List<TileColor> multicolorData = null, bool applyPopulatingEffect = true, bool applyBoardPosition = true);
-        List<string> GetTilesIds(List<TileType> tileTypes, List<TileColor> tileColors, List<string> tileIds);
+        List<string> GetTilesIds(List<TileType> tileTypes, List<TileColor> tileColors, List<string> tileIds = null);
         TileData GetTileData(string tileId);
         int GetBoardTilesAmount();
         List<GameEntity> GetBoardTiles(string boardId);

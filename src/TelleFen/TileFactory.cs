@@ -191,8 +191,8 @@ namespace TelleFen
             
             // The effect and sound configs are cloned so that an entity never changes the shared
             // TileData.
-            tileEntity.ReplaceTile(id: tileData.id, type: tileData.type, color: tileData.color, velocityModifier: tileData.velocityModifier, 
-            effectConfig: (TileEffectConfigData)tileData.effectConfig.Clone(), soundConfig: (TileSoundConfigData)tileData.soundConfig.Clone());
+            tileEntity.ReplaceTile(tileData.id, tileData.type, tileData.color, tileData.velocityModifier, 
+            (TileEffectConfigData)tileData.effectConfig.Clone(), (TileSoundConfigData)tileData.soundConfig.Clone());
 
             if (applyBoardPosition)
             {

@@ -46,7 +46,7 @@ namespace TelleFen
         /// Immediate match: the destroy delay is passed through to the TileMatch component
         /// unchanged.
         /// </summary>
-        public static GameEntity CreateTileMatchCommand(this GameContext context, GameEntity tile, GameEntity source, string sourceTileId, Vector3 sourcePosition, int damage, float tileDestroyDelay, bool applyDelayByDistance, bool removeDetachable)
+        public static GameEntity CreateTileMatchCommand(this GameContext context, GameEntity tile, GameEntity source, string sourceTileId, Vector3 sourcePosition, int damage, float tileDestroyDelay, bool applyDelayByDistance, bool removeDetachable = false)
         {
             GameEntity entity = context.CreateEntity();
             entity.AddTileMatch(tile, source, damage, tileDestroyDelay, removeDetachable, sourceTileId, sourcePosition, applyDelayByDistance);
@@ -121,7 +121,7 @@ namespace TelleFen
         /// <summary>
         /// withEffect chooses whether the tile's destroy effect is played.
         /// </summary>
-        public static GameEntity CreateTileDestroyCommand(this GameContext context, GameEntity entity, bool withEffect)
+        public static GameEntity CreateTileDestroyCommand(this GameContext context, GameEntity entity, bool withEffect = true)
         {
             GameEntity destroyEntity = context.CreateEntity();
             destroyEntity.AddTileDestroy(entity, withEffect);
