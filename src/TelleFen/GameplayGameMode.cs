@@ -382,7 +382,7 @@ namespace TelleFen
 				}
 				// An abandoned level is recorded as failed for the current player before going
 				// back to the menu.
-				Singleton<PlayerManagerImpl>.instance.AddLevelFailedToCurrentPlayer(Contexts.sharedInstance.game.levelService.instance.GetCurrentLevelId());
+				Singleton<PlayerManagerImpl>.instance.AddLevelFailedToCurrentPlayer(Contexts.sharedInstance.game.levelService.instance.GetCurrentLevelId(), -1f, -1, true, true);
 
 				GoToMainMenu();
 				// Written after GoToMainMenu, so the menu is not asked to show the next level.
