@@ -6,7 +6,8 @@ namespace TelleFen
 {
     /// <summary>
     /// Creates the level's win and lose conditions (one create command each, for the level's
-    /// first board) and clears the ConditionsCreate flag.
+    /// first board) when the level gets its config or a ConditionsCreate command asks, and
+    /// clears that flag.
     /// </summary>
     public sealed class ConditionsCreateSystem : ReactiveSystem<GameEntity>
     {
@@ -19,12 +20,12 @@ namespace TelleFen
 
         protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
         {
-            return context.CreateCollector(GameMatcher.ConditionsCreate.Added());
+            return context.CreateCollector(GameMatcher.ConditionsCreate.Added(), GameMatcher.LevelConfig.Added());
         }
 
         protected override bool Filter(GameEntity entity)
         {
-            return entity.isConditionsCreate;
+            return entity.isConditionsCreate || entity.hasLevelConfig;
         }
 
         protected override void Execute(List<GameEntity> entities)

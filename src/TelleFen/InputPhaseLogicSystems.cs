@@ -6,7 +6,8 @@ namespace TelleFen
 {
     /// <summary>
     /// The InputEnable and InputDisable phases switch the player's input on or off, the InitHUD
-    /// phase sets the HUD up; each finishes at once.
+    /// phase sets the HUD up; each finishes at once. WaitForMove awaits the player's move, so it
+    /// switches input on too (the shot switches it off) and is left to its own logic.
     /// </summary>
     public sealed class InputStatePhaseLogicSystem : ReactiveSystem<GameStateEntity>
     {
@@ -25,13 +26,19 @@ namespace TelleFen
         protected override bool Filter(GameStateEntity entity)
         {
             return entity.hasPhase && !entity.isFinished &&
-                (entity.phase.id.Equals(PhaseSchema.KeyInputEnable) || entity.phase.id.Equals(PhaseSchema.KeyInputDisable) || entity.phase.id.Equals(PhaseSchema.KeyInitHUD));
+                (entity.phase.id.Equals(PhaseSchema.KeyInputEnable) || entity.phase.id.Equals(PhaseSchema.KeyInputDisable) ||
+                 entity.phase.id.Equals(PhaseSchema.KeyInitHUD) || entity.phase.id.Equals(PhaseSchema.KeyWaitForMove));
         }
 
         protected override void Execute(List<GameStateEntity> entities)
         {
             foreach (var phase in entities)
             {
+                if (phase.phase.id.Equals(PhaseSchema.KeyWaitForMove))
+                {
+                    _gameStateContext.ChangeInputState(true);
+                    continue;
+                }
                 if (phase.phase.id.Equals(PhaseSchema.KeyInitHUD))
                 {
                     var gameMode = Singleton<GameManagerImpl>.instance.CurrentGameplayGameMode;
@@ -46,6 +53,50 @@ namespace TelleFen
                 }
                 _gameStateContext.CreatePhaseFinishCommand(phase);
             }
+        }
+    }
+}
+
+namespace TelleFen
+{
+    /// <summary>
+    /// The LoseCheck phase ends the current turn and goes to the lose turn once a lose condition
+    /// (such as running out of moves) is completed; it finishes at once either way.
+    /// </summary>
+    public sealed class LoseCheckPhaseLogicSystem : ReactiveSystem<GameStateEntity>
+    {
+        private readonly GameStateContext _gameStateContext;
+        private readonly IGroup<GameEntity> _loseConditions;
+
+        public LoseCheckPhaseLogicSystem(Contexts contexts) : base(contexts.gameState)
+        {
+            _gameStateContext = contexts.gameState;
+            _loseConditions = contexts.game.GetGroup(GameMatcher.AllOf(GameMatcher.LoseCondition, GameMatcher.Active));
+        }
+
+        protected override ICollector<GameStateEntity> GetTrigger(IContext<GameStateEntity> context)
+        {
+            return context.CreateCollector(GameStateMatcher.Activated.Added());
+        }
+
+        protected override bool Filter(GameStateEntity entity)
+        {
+            return entity.hasPhase && !entity.isFinished && entity.phase.id.Equals(PhaseSchema.KeyLoseCheck);
+        }
+
+        protected override void Execute(List<GameStateEntity> entities)
+        {
+            bool lost = false;
+            foreach (var condition in _loseConditions)
+            {
+                lost |= condition.isCompleted;
+            }
+            if (lost && _gameStateContext.hasGameplayGameMode && !string.IsNullOrEmpty(_gameStateContext.gameplayGameMode.loseTurn))
+            {
+                _gameStateContext.CreateTurnFinishCommand(_gameStateContext.turnEntity);
+                _gameStateContext.CreateGameModeChangeTurnCommand(_gameStateContext.gameplayGameMode.loseTurn);
+            }
+            _gameStateContext.CreatePhaseFinishCommand(entities[0]);
         }
     }
 }

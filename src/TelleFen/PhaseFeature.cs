@@ -83,6 +83,7 @@ namespace TelleFen
             Add(new SpecialActionsPhaseLogicSystem(contexts));
             Add(new WaitStageTilesPhaseLogicSystem(contexts));
             Add(new WinCheckPhaseLogicSystem(contexts));
+            Add(new LoseCheckPhaseLogicSystem(contexts));
             Add(new WinPhaseLogicSystem(contexts));
             Add(new YouDidItPhaseLogicSystem(contexts));
             Add(new YouDidItFinishedPhaseLogicSystem(contexts));
