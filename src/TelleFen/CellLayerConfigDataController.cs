@@ -6,7 +6,7 @@ namespace TelleFen
     {
         public static CellLayerConfigData Create(ZalvaNex.CellLayerConfig dbData)
         {
-            return dbData != null ? new CellLayerConfigData { id = dbData.Name, layers = dbData.layersKeyVal } : null;
+            return dbData != null ? new CellLayerConfigData { id = dbData.Name, layersIds = dbData.layersKeyVal } : null;
         }
 
         public override CellLayerConfigData Convert(ZalvaNex.CellLayerConfig dbData)

@@ -244,7 +244,7 @@ namespace TelleFen {
       protected string getRecipeId(string mapId) {
          string recipeId = null;
 
-         List<RecipeData> recipes = Singleton<DataManagerImpl>.instance.GetRecipes();
+         List<RecipeData> recipes = Singleton<Priravex.BSM.DataManagerImpl>.instance.GetRecipes();
          if (recipes != null && recipes.Count > 0) {
             foreach (RecipeData recipe in recipes) {
                if (recipe != null && !string.IsNullOrEmpty(mapId) && recipe.mapId.Equals(mapId)) {

@@ -43,7 +43,7 @@ namespace TelleFen
     [Serializable]
     public class CellLayerConfigData : DBData
     {
-        public List<string> layers = new List<string>();
+        public List<string> layersIds = new List<string>();
     }
 
     [Serializable]

@@ -71,6 +71,7 @@ namespace TelleFen
         public int columns;
         public int extraRows;
         public bool ceilRows;
+        public float cellWidth = 1f;
     }
 
     [Serializable]
