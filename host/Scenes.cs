@@ -76,16 +76,17 @@ namespace Host
             Set(mode, "gameController", Add(controller, gameController));
             var hudController = Add(Obj("HUD"), hud);
             if (mode != null && Member(mode.GetType(), "HUDUIController") != null) Set(mode, "HUDUIController", hudController);
-            MainCamera();
+            Add(MainCamera(), "TelleFen.GameCamera");
             WireScene();
         }
 
-        static void MainCamera()
+        static GameObject MainCamera()
         {
             var cam = Obj("Main Camera");
             cam.tag = "MainCamera";
             cam.transform.position = new Vector3(0, 0, -10);
             cam.AddComponent<Camera>().orthographic = true;
+            return cam;
         }
 
         /// <summary>Prefabs the game loads by path: the loading screen, and each path named in the game DB whose last part
