@@ -77,6 +77,15 @@ namespace Host
             var hudController = Add(Obj("HUD"), hud);
             if (mode != null && Member(mode.GetType(), "HUDUIController") != null) Set(mode, "HUDUIController", hudController);
             Add(MainCamera(), "TelleFen.GameCamera");
+            foreach (var (side, x, y, w, h) in new[] { ("Left", -4f, -1f, 1f, 16f), ("Right", 3f, -1f, 1f, 16f), ("Top", -0.5f, 6f, 8f, 1f), ("Bottom", -0.5f, -8f, 8f, 1f) })
+            {
+                var wall = Obj(side + "Bound");
+                wall.layer = LayerMask.NameToLayer("Board");
+                wall.transform.position = new Vector3(x, y, 0);
+                wall.AddComponent<BoxCollider>().size = new Vector3(w, h, 2);
+                var bound = Add(wall, "TelleFen.GameBound");
+                Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
+            }
             WireScene();
         }
 
@@ -105,7 +114,14 @@ namespace Host
                 var name = path.Substring(path.LastIndexOf('/') + 1);
                 var type = new[] { "", "UIPopUpController", "PopUpController", "UIController" }.Select(s => scripts.GetValueOrDefault(name + s)).FirstOrDefault(t => t != null);
                 if (type != null) Resources.Register(path, Prefab(name, type));
+                else if (Regex.IsMatch(path, "^(Characters|Effects)/")) Resources.Register(path, Prefab(name, FindType("TelleFen.UnityViewController")));
             }
+            // The view prefabs the game's code names: the aim (its script and a view), its sections and helper.
+            var aim = Prefab("AimDefault", FindType("TelleFen.GameAim"));
+            aim.AddComponent(FindType("TelleFen.UnityViewController"));
+            Resources.Register("Aims/AimDefault", aim);
+            Resources.Register("Aims/AimSectionDefault", Prefab("AimSectionDefault", FindType("TelleFen.GameAimSegment")));
+            Resources.Register("Aims/AimHelperDefault", Prefab("AimHelperDefault", FindType("TelleFen.UnityViewController")));
         }
 
         // ---- building blocks ----

@@ -11,17 +11,16 @@ namespace TelleFen
     public abstract class TriggerSoundSystem : ReactiveSystem<GameEntity>
     {
         protected readonly GameContext _context;
-        private readonly IMatcher<GameEntity> _matcher;
+        protected abstract IMatcher<GameEntity> trigger { get; }
 
-        protected TriggerSoundSystem(Contexts contexts, IMatcher<GameEntity> matcher) : base(contexts.game)
+        protected TriggerSoundSystem(Contexts contexts) : base(contexts.game)
         {
             _context = contexts.game;
-            _matcher = matcher;
         }
 
         protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
         {
-            return context.CreateCollector(_matcher.Added());
+            return context.CreateCollector(trigger.Added());
         }
 
         protected override bool Filter(GameEntity entity)
@@ -67,19 +66,22 @@ namespace TelleFen
 
     public sealed class EffectPlayedSoundSystem : TriggerSoundSystem
     {
-        public EffectPlayedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.Activated) { }
+        public EffectPlayedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.Activated;
         protected override string getSoundId(GameEntity e) { return e.hasEffect && e.effect.playSound && e.effect.soundConfig != null ? e.effect.soundConfig.startTrigger : null; }
     }
 
     public sealed class EffectFinishedSoundSystem : TriggerSoundSystem
     {
-        public EffectFinishedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.Finished) { }
+        public EffectFinishedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.Finished;
         protected override string getSoundId(GameEntity e) { return e.hasEffect && e.effect.playSound && e.effect.soundConfig != null ? e.effect.soundConfig.finishTrigger : null; }
     }
 
     public sealed class PowerUpActivatedSoundSystem : TriggerSoundSystem
     {
-        public PowerUpActivatedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.PowerUpActivate) { }
+        public PowerUpActivatedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.PowerUpActivate;
         protected override string getSoundId(GameEntity e)
         {
             var data = Singleton<DataManagerImpl>.instance.GetPowerUpData(e.powerUpActivate.powerUpId);
@@ -92,13 +94,15 @@ namespace TelleFen
     /// </summary>
     public sealed class PowerUpCancelledSoundSystem : TriggerSoundSystem
     {
-        public PowerUpCancelledSoundSystem(Contexts contexts) : base(contexts, GameMatcher.PowerUpDisable) { }
+        public PowerUpCancelledSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.PowerUpDisable;
         protected override string getSoundId(GameEntity e) { return shooterSound()?.swapBallTrigger; }
     }
 
     public sealed class ShooterShootSoundSystem : TriggerSoundSystem
     {
-        public ShooterShootSoundSystem(Contexts contexts) : base(contexts, GameMatcher.ShooterShoot) { }
+        public ShooterShootSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.ShooterShoot;
         protected override string getSoundId(GameEntity e)
         {
             var target = e.shooterShoot.target;
@@ -108,7 +112,8 @@ namespace TelleFen
 
     public sealed class ShooterSwapTileSoundSystem : TriggerSoundSystem
     {
-        public ShooterSwapTileSoundSystem(Contexts contexts) : base(contexts, GameMatcher.ShooterChangeTile) { }
+        public ShooterSwapTileSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.ShooterChangeTile;
         protected override string getSoundId(GameEntity e) { return shooterSound()?.swapBallTrigger; }
     }
 
@@ -117,7 +122,8 @@ namespace TelleFen
     /// </summary>
     public sealed class TileCollisionSoundSystem : TriggerSoundSystem
     {
-        public TileCollisionSoundSystem(Contexts contexts) : base(contexts, GameMatcher.Collision) { }
+        public TileCollisionSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.Collision;
         protected override string getSoundId(GameEntity e)
         {
             var other = e.collision.other;
@@ -129,37 +135,43 @@ namespace TelleFen
 
     public sealed class TileAttachedSoundSystem : TriggerSoundSystem
     {
-        public TileAttachedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.TileAttach) { }
+        public TileAttachedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileAttach;
         protected override string getSoundId(GameEntity e) { return tileSound(e.tileAttach.tileEntity)?.attachTrigger; }
     }
 
     public sealed class TileMatchedSoundSystem : TriggerSoundSystem
     {
-        public TileMatchedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.TileMatch) { }
+        public TileMatchedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileMatch;
         protected override string getSoundId(GameEntity e) { return tileSound(e.tileMatch.tile)?.matchedTrigger; }
     }
 
     public sealed class TileDamagedSoundSystem : TriggerSoundSystem
     {
-        public TileDamagedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.TileDamage) { }
+        public TileDamagedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileDamage;
         protected override string getSoundId(GameEntity e) { return tileSound(e.tileDamage.tile)?.damageTrigger; }
     }
 
     public sealed class TileDetachedSoundSystem : TriggerSoundSystem
     {
-        public TileDetachedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.TileDetach) { }
+        public TileDetachedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileDetach;
         protected override string getSoundId(GameEntity e) { return tileSound(e.tileDetach.entity)?.detachTrigger; }
     }
 
     public sealed class TileDestroyedSoundSystem : TriggerSoundSystem
     {
-        public TileDestroyedSoundSystem(Contexts contexts) : base(contexts, GameMatcher.TileDestroy) { }
+        public TileDestroyedSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileDestroy;
         protected override string getSoundId(GameEntity e) { return tileSound(e.tileDestroy.tileEntity)?.destroyTrigger; }
     }
 
     public sealed class StageObstacleHitSoundSystem : TriggerSoundSystem
     {
-        public StageObstacleHitSoundSystem(Contexts contexts) : base(contexts, GameMatcher.Collision) { }
+        public StageObstacleHitSoundSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.Collision;
         protected override string getSoundId(GameEntity e)
         {
             var other = e.collision.other;

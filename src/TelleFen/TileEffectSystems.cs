@@ -11,17 +11,16 @@ namespace TelleFen
     public abstract class TileEventEffectSystem : ReactiveSystem<GameEntity>
     {
         protected readonly GameContext _context;
-        private readonly IMatcher<GameEntity> _matcher;
+        protected abstract IMatcher<GameEntity> trigger { get; }
 
-        protected TileEventEffectSystem(Contexts contexts, IMatcher<GameEntity> matcher) : base(contexts.game)
+        protected TileEventEffectSystem(Contexts contexts) : base(contexts.game)
         {
             _context = contexts.game;
-            _matcher = matcher;
         }
 
         protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
         {
-            return context.CreateCollector(_matcher.Added());
+            return context.CreateCollector(trigger.Added());
         }
 
         protected override bool Filter(GameEntity entity)
@@ -57,42 +56,48 @@ namespace TelleFen
 
     public sealed class TileAttachedEffectSystem : TileEventEffectSystem
     {
-        public TileAttachedEffectSystem(Contexts contexts) : base(contexts, GameMatcher.TileAttach) { }
+        public TileAttachedEffectSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileAttach;
         protected override GameEntity getTile(GameEntity c) { return c.tileAttach.tileEntity; }
         protected override string getEffectId(TileEffectConfigData config, GameEntity c) { return config.attachEffectId; }
     }
 
     public sealed class TileCollectedEffectSystem : TileEventEffectSystem
     {
-        public TileCollectedEffectSystem(Contexts contexts) : base(contexts, GameMatcher.TileCollect) { }
+        public TileCollectedEffectSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileCollect;
         protected override GameEntity getTile(GameEntity c) { return c.tileCollect.tileEntity; }
         protected override string getEffectId(TileEffectConfigData config, GameEntity c) { return config.collectEffectId; }
     }
 
     public sealed class TileDamagedEffectSystem : TileEventEffectSystem
     {
-        public TileDamagedEffectSystem(Contexts contexts) : base(contexts, GameMatcher.TileDamage) { }
+        public TileDamagedEffectSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileDamage;
         protected override GameEntity getTile(GameEntity c) { return c.tileDamage.tile; }
         protected override string getEffectId(TileEffectConfigData config, GameEntity c) { return config.damageEffectId; }
     }
 
     public sealed class TileDetachedEffectSystem : TileEventEffectSystem
     {
-        public TileDetachedEffectSystem(Contexts contexts) : base(contexts, GameMatcher.TileDetach) { }
+        public TileDetachedEffectSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileDetach;
         protected override GameEntity getTile(GameEntity c) { return c.tileDetach.entity; }
         protected override string getEffectId(TileEffectConfigData config, GameEntity c) { return config.detachEffectId; }
     }
 
     public sealed class TileDestroyedEffectSystem : TileEventEffectSystem
     {
-        public TileDestroyedEffectSystem(Contexts contexts) : base(contexts, GameMatcher.TileDestroy) { }
+        public TileDestroyedEffectSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileDestroy;
         protected override GameEntity getTile(GameEntity c) { return c.tileDestroy.tileEntity; }
         protected override string getEffectId(TileEffectConfigData config, GameEntity c) { return c.tileDestroy.withEffect ? config.destroyEffectId : null; }
     }
 
     public sealed class TileMatchedEffectSystem : TileEventEffectSystem
     {
-        public TileMatchedEffectSystem(Contexts contexts) : base(contexts, GameMatcher.TileMatch) { }
+        public TileMatchedEffectSystem(Contexts contexts) : base(contexts) { }
+        protected override IMatcher<GameEntity> trigger => GameMatcher.TileMatch;
         protected override GameEntity getTile(GameEntity c) { return c.tileMatch.tile; }
         protected override string getEffectId(TileEffectConfigData config, GameEntity c) { return config.matchedEffectId; }
     }

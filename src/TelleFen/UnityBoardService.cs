@@ -89,7 +89,11 @@ namespace TelleFen
         {
             if (boardEntity != null && boardEntity.hasBoard && boardEntity.board.instance != null && cellEntity.hasBoardPosition)
             {
-                cellEntity.ReplacePosition(boardEntity.board.instance.GetCellEntityPosition(cellEntity.boardPosition.value));
+                var gameBoard = boardEntity.board.instance as GameBoard;
+                var point = cellEntity.boardPosition.value;
+                cellEntity.ReplacePosition(gameBoard != null && gameBoard.map != null
+                    ? gameBoard.transform.TransformPoint(gameBoard.map.GridToWorld(new GridPoint2((int)point.x, (int)point.y)))
+                    : boardEntity.board.instance.GetCellEntityPosition(point));
             }
         }
 
@@ -100,6 +104,10 @@ namespace TelleFen
             {
                 Grid2<GameCell> grid;
                 boardEntity.board.instance.Populate(data, boardConfigurationId, out grid, isNextBoard, showExtraRows, activateCells, commandEntity);
+                if (grid != null)
+                {
+                    boardEntity.ReplaceGrid(data.config.rows, data.config.columns);
+                }
             }
         }
 
