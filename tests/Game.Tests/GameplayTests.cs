@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Priravex.BSM;
 using Priravex.Common.UI;
 using TelleFen;
 using UnityEngine;
