@@ -85,6 +85,7 @@ namespace TelleFen
             Add(new WinCheckPhaseLogicSystem(contexts));
             Add(new LoseCheckPhaseLogicSystem(contexts));
             Add(new WinPhaseLogicSystem(contexts));
+            Add(new LosePhaseLogicSystem(contexts));
             Add(new YouDidItPhaseLogicSystem(contexts));
             Add(new YouDidItFinishedPhaseLogicSystem(contexts));
             Add(new PartyTimePhaseLogicSystem(contexts));
