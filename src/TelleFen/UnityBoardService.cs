@@ -107,6 +107,7 @@ namespace TelleFen
                 if (grid != null)
                 {
                     boardEntity.ReplaceGrid(data.config.rows, data.config.columns);
+                    boardEntity.ReplaceCurrentVisibleRow(0);
                 }
             }
         }
