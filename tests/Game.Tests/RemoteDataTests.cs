@@ -9,6 +9,7 @@ using Amazon.DynamoDBv2.Model;
 using Amazon.Runtime;
 using ElmeNex.Neuron;
 using ElmeNex.Neuron.Internal;
+using Priravex.BSM;
 using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
@@ -17,7 +18,7 @@ namespace Game.Tests
 {
     /// <summary>Runs against the local DynamoDB-compatible server that .ci/dynamodb.sh starts (setting AWS_ENDPOINT_URL_DYNAMODB).</summary>
     [Collection("Engine")]
-    public partial class RemoteDataTests
+    public class RemoteDataTests
     {
         sealed class DynamoFactAttribute : FactAttribute
         {
@@ -79,6 +80,40 @@ namespace Game.Tests
             var item = ReadItem("neuron-dev", identity);
             Assert.Equal(idfa, item["idfa"].S);
             Assert.Equal("[{\"platform\":0,\"id\":\"ddna-1\"},{\"platform\":0,\"id\":\"ddna-2\"}]", item["analyticsIDsJson"].S);
+        }
+
+        [DynamoFact]
+        public void RemoteDBManagerSavesAPlayerToUsersAndLoadsItBack()
+        {
+            Engine.Reset();
+            var saving = new GameObject("remote").AddComponent<RemoteDBManagerImpl>();
+            saving.Init();
+            string userId = "user-" + Guid.NewGuid().ToString("N");
+            saving.SetUserId(userId);
+            var player = new PlayerData { id = userId, levels = new List<PlayerLevelData> {
+                new PlayerLevelData { stars = 3, isCompleted = true }, new PlayerLevelData { stars = 2, isCompleted = true } } };
+            RemoteUserData sent = null;
+            Action<RemoteUserData> onSent = data => sent = data;
+            IRemoteDBController.OnUserDataSendSuccess += onSent;
+            saving.SendPlayerData(player);
+            RunUntil(() => sent != null);
+            IRemoteDBController.OnUserDataSendSuccess -= onSent;
+            UnityEngine.Object.DestroyImmediate(saving.gameObject);
+
+            var item = ReadItem("Users", userId);
+            Assert.Equal("5", item["stars"].N);
+            Assert.Equal("3", item["maxLevelIndex"].N);
+            Assert.Equal(RemoteUserData.DEFAULT_STATUS, item["status"].S);
+
+            var loading = new GameObject("remote").AddComponent<RemoteDBManagerImpl>();
+            loading.Init();
+            loading.FetchUserData(userId);
+            RunUntil(() => loading.GetUserData(userId) != null);
+            var loaded = loading.GetPlayerDataFromRemoteUserData(loading.GetUserData(userId));
+            Assert.Equal(userId, loaded.id);
+            Assert.Equal(player.updateTimestamp, loaded.updateTimestamp);
+            Assert.Equal(5, loaded.leaderboard.stars);
+            Assert.Equal(2, loaded.levels.Count);
         }
     }
 }
