@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Priravex.BSM;
 using TelleFen;
@@ -7,6 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
+    [Collection("Engine")]
     public class SdkTests
     {
         [Fact]
@@ -25,6 +28,17 @@ namespace Game.Tests
         [Fact]
         public void AnalyticsManagerRecordsLevelStartThroughDeltaDNA()
         {
+            // The managers as the splash inits them, from the shipped data.
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "sdk-" + Guid.NewGuid()));
+            Engine.Reset();
+            var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
+            data.GameDBJson = Resources.Load<TextAsset>("GameDB");
+            data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
+            data.Init(true);
+            Singleton<PlayerManagerImpl>.instance.Init(true);
+            Singleton<MetaMissionManagerImpl>.instance.Init(true);
+            // The board service the gameplay scene registers (ServicesRegistration).
+            global::Contexts.sharedInstance.game.ReplaceBoardService(new UnityBoardService(global::Contexts.sharedInstance));
             // The stats a level start creates (LevelInitializeSystem.createStats).
             global::Contexts.sharedInstance.gameState.ReplaceStats(0f, 0, 0, 0, 0, string.Empty, string.Empty, string.Empty, 0,
                 new List<TileDestroyedData>(), new List<LayerDestroyedData>(), false, 0);
