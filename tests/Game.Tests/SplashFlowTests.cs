@@ -24,6 +24,7 @@ namespace Game.Tests
             {
                 Host.Scenes.Register();
                 SceneManager.LoadScene(0);
+                Engine.Step(1f / 60f);
                 var welcome = UnityEngine.Object.FindObjectOfType<WelcomePopUpController>();
                 welcome.animator = welcome.gameObject.AddComponent<Animator>();
                 var splash = UnityEngine.Object.FindObjectOfType<SplashController>();
