@@ -155,7 +155,12 @@ namespace Host
             built.Clear();
         }
 
-        /// <summary>What Unity's serializer gives a scene or prefab script: "" for strings, empty arrays and lists,
+        /// <summary>The pop-ups' animator triggers as their prefabs set them, named as the game's other in/out animations
+        /// (BoosterInfoListUIController's defaults).</summary>
+        static readonly Dictionary<string, string> prefabStrings = new Dictionary<string, string>
+        { ["showTriggerName"] = "in", ["hideTriggerName"] = "out", ["closeTriggerName"] = "out" };
+
+        /// <summary>What Unity's serializer gives a scene or prefab script: "" for strings (or the prefab's value above), empty arrays and lists,
         /// plain [Serializable] objects, and for each unset reference to an engine part (a GameObject, Text, Button...)
         /// or to one of the game's UI parts, a child object that holds it, as the prefab's hierarchy would.</summary>
         static void Wire(Component c, bool asset, int depth)
@@ -166,7 +171,7 @@ namespace Host
                 if (f.GetValue(c) != null) continue;
                 var ft = f.FieldType;
                 object v = null;
-                if (ft == typeof(string)) v = "";
+                if (ft == typeof(string)) v = prefabStrings.GetValueOrDefault(f.Name, "");
                 else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(ft);
                 else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && depth < 3
