@@ -162,9 +162,6 @@ namespace Host
             if (script == null) return null;
             var go = Resources.NewPrefab(name, script);
             Wire(go.GetComponent(script), true, 0);
-            // A pop-up prefab's animator plays "in" to show and "out" to hide or close, as its neighbours' do.
-            foreach (var (field, trigger) in new[] { ("showTriggerName", "in"), ("hideTriggerName", "out"), ("closeTriggerName", "out") })
-                if (Member(script, field) is FieldInfo f && "".Equals(f.GetValue(go.GetComponent(script)))) f.SetValue(go.GetComponent(script), trigger);
             return go;
         }
 
