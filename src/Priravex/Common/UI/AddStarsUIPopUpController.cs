@@ -76,7 +76,11 @@ namespace Priravex.Common.UI
 
 			_sent = true;
 			Close(false);
+			notifyStarsArrived();
+		}
 
+		protected virtual void notifyStarsArrived()
+		{
 			if (OnStarsArrived != null)
 			{
 				OnStarsArrived();
