@@ -87,6 +87,22 @@ namespace Host
                 Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
             }
             WireScene();
+            // The score bar's three star slots, and its star effect's flight: straight to the slot in a second.
+            foreach (Component bar in Object.FindObjectsOfType(FindType("Priravex.Common.UI.StarsUIController")))
+            {
+                Set(bar, "stars", Enumerable.Range(1, 3).Select(i => Obj("Star" + i)).Select(star =>
+                {
+                    star.transform.SetParent(bar.transform, false);
+                    Wire(star.AddComponent(FindType("Priravex.Common.UI.StarUIController")), false, 1);
+                    return star.AddComponent<RectTransform>();
+                }).ToList());
+                var effect = bar.GetType().GetField("singleStarEffectPrefab").GetValue(bar);
+                var config = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+MovementConfig"));
+                var curve = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+CurveData"));
+                curve.GetType().GetField("curve").SetValue(curve, AnimationCurve.Linear(0, 0, 1, 1));
+                config.GetType().GetField("movementCurve").SetValue(config, curve);
+                ((IList)effect?.GetType().GetField("movementConfigurations").GetValue(effect))?.Add(config);
+            }
         }
 
         static GameObject MainCamera()
@@ -171,14 +187,18 @@ namespace Host
             built.Clear();
         }
 
+        /// <summary>The "...Prefab" fields' types whose blank prefab is being made (a prefab holding a field of its own type gets none).</summary>
+        static readonly HashSet<Type> making = new HashSet<Type>();
+
         /// <summary>The pop-ups' animator triggers as their prefabs set them, named as the game's other in/out animations
         /// (BoosterInfoListUIController's defaults).</summary>
         static readonly Dictionary<string, string> prefabStrings = new Dictionary<string, string>
         { ["showTriggerName"] = "in", ["hideTriggerName"] = "out", ["closeTriggerName"] = "out" };
 
         /// <summary>What Unity's serializer gives a scene or prefab script: "" for strings (or the prefab's value above), empty arrays and lists,
-        /// plain [Serializable] objects, and for each unset reference to an engine part (a GameObject, Text, Button...)
-        /// or to one of the game's UI parts, a child object that holds it, as the prefab's hierarchy would.</summary>
+        /// plain [Serializable] objects, for a "...Prefab" field a blank prefab holding its type, for a script the scene already holds
+        /// a link to it, and for each other unset reference to an engine part (a GameObject, Text, Button...) or to one of the game's
+        /// UI parts, a child object that holds it (a screen hidden until shown), as the prefab's hierarchy would.</summary>
         static void Wire(Component c, bool asset, int depth)
         {
             if (c == null) return;
@@ -186,15 +206,20 @@ namespace Host
             {
                 if (f.GetValue(c) != null) continue;
                 var ft = f.FieldType;
+                var prefab = f.Name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase);
                 object v = null;
                 if (ft == typeof(string)) v = prefabStrings.GetValueOrDefault(f.Name, "");
                 else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(ft);
+                else if (prefab && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract) && making.Add(ft))
+                { v = ft == typeof(GameObject) ? Resources.NewPrefab(f.Name) : Prefab(f.Name, ft).GetComponent(ft); making.Remove(ft); }
+                else if (!asset && ft.Assembly == game && built.FirstOrDefault(ft.IsInstanceOfType) is Component there) v = there;
                 else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && depth < 3
                          && (engine.Contains(ft.Assembly) || ft.Assembly.GetName().Name == "Stubs" || IsUIPart(ft))))
                 {
                     var child = asset ? Resources.NewPrefab(f.Name) : new GameObject(f.Name);
                     child.transform.SetParent(c.transform, false);
+                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft)) child.SetActive(false);
                     if (ft == typeof(GameObject)) v = child;
                     else { var part = child.AddComponent(ft); Wire(part, asset, depth + 1); v = part; }
                 }
@@ -204,8 +229,7 @@ namespace Host
             }
         }
 
-        static bool IsUIPart(Type t) => t.Assembly == game && FindType("Priravex.Common.UI.UIController") is Type ui && ui.IsAssignableFrom(t)
-                                        && !FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(t);
+        static bool IsUIPart(Type t) => t.Assembly == game && FindType("Priravex.Common.UI.UIController") is Type ui && ui.IsAssignableFrom(t);
 
         static IEnumerable<FieldInfo> Fields(Type t)
         {
