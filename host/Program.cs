@@ -36,10 +36,11 @@ namespace Host
                 try { if (!Run(w)) break; }
                 catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + Usage); }
             }
+            Engine.SendApplicationQuit();
             return 0;
         }
 
-        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller.Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
+        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller.Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | pause | resume | quit";
 
         static bool Run(string[] w)
         {
@@ -61,6 +62,7 @@ namespace Host
                     break;
                 case "show": Show(); break;
                 case "clearprefs": PlayerPrefs.DeleteAll(); break;
+                case "pause": case "resume": Engine.SendApplicationPause(w[0] == "pause"); Engine.Step(Frame); break;
                 case "quit": return false;
                 default: Console.WriteLine("? " + Usage); break;
             }
@@ -95,13 +97,13 @@ namespace Host
             Console.WriteLine($"== scene {sceneNow.buildIndex} {sceneNow.name}, t={Time.time.ToString("0.00", inv)}s");
             var screen = Scenes.FindType("Priravex.Common.UI.UIScreenController");
             var popUp = Scenes.FindType("Priravex.Common.UI.UIPopUpController");
-            if (screen != null)
-                foreach (var c in Object.FindObjectsOfType(screen).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
-                {
-                    var texts = c.GetComponentsInChildren<Text>().Select(t => t.text)
-                        .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
-                    Console.WriteLine($"{(popUp != null && popUp.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
-                }
+            // The screens, and pop-ups of any kind (the forced-update pop-up is a plain script).
+            foreach (var c in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.isActiveAndEnabled && (screen.IsInstanceOfType(b) || b.GetType().Name.EndsWith("PopUpController"))))
+            {
+                var texts = c.GetComponentsInChildren<Text>().Select(t => t.text)
+                    .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
+                Console.WriteLine($"{(popUp.IsInstanceOfType(c) || !screen.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
+            }
             var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
             var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
             if (player != null)

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Object = UnityEngine.Object;
@@ -61,7 +62,12 @@ namespace Host
             var mode = Add(Obj("MetaGameGameMode"), "Priravex.BSM.MetaGameGameMode");
             Set(mode, "metaGameController", Add(controller, "Priravex.BSM.MetaGameController"));
             Set(mode, "mainMenuController", Add(Obj("HomeUI"), "Priravex.Common.UI.HomeUIController"));
-            Set(mode, "mainMenuTopController", Add(Obj("MainMenuTopUI"), "Priravex.Common.UI.MainMenuTopUIController"));
+            var top = Add(Obj("MainMenuTopUI"), "Priravex.Common.UI.MainMenuTopUIController");
+            Set(mode, "mainMenuTopController", top);
+            // The top bar's lives widget beside its coins: no script holds it, the lives checker's ticks redraw it.
+            var lives = Obj("LivesUI");
+            lives.transform.SetParent(top.transform, false);
+            Add(lives, "Priravex.Common.UI.LivesUIController");
             Set(mode, "mainMenuButtonsUiController", Add(Obj("MainMenuButtonsUI"), "Priravex.Common.UI.MainMenuButtonsUIController"));
             Set(mode, "character", Add(Obj("Avatar"), "Priravex.Common.UI.AvatarUIController|Priravex.BSM.UI.AvatarUIController"));
             MainCamera();
@@ -114,9 +120,16 @@ namespace Host
             return cam;
         }
 
+        /// <summary>The script that the prefabs of each folder of data paths hold, as the code loading them asks for it.</summary>
+        static readonly Dictionary<string, string> folderScripts = new Dictionary<string, string>
+        {
+            ["Cells"] = "TelleFen.GameCell", ["Tiles"] = "TelleFen.GameTile", ["Layers"] = "TelleFen.GameLayer", ["Shooters"] = "TelleFen.GameShooter",
+            ["PowerUps"] = "TelleFen.GamePowerUp", ["Characters"] = "TelleFen.UnityViewController", ["Effects"] = "TelleFen.UnityViewController",
+        };
+
         /// <summary>Prefabs the game loads by path: the loading screen, and each path named in the game DB whose last part
         /// names one of the game's scripts, in full or without its "UIPopUpController" (or "PopUpController", "UIController")
-        /// ending (pop-ups, stories, tutorials...): a prefab holding that script.</summary>
+        /// ending (pop-ups, stories, tutorials...), or whose folder is one above: a prefab holding that script.</summary>
         static void RegisterPrefabs()
         {
             Resources.Register("UI/UILoadingDefault", Prefab("UILoadingDefault", FindType("Priravex.Common.UI.UIPopUpControllerTemplate")));
@@ -130,7 +143,7 @@ namespace Host
                 var name = path.Substring(path.LastIndexOf('/') + 1);
                 var type = new[] { "", "UIPopUpController", "PopUpController", "UIController" }.Select(s => scripts.GetValueOrDefault(name + s)).FirstOrDefault(t => t != null);
                 if (type != null) Resources.Register(path, Prefab(name, type));
-                else if (Regex.IsMatch(path, "^(Characters|Effects)/")) Resources.Register(path, Prefab(name, FindType("TelleFen.UnityViewController")));
+                else if (folderScripts.TryGetValue(path.Split('/')[0], out var script)) Resources.Register(path, Prefab(name, FindType(script)));
             }
             // The view prefabs the game's code names: the aim (its script and a view), its sections and helper.
             var aim = Prefab("AimDefault", FindType("TelleFen.GameAim"));
@@ -187,8 +200,9 @@ namespace Host
             built.Clear();
         }
 
-        /// <summary>The "...Prefab" fields' types whose blank prefab is being made (a prefab holding a field of its own type gets none).</summary>
-        static readonly HashSet<Type> making = new HashSet<Type>();
+        /// <summary>The "...Prefab"/"...Template" fields' types whose blank prefab is being made (a prefab holding a field of its own type
+        /// gets none), and the scripts being wired (a part holding a field of a type above it gets none): the hierarchy ends.</summary>
+        static readonly HashSet<Type> making = new HashSet<Type>(), wiring = new HashSet<Type>();
 
         /// <summary>The pop-ups' animator triggers as their prefabs set them, named as the game's other in/out animations
         /// (BoosterInfoListUIController's defaults).</summary>
@@ -196,17 +210,18 @@ namespace Host
         { ["showTriggerName"] = "in", ["hideTriggerName"] = "out", ["closeTriggerName"] = "out" };
 
         /// <summary>What Unity's serializer gives a scene or prefab script: "" for strings (or the prefab's value above), empty arrays and lists,
-        /// plain [Serializable] objects, for a "...Prefab" field a blank prefab holding its type, for a script the scene already holds
-        /// a link to it, and for each other unset reference to an engine part (a GameObject, Text, Button...) or to one of the game's
-        /// UI parts, a child object that holds it (a screen hidden until shown), as the prefab's hierarchy would.</summary>
+        /// plain [Serializable] objects, for a "...Prefab" or "...Template" field a blank prefab holding its type (an asset: it doesn't run,
+        /// its copies do), for a script the scene already holds a link to it, and for each other unset reference to an engine part
+        /// (a GameObject, Text, Button...) or to one of the game's UI parts, a child object that holds it (a screen or pop-up hidden until shown;
+        /// a "...button" object with its Button), wired in turn, as the prefab's hierarchy would.</summary>
         static void Wire(Component c, bool asset, int depth)
         {
-            if (c == null) return;
+            if (c == null || !wiring.Add(c.GetType())) return;
             foreach (var f in Fields(c.GetType()))
             {
                 if (f.GetValue(c) != null) continue;
                 var ft = f.FieldType;
-                var prefab = f.Name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase);
+                var prefab = f.Name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase) || f.Name.EndsWith("Template", StringComparison.OrdinalIgnoreCase);
                 object v = null;
                 if (ft == typeof(string)) v = prefabStrings.GetValueOrDefault(f.Name, "");
                 else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
@@ -214,19 +229,78 @@ namespace Host
                 else if (prefab && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract) && making.Add(ft))
                 { v = ft == typeof(GameObject) ? Resources.NewPrefab(f.Name) : Prefab(f.Name, ft).GetComponent(ft); making.Remove(ft); }
                 else if (!asset && ft.Assembly == game && built.FirstOrDefault(ft.IsInstanceOfType) is Component there) v = there;
-                else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && depth < 3
+                else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !wiring.Contains(ft)
                          && (engine.Contains(ft.Assembly) || ft.Assembly.GetName().Name == "Stubs" || IsUIPart(ft))))
                 {
                     var child = asset ? Resources.NewPrefab(f.Name) : new GameObject(f.Name);
                     child.transform.SetParent(c.transform, false);
-                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft)) child.SetActive(false);
-                    if (ft == typeof(GameObject)) v = child;
-                    else { var part = child.AddComponent(ft); Wire(part, asset, depth + 1); v = part; }
+                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft) || ft.Name.EndsWith("PopUpController")) child.SetActive(false);
+                    if (ft != typeof(GameObject)) { var part = child.AddComponent(ft); Wire(part, asset, depth + 1); v = part; }
+                    else if (f.Name.EndsWith("button", StringComparison.OrdinalIgnoreCase)) v = child.AddComponent<UnityEngine.UI.Button>().gameObject;
+                    else v = child;
                 }
                 else if (!typeof(Object).IsAssignableFrom(ft) && ft.IsClass && !ft.IsGenericType && !ft.IsAbstract && ft.IsSerializable && depth < 3 && ft.GetConstructor(Type.EmptyTypes) != null)
                     v = Activator.CreateInstance(ft);
                 if (v != null) f.SetValue(c, v);
             }
+            Hold(c, asset);
+            wiring.Remove(c.GetType());
+        }
+
+        // ---- the values the scenes and prefabs set ----
+
+        /// <summary>The values a scene or prefab gives its scripts' fields, by script: a dotted path reaches a part's own field, an enum
+        /// is named, a list is given as an array, a function makes the value (parts the prefab holds). Ids are the data's.</summary>
+        static readonly Dictionary<string, (string path, object value)[]> held = new Dictionary<string, (string, object)[]>
+        {
+            // The tab bar: each tab's section.
+            ["MainMenuButtonsUIController"] = new (string, object)[] { ("homeButton.sectionId", "Home"), ("storeButton.sectionId", "Store"), ("challengeButton.sectionId", "Challenge"), ("socialButton.sectionId", "Social"), ("recipeButton.sectionId", "Saga") },
+            // The lives pack of the store data, bought with coins.
+            ["FillLivesUIPopUpController"] = new (string, object)[] { ("productId", "PackLives5") },
+            // The rate-app pop-up shows once the player's level is one of these (after Level_0001 is won).
+            ["MetaGameGameMode"] = new (string, object)[] { ("levelsToRateApp", new[] { "Level_0002" }) },
+            // The language pop-up's rows: one per language of the localization data.
+            ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Func<Component, bool, object>)LanguageRows) },
+            // The texts of the recipe book's locked places and recipes, and of a free recipe.
+            ["MetaPlaceUIController"] = new (string, object)[] { ("lockedKeyText", "LABELTEXT_UNLOCK_AT") },
+            ["MetaRecipeUIController"] = new (string, object)[] { ("lockedTextKey", "LABELTEXT_UNLOCK_AT"), ("freeTextKey", "LABELTEXT_FREE") },
+            // The forced-update pop-up's texts, as the splash scene writes them (the device language here is English).
+            ["ForceUpdatePopUpController"] = new (string, object)[] { ("englishTitle", "New version"),
+                ("englishText", "A new version of the game is available. Update it to keep playing."), ("englishButtonText", "Update") },
+        };
+
+        static void Hold(Component c, bool asset)
+        {
+            foreach (var (path, value) in held.GetValueOrDefault(c.GetType().Name, Array.Empty<(string, object)>()))
+            {
+                var names = path.Split('.');
+                object target = c;
+                foreach (var n in names.SkipLast(1)) target = ((FieldInfo)Member(target.GetType(), n)).GetValue(target);
+                var f = (FieldInfo)Member(target.GetType(), names[^1]);
+                var v = value is Func<Component, bool, object> make ? make((Component)target, asset) : value;
+                if (f.FieldType.IsEnum) v = Enum.Parse(f.FieldType, (string)v);
+                else if (v is string[] list && f.FieldType == typeof(List<string>)) v = list.ToList();
+                f.SetValue(target, v);
+            }
+        }
+
+        /// <summary>A row under the list's content for each language the LocalizationKey rows are written in, labelled with its id.</summary>
+        static object LanguageRows(Component list, bool asset)
+        {
+            var rowType = FindType("Priravex.Common.UI.LanguageUIController");
+            var rows = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(rowType));
+            var keys = (JObject)JObject.Parse(Resources.Load<TextAsset>("GameDB").text)["LocalizationKey"];
+            foreach (var id in keys.Properties().SelectMany(k => ((JObject)k.Value).Properties()).Select(p => p.Name).Distinct())
+            {
+                var row = asset ? Resources.NewPrefab("Language_" + id) : new GameObject("Language_" + id);
+                row.transform.SetParent((Transform)list.GetType().GetField("content").GetValue(list), false);
+                var part = row.AddComponent(rowType);
+                Wire(part, asset, 1);
+                rowType.GetField("id").SetValue(part, id);
+                ((UnityEngine.UI.Text)rowType.GetField("nameText").GetValue(part)).text = id;
+                rows.Add(part);
+            }
+            return rows;
         }
 
         static bool IsUIPart(Type t) => t.Assembly == game && FindType("Priravex.Common.UI.UIController") is Type ui && ui.IsAssignableFrom(t);

@@ -242,6 +242,9 @@ namespace UnityEngine
         /// <summary>Sends OnApplicationPause(paused) to every live script, as the device does.</summary>
         public static void SendApplicationPause(bool paused) { foreach (var b in behaviours.Where(b => b.isOn).ToList()) CallByName(b, "OnApplicationPause", new object[] { paused }, true); }
 
+        /// <summary>Sends OnApplicationQuit to every live script, as the player does before it closes.</summary>
+        public static void SendApplicationQuit() { foreach (var b in behaviours.Where(b => b.isOn).ToList()) CallByName(b, "OnApplicationQuit", null, true); }
+
         // ---- coroutines ----
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

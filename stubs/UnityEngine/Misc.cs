@@ -73,8 +73,8 @@ namespace UnityEngine
     public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
 
     /// <summary>Reads the folder "Resources" beside the running assembly (or $UNITY_RESOURCES_DIR): text files give
-    /// TextAssets, images give Sprites/Texture2Ds, JSON fills ScriptableObjects. Prefabs the project doesn't hold are
-    /// blank placeholders: a template GameObject carrying the component asked for. The host may Register its own.</summary>
+    /// TextAssets, images give Sprites/Texture2Ds, JSON fills ScriptableObjects. Art the project doesn't hold is a blank
+    /// placeholder; a missing prefab or data asset is null. The host may Register its own prefabs.</summary>
     public static class Resources
     {
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
@@ -134,8 +134,6 @@ namespace UnityEngine
             }
             else if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
                 made = new TextAsset(File.ReadAllBytes(file));
-            else if (type == typeof(TextAsset))
-                return null;
             else made = Placeholder(type);
             if (made == null) return null;
             made.name = Path.GetFileName(path);
@@ -143,16 +141,14 @@ namespace UnityEngine
             return Load(path, type);
         }
 
+        /// <summary>Missing art (sprites, textures, materials) is a blank placeholder; any other missing asset (a prefab, a
+        /// ScriptableObject, a text) loads as null, as in Unity.</summary>
         static Object Placeholder(Type type)
         {
-            if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject("", true);
-            if (type.IsAbstract) return null;
-            if (typeof(Component).IsAssignableFrom(type)) return NewPrefab("", type);
-            if (typeof(ScriptableObject).IsAssignableFrom(type)) return ScriptableObject.CreateInstance(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Material)) return new Material((Shader)null);
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1);
-            try { return (Object)Activator.CreateInstance(type, true); } catch (MissingMethodException) { return null; }
+            return null;
         }
 
         /// <summary>Every asset of type T directly in the folder path (image files for sprites and textures).</summary>
