@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Object = UnityEngine.Object;
+using Make = System.Func<System.Reflection.FieldInfo, UnityEngine.Component, bool, object>;
 
 namespace Host
 {
@@ -254,14 +255,18 @@ namespace Host
         static readonly Dictionary<string, (string path, object value)[]> held = new Dictionary<string, (string, object)[]>
         {
             // The tab bar: each tab's section.
-            ["MainMenuButtonsUIController"] = new (string, object)[] { ("homeButton.sectionId", "Home"), ("storeButton.sectionId", "Store"), ("challengeButton.sectionId", "Challenge"), ("socialButton.sectionId", "Social"), ("recipeButton.sectionId", "Saga") },
+            ["MainMenuButtonsUIController"] = new (string, object)[] { ("homeButton.sectionId", "Home"), ("storeButton.sectionId", "Store"),
+                ("challengeButton.sectionId", "Challenge"), ("socialButton.sectionId", "Social"), ("recipeButton.sectionId", "Saga") },
             // The lives pack of the store data, bought with coins.
             ["FillLivesUIPopUpController"] = new (string, object)[] { ("productId", "PackLives5") },
             // The rate-app pop-up shows once the player's level is one of these (after Level_0001 is won).
             ["MetaGameGameMode"] = new (string, object)[] { ("levelsToRateApp", new[] { "Level_0002" }) },
+            // The rate-app pop-up's five stars, lit as rated.
+            ["RateAppUIPopUpController"] = new (string, object)[] { ("startButtons", Parts(5, false)) },
             // The language pop-up's rows: one per language of the localization data.
-            ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Func<Component, bool, object>)LanguageRows) },
-            // The texts of the recipe book's locked places and recipes, and of a free recipe.
+            ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Make)LanguageRows) },
+            // The recipe map's level spots (four levels a map), and the texts of the recipe book's locked places and recipes and of a free recipe.
+            ["MetaMapUIController"] = new (string, object)[] { ("basePivots", Parts(4)) },
             ["MetaPlaceUIController"] = new (string, object)[] { ("lockedKeyText", "LABELTEXT_UNLOCK_AT") },
             ["MetaRecipeUIController"] = new (string, object)[] { ("lockedTextKey", "LABELTEXT_UNLOCK_AT"), ("freeTextKey", "LABELTEXT_FREE") },
             // The forced-update pop-up's texts, as the splash scene writes them (the device language here is English).
@@ -277,28 +282,42 @@ namespace Host
                 object target = c;
                 foreach (var n in names.SkipLast(1)) target = ((FieldInfo)Member(target.GetType(), n)).GetValue(target);
                 var f = (FieldInfo)Member(target.GetType(), names[^1]);
-                var v = value is Func<Component, bool, object> make ? make((Component)target, asset) : value;
+                var v = value is Make make ? make(f, (Component)target, asset) : value;
                 if (f.FieldType.IsEnum) v = Enum.Parse(f.FieldType, (string)v);
                 else if (v is string[] list && f.FieldType == typeof(List<string>)) v = list.ToList();
                 f.SetValue(target, v);
             }
         }
 
-        /// <summary>A row under the list's content for each language the LocalizationKey rows are written in, labelled with its id.</summary>
-        static object LanguageRows(Component list, bool asset)
+        /// <summary>n parts of a list field, as the prefab holds them: child objects of the script, each the list's element (a GameObject,
+        /// a Transform or a wired UI part), shown or hidden as at first.</summary>
+        static Make Parts(int n, bool active = true) => (f, c, asset) =>
         {
-            var rowType = FindType("Priravex.Common.UI.LanguageUIController");
-            var rows = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(rowType));
-            var keys = (JObject)JObject.Parse(Resources.Load<TextAsset>("GameDB").text)["LocalizationKey"];
-            foreach (var id in keys.Properties().SelectMany(k => ((JObject)k.Value).Properties()).Select(p => p.Name).Distinct())
+            var element = f.FieldType.GetGenericArguments()[0];
+            var list = (IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 1; i <= n; i++)
             {
-                var row = asset ? Resources.NewPrefab("Language_" + id) : new GameObject("Language_" + id);
-                row.transform.SetParent((Transform)list.GetType().GetField("content").GetValue(list), false);
-                var part = row.AddComponent(rowType);
+                var child = asset ? Resources.NewPrefab(f.Name + i) : new GameObject(f.Name + i);
+                child.transform.SetParent(c.transform, false);
+                child.SetActive(active);
+                var part = element == typeof(GameObject) || element == typeof(Transform) ? child.transform : child.AddComponent(element);
                 Wire(part, asset, 1);
-                rowType.GetField("id").SetValue(part, id);
-                ((UnityEngine.UI.Text)rowType.GetField("nameText").GetValue(part)).text = id;
-                rows.Add(part);
+                list.Add(element == typeof(GameObject) ? child : part);
+            }
+            return list;
+        };
+
+        /// <summary>A row for each language the LocalizationKey rows are written in, with its id and labelled with it.</summary>
+        static object LanguageRows(FieldInfo f, Component list, bool asset)
+        {
+            var keys = (JObject)JObject.Parse(Resources.Load<TextAsset>("GameDB").text)["LocalizationKey"];
+            var ids = keys.Properties().SelectMany(k => ((JObject)k.Value).Properties()).Select(p => p.Name).Distinct().ToList();
+            var rows = (IList)Parts(ids.Count)(f, list, asset);
+            for (int i = 0; i < ids.Count; i++)
+            {
+                var row = rows[i];
+                row.GetType().GetField("id").SetValue(row, ids[i]);
+                ((UnityEngine.UI.Text)row.GetType().GetField("nameText").GetValue(row)).text = ids[i];
             }
             return rows;
         }
