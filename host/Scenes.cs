@@ -214,7 +214,7 @@ namespace Host
         /// plain [Serializable] objects, for a "...Prefab" or "...Template" field a blank prefab holding its type (an asset: it doesn't run,
         /// its copies do), for a script the scene already holds a link to it, and for each other unset reference to an engine part
         /// (a GameObject, Text, Button...) or to one of the game's UI parts, a child object that holds it (a screen or pop-up hidden until shown;
-        /// a "...button" object with its Button), wired in turn, as the prefab's hierarchy would.</summary>
+        /// a "...button" object with its Button; a UI's on RectTransforms), wired in turn, as the prefab's hierarchy would.</summary>
         static void Wire(Component c, bool asset, int depth)
         {
             if (c == null || !wiring.Add(c.GetType())) return;
@@ -233,8 +233,7 @@ namespace Host
                 else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !wiring.Contains(ft)
                          && (engine.Contains(ft.Assembly) || ft.Assembly.GetName().Name == "Stubs" || IsUIPart(ft))))
                 {
-                    var child = asset ? Resources.NewPrefab(f.Name) : new GameObject(f.Name);
-                    child.transform.SetParent(c.transform, false);
+                    var child = Child(c, f.Name, asset, IsUIPart(ft));
                     if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft) || ft.Name.EndsWith("PopUpController")) child.SetActive(false);
                     if (ft != typeof(GameObject)) { var part = child.AddComponent(ft); Wire(part, asset, depth + 1); v = part; }
                     else if (f.Name.EndsWith("button", StringComparison.OrdinalIgnoreCase)) v = child.AddComponent<UnityEngine.UI.Button>().gameObject;
@@ -297,8 +296,7 @@ namespace Host
             var list = (IList)Activator.CreateInstance(f.FieldType);
             for (int i = 1; i <= n; i++)
             {
-                var child = asset ? Resources.NewPrefab(f.Name + i) : new GameObject(f.Name + i);
-                child.transform.SetParent(c.transform, false);
+                var child = Child(c, f.Name + i, asset, IsUIPart(element));
                 child.SetActive(active);
                 var part = element == typeof(GameObject) || element == typeof(Transform) ? child.transform : child.AddComponent(element);
                 Wire(part, asset, 1);
@@ -320,6 +318,15 @@ namespace Host
                 ((UnityEngine.UI.Text)row.GetType().GetField("nameText").GetValue(row)).text = ids[i];
             }
             return rows;
+        }
+
+        /// <summary>A child object of c's (an asset in a prefab), on a RectTransform when it or c is a UI part.</summary>
+        static GameObject Child(Component c, string name, bool asset, bool ui)
+        {
+            var child = asset ? Resources.NewPrefab(name) : new GameObject(name);
+            child.transform.SetParent(c.transform, false);
+            if (ui || IsUIPart(c.GetType())) child.AddComponent<RectTransform>();
+            return child;
         }
 
         static bool IsUIPart(Type t) => t.Assembly == game && FindType("Priravex.Common.UI.UIController") is Type ui && ui.IsAssignableFrom(t);
