@@ -264,6 +264,9 @@ namespace Host
             ["RateAppUIPopUpController"] = new (string, object)[] { ("startButtons", Parts(5, false)) },
             // The language pop-up's rows: one per language of the localization data.
             ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Make)LanguageRows) },
+            // The daily challenge's and the events' level marks, one per level of a streak (3 in the data), each with its index.
+            ["DailyChallengeLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
+            ["EventLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
             // The recipe map's level spots (four levels a map), and the texts of the recipe book's locked places and recipes and of a free recipe.
             ["MetaMapUIController"] = new (string, object)[] { ("basePivots", Parts(4)) },
             ["MetaPlaceUIController"] = new (string, object)[] { ("lockedKeyText", "LABELTEXT_UNLOCK_AT") },
@@ -289,8 +292,8 @@ namespace Host
         }
 
         /// <summary>n parts of a list field, as the prefab holds them: child objects of the script, each the list's element (a GameObject,
-        /// a Transform or a wired UI part), shown or hidden as at first.</summary>
-        static Make Parts(int n, bool active = true) => (f, c, asset) =>
+        /// a Transform or a wired UI part), shown or hidden as at first, numbered from 0 in their own index field if one is named.</summary>
+        static Make Parts(int n, bool active = true, string index = null) => (f, c, asset) =>
         {
             var element = f.FieldType.GetGenericArguments()[0];
             var list = (IList)Activator.CreateInstance(f.FieldType);
@@ -300,6 +303,7 @@ namespace Host
                 child.SetActive(active);
                 var part = element == typeof(GameObject) || element == typeof(Transform) ? child.transform : child.AddComponent(element);
                 Wire(part, asset, 1);
+                if (index != null) element.GetField(index).SetValue(part, i - 1);
                 list.Add(element == typeof(GameObject) ? child : part);
             }
             return list;
