@@ -264,6 +264,8 @@ namespace Host
             ["RateAppUIPopUpController"] = new (string, object)[] { ("startButtons", Parts(5, false)) },
             // The language pop-up's rows: one per language of the localization data.
             ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Make)LanguageRows) },
+            // The challenge list's content starts with the locked-challenge panel, the one child a new showing keeps.
+            ["ChallengesListScreenUIController"] = new (string, object)[] { ("challengeLockedObject", Under("content")) },
             // The daily challenge's and the events' level marks, one per level of a streak (3 in the data), each with its index.
             ["DailyChallengeLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
             ["EventLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
@@ -307,6 +309,14 @@ namespace Host
                 list.Add(element == typeof(GameObject) ? child : part);
             }
             return list;
+        };
+
+        /// <summary>The field's object moved under the script's own parent part.</summary>
+        static Make Under(string parent) => (f, c, asset) =>
+        {
+            var part = (GameObject)f.GetValue(c);
+            part.transform.SetParent((Transform)c.GetType().GetField(parent).GetValue(c), false);
+            return part;
         };
 
         /// <summary>A row for each language the LocalizationKey rows are written in, with its id and labelled with it.</summary>
