@@ -3,7 +3,8 @@ using System;
 namespace Priravex
 {
     /// <summary>
-    /// Inside namespace Priravex, unqualified Debug binds here; it passes on to the engine's log.
+    /// Inside namespace Priravex, unqualified Debug binds here, and the empty bodies output
+    /// nothing.
     /// </summary>
     public abstract class Debug
     {
@@ -13,22 +14,18 @@ namespace Priravex
         
         public static void Log(string message)
         {
-            UnityEngine.Debug.Log(message);
         }
         
         public static void LogWarning(string message)
         {
-            UnityEngine.Debug.LogWarning(message);
         }
         
         public static void LogError(string message)
         {
-            UnityEngine.Debug.LogError(message);
         }
         
         public static void LogException(Exception e)
         {
-            UnityEngine.Debug.LogException(e);
         }
     }
 }
