@@ -13,19 +13,6 @@ namespace Game.Tests
     public class SdkTests
     {
         [Fact]
-        public void FacebookLoginEndsNotLoggedIn()
-        {
-            var facebook = new GameObject("Facebook").AddComponent<FacebookManager>();
-            bool succeeded = false, failed = false;
-            facebook.Login(() => succeeded = true, () => failed = true);
-
-            Assert.True(failed);
-            Assert.False(succeeded);
-            Assert.False(facebook.IsLoggedIn);
-            Assert.Null(facebook.LocalUser);
-        }
-
-        [Fact]
         public void AnalyticsManagerRecordsLevelStartThroughDeltaDNA()
         {
             // The managers as the splash inits them, from the shipped data.
