@@ -14,7 +14,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
     }
 
     public GameEntity aimHelperEntity { get { return GetGroup(GameMatcher.AimHelper).GetSingleEntity(); } }
-    public TelleFen.AimHelperComponent aimHelper { get { return aimHelperEntity.aimHelper; } }
     public bool hasAimHelper { get { return aimHelperEntity != null; } }
 
     public GameEntity SetAimHelper(float newRadius, int newRange) {
@@ -34,10 +33,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceAimHelper(newRadius, newRange);
         }
-    }
-
-    public void RemoveAimHelper() {
-        aimHelperEntity.Destroy();
     }
 
     public GameEntity analyticsServiceEntity { get { return GetGroup(GameMatcher.AnalyticsService).GetSingleEntity(); } }
@@ -63,12 +58,7 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveAnalyticsService() {
-        analyticsServiceEntity.Destroy();
-    }
-
     public GameEntity applicationServiceEntity { get { return GetGroup(GameMatcher.ApplicationService).GetSingleEntity(); } }
-    public TelleFen.ApplicationServiceComponent applicationService { get { return applicationServiceEntity.applicationService; } }
     public bool hasApplicationService { get { return applicationServiceEntity != null; } }
 
     public GameEntity SetApplicationService(TelleFen.IApplicationService newInstance) {
@@ -88,10 +78,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceApplicationService(newInstance);
         }
-    }
-
-    public void RemoveApplicationService() {
-        applicationServiceEntity.Destroy();
     }
 
     public GameEntity boardServiceEntity { get { return GetGroup(GameMatcher.BoardService).GetSingleEntity(); } }
@@ -117,36 +103,9 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveBoardService() {
-        boardServiceEntity.Destroy();
-    }
-
     public GameEntity cameraEntity { get { return GetGroup(GameMatcher.Camera).GetSingleEntity(); } }
     public TelleFen.CameraComponent camera { get { return cameraEntity.camera; } }
     public bool hasCamera { get { return cameraEntity != null; } }
-
-    public GameEntity SetCamera(TelleFen.ICameraController newInstance) {
-        if (hasCamera) {
-            throw new Entitas.EntitasException("Could not set Camera!\n" + this + " already has an entity with TelleFen.CameraComponent!",
-                "You should check if the context already has a cameraEntity before setting it or use context.ReplaceCamera().");
-        }
-        var entity = CreateEntity();
-        entity.AddCamera(newInstance);
-        return entity;
-    }
-
-    public void ReplaceCamera(TelleFen.ICameraController newInstance) {
-        var entity = cameraEntity;
-        if (entity == null) {
-            entity = SetCamera(newInstance);
-        } else {
-            entity.ReplaceCamera(newInstance);
-        }
-    }
-
-    public void RemoveCamera() {
-        cameraEntity.Destroy();
-    }
 
     public GameEntity cameraServiceEntity { get { return GetGroup(GameMatcher.CameraService).GetSingleEntity(); } }
     public TelleFen.CameraServiceComponent cameraService { get { return cameraServiceEntity.cameraService; } }
@@ -169,10 +128,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceCameraService(newInstance);
         }
-    }
-
-    public void RemoveCameraService() {
-        cameraServiceEntity.Destroy();
     }
 
     public GameEntity currentLevelBoardEntity { get { return GetGroup(GameMatcher.CurrentLevelBoard).GetSingleEntity(); } }
@@ -198,10 +153,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveCurrentLevelBoard() {
-        currentLevelBoardEntity.Destroy();
-    }
-
     public GameEntity effectServiceEntity { get { return GetGroup(GameMatcher.EffectService).GetSingleEntity(); } }
     public TelleFen.EffectServiceComponent effectService { get { return effectServiceEntity.effectService; } }
     public bool hasEffectService { get { return effectServiceEntity != null; } }
@@ -223,10 +174,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceEffectService(newInstance);
         }
-    }
-
-    public void RemoveEffectService() {
-        effectServiceEntity.Destroy();
     }
 
     public GameEntity levelEntity { get { return GetGroup(GameMatcher.Level).GetSingleEntity(); } }
@@ -252,10 +199,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveLevel() {
-        levelEntity.Destroy();
-    }
-
     public GameEntity levelServiceEntity { get { return GetGroup(GameMatcher.LevelService).GetSingleEntity(); } }
     public TelleFen.LevelServiceComponent levelService { get { return levelServiceEntity.levelService; } }
     public bool hasLevelService { get { return levelServiceEntity != null; } }
@@ -279,36 +222,8 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveLevelService() {
-        levelServiceEntity.Destroy();
-    }
-
     public GameEntity matchCountEntity { get { return GetGroup(GameMatcher.MatchCount).GetSingleEntity(); } }
     public TelleFen.MatchCountComponent matchCount { get { return matchCountEntity.matchCount; } }
-    public bool hasMatchCount { get { return matchCountEntity != null; } }
-
-    public GameEntity SetMatchCount(int newMatchCount) {
-        if (hasMatchCount) {
-            throw new Entitas.EntitasException("Could not set MatchCount!\n" + this + " already has an entity with TelleFen.MatchCountComponent!",
-                "You should check if the context already has a matchCountEntity before setting it or use context.ReplaceMatchCount().");
-        }
-        var entity = CreateEntity();
-        entity.AddMatchCount(newMatchCount);
-        return entity;
-    }
-
-    public void ReplaceMatchCount(int newMatchCount) {
-        var entity = matchCountEntity;
-        if (entity == null) {
-            entity = SetMatchCount(newMatchCount);
-        } else {
-            entity.ReplaceMatchCount(newMatchCount);
-        }
-    }
-
-    public void RemoveMatchCount() {
-        matchCountEntity.Destroy();
-    }
 
     public GameEntity matchesFinderServiceEntity { get { return GetGroup(GameMatcher.MatchesFinderService).GetSingleEntity(); } }
     public TelleFen.MatchesFinderServiceComponent matchesFinderService { get { return matchesFinderServiceEntity.matchesFinderService; } }
@@ -331,10 +246,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceMatchesFinderService(newInstance);
         }
-    }
-
-    public void RemoveMatchesFinderService() {
-        matchesFinderServiceEntity.Destroy();
     }
 
     public GameEntity physicServiceEntity { get { return GetGroup(GameMatcher.PhysicService).GetSingleEntity(); } }
@@ -360,10 +271,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemovePhysicService() {
-        physicServiceEntity.Destroy();
-    }
-
     public GameEntity powerUpServiceEntity { get { return GetGroup(GameMatcher.PowerUpService).GetSingleEntity(); } }
     public TelleFen.PowerUpServiceComponent powerUpService { get { return powerUpServiceEntity.powerUpService; } }
     public bool hasPowerUpService { get { return powerUpServiceEntity != null; } }
@@ -385,10 +292,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplacePowerUpService(newInstance);
         }
-    }
-
-    public void RemovePowerUpService() {
-        powerUpServiceEntity.Destroy();
     }
 
     public GameEntity scoreServiceEntity { get { return GetGroup(GameMatcher.ScoreService).GetSingleEntity(); } }
@@ -414,63 +317,13 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveScoreService() {
-        scoreServiceEntity.Destroy();
-    }
-
     public GameEntity selectedEntityEntity { get { return GetGroup(GameMatcher.SelectedEntity).GetSingleEntity(); } }
     public TelleFen.SelectedEntityComponent selectedEntity { get { return selectedEntityEntity.selectedEntity; } }
     public bool hasSelectedEntity { get { return selectedEntityEntity != null; } }
 
-    public GameEntity SetSelectedEntity(GameEntity newE) {
-        if (hasSelectedEntity) {
-            throw new Entitas.EntitasException("Could not set SelectedEntity!\n" + this + " already has an entity with TelleFen.SelectedEntityComponent!",
-                "You should check if the context already has a selectedEntityEntity before setting it or use context.ReplaceSelectedEntity().");
-        }
-        var entity = CreateEntity();
-        entity.AddSelectedEntity(newE);
-        return entity;
-    }
-
-    public void ReplaceSelectedEntity(GameEntity newE) {
-        var entity = selectedEntityEntity;
-        if (entity == null) {
-            entity = SetSelectedEntity(newE);
-        } else {
-            entity.ReplaceSelectedEntity(newE);
-        }
-    }
-
-    public void RemoveSelectedEntity() {
-        selectedEntityEntity.Destroy();
-    }
-
     public GameEntity shooterEntity { get { return GetGroup(GameMatcher.Shooter).GetSingleEntity(); } }
     public TelleFen.ShooterComponent shooter { get { return shooterEntity.shooter; } }
     public bool hasShooter { get { return shooterEntity != null; } }
-
-    public GameEntity SetShooter(TelleFen.IShooterController newInstance, string newAimId, int newMaxBalls, int newMinBalls, int newTotalMoves, float newMinAimAngle, TelleFen.ShooterSoundConfigData newSoundConfig, System.Collections.Generic.List<TelleFen.SpawnTileProbability> newTilesProbability) {
-        if (hasShooter) {
-            throw new Entitas.EntitasException("Could not set Shooter!\n" + this + " already has an entity with TelleFen.ShooterComponent!",
-                "You should check if the context already has a shooterEntity before setting it or use context.ReplaceShooter().");
-        }
-        var entity = CreateEntity();
-        entity.AddShooter(newInstance, newAimId, newMaxBalls, newMinBalls, newTotalMoves, newMinAimAngle, newSoundConfig, newTilesProbability);
-        return entity;
-    }
-
-    public void ReplaceShooter(TelleFen.IShooterController newInstance, string newAimId, int newMaxBalls, int newMinBalls, int newTotalMoves, float newMinAimAngle, TelleFen.ShooterSoundConfigData newSoundConfig, System.Collections.Generic.List<TelleFen.SpawnTileProbability> newTilesProbability) {
-        var entity = shooterEntity;
-        if (entity == null) {
-            entity = SetShooter(newInstance, newAimId, newMaxBalls, newMinBalls, newTotalMoves, newMinAimAngle, newSoundConfig, newTilesProbability);
-        } else {
-            entity.ReplaceShooter(newInstance, newAimId, newMaxBalls, newMinBalls, newTotalMoves, newMinAimAngle, newSoundConfig, newTilesProbability);
-        }
-    }
-
-    public void RemoveShooter() {
-        shooterEntity.Destroy();
-    }
 
     public GameEntity shooterServiceEntity { get { return GetGroup(GameMatcher.ShooterService).GetSingleEntity(); } }
     public TelleFen.ShooterServiceComponent shooterService { get { return shooterServiceEntity.shooterService; } }
@@ -493,10 +346,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceShooterService(newInstance);
         }
-    }
-
-    public void RemoveShooterService() {
-        shooterServiceEntity.Destroy();
     }
 
     public GameEntity soundServiceEntity { get { return GetGroup(GameMatcher.SoundService).GetSingleEntity(); } }
@@ -522,10 +371,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveSoundService() {
-        soundServiceEntity.Destroy();
-    }
-
     public GameEntity timeServiceEntity { get { return GetGroup(GameMatcher.TimeService).GetSingleEntity(); } }
     public TelleFen.TimeServiceComponent timeService { get { return timeServiceEntity.timeService; } }
     public bool hasTimeService { get { return timeServiceEntity != null; } }
@@ -549,10 +394,6 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
-    public void RemoveTimeService() {
-        timeServiceEntity.Destroy();
-    }
-
     public GameEntity viewServiceEntity { get { return GetGroup(GameMatcher.ViewService).GetSingleEntity(); } }
     public TelleFen.ViewServiceComponent viewService { get { return viewServiceEntity.viewService; } }
     public bool hasViewService { get { return viewServiceEntity != null; } }
@@ -574,9 +415,5 @@ public sealed partial class GameContext : Entitas.Context<GameEntity> {
         } else {
             entity.ReplaceViewService(newInstance);
         }
-    }
-
-    public void RemoveViewService() {
-        viewServiceEntity.Destroy();
     }
 }

@@ -52,8 +52,6 @@ public static class MetaGameComponentsLookup {
     public const int Velocity = 46;
     public const int View = 47;
 
-    public const int TotalComponents = 48;
-
     public static readonly string[] componentNames = {
         "AddStarsPhaseFinish",
         "ChangeLevelPhaseFinish",

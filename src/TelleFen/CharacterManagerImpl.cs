@@ -6,6 +6,5 @@ namespace TelleFen
 	/// </summary>
 	public class CharacterManagerImpl : Priravex.Common.Manager
 	{
-		public static CharacterManagerImpl instance { get { return Singleton<CharacterManagerImpl>.instance; } }
 	}
 }

@@ -6,6 +6,5 @@ namespace TelleFen
 	/// </summary>
 	public class EffectManagerImpl : Priravex.Common.Manager
 	{
-		public static EffectManagerImpl instance { get { return Singleton<EffectManagerImpl>.instance; } }
 	}
 }

@@ -7,8 +7,6 @@ namespace TelleFen
 	/// </summary>
 	public class StageManagerImpl : Priravex.Common.Manager
 	{
-		public static StageManagerImpl instance { get { return Singleton<StageManagerImpl>.instance; } }
-
 		/// <summary>
 		/// Null when the stage id has no row.
 		/// </summary>

@@ -69,7 +69,6 @@ namespace ZalvaNex
 
 		public string gameNameVal { get { return (string)Convert.ChangeType(GetValue(BoosterSchema.FieldgameName), typeof(string)); } }
 		public string descriptionKeyVal { get { return (string)Convert.ChangeType(GetValue(BoosterSchema.Fielddescription), typeof(string)); } }
-		public LocalizationKey descriptionVal { get { return descriptionKeyVal != null ? m_gameDB.LocalizationKeyTable.GetByKey(descriptionKeyVal) : null; } }
 		public string thumbnailKeyVal { get { return (string)Convert.ChangeType(GetValue(BoosterSchema.Fieldthumbnail), typeof(string)); } }
 		public Thumbnail thumbnailVal { get { return thumbnailKeyVal != null ? m_gameDB.ThumbnailTable.GetByKey(thumbnailKeyVal) : null; } }
 		public string lockedThumbnailKeyVal { get { return (string)Convert.ChangeType(GetValue(BoosterSchema.FieldlockedThumbnail), typeof(string)); } }

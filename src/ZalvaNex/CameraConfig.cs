@@ -28,11 +28,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public CameraConfig GetByKey(string key)
-		{
-			return m_data[key] as CameraConfig;
-		}
-
 		public bool TryGetByKey(string key, out CameraConfig row)
 		{
 			row = null;
@@ -52,11 +47,8 @@ namespace ZalvaNex
 
 	public class CameraConfig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public CameraConfig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public int maxVisibleRowsVal { get { return (int)Convert.ChangeType(GetValue(CameraConfigSchema.FieldmaxVisibleRows), typeof(int)); } }

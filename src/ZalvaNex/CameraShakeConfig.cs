@@ -52,11 +52,8 @@ namespace ZalvaNex
 
 	public class CameraShakeConfig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public CameraShakeConfig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public float durationVal { get { return (float)Convert.ChangeType(GetValue(CameraShakeConfigSchema.Fieldduration), typeof(float)); } }

@@ -26,11 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public Cell GetByKey(string key)
-		{
-			return m_data[key] as Cell;
-		}
-
 		public bool TryGetByKey(string key, out Cell row)
 		{
 			row = null;

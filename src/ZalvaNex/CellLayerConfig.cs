@@ -46,14 +46,10 @@ namespace ZalvaNex
 
 	public class CellLayerConfig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public CellLayerConfig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public List<string> layersKeyVal { get { return (GetValue(CellLayerConfigSchema.Fieldlayers) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
-		public List<Layer> layersVal { get { return layersKeyVal.Select(key => key == null ? null : m_gameDB.LayerTable.GetByKey(key)).ToList(); } }
 	}
 }

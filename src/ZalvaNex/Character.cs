@@ -8,11 +8,8 @@ namespace ZalvaNex
 {
 	public class Character : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public Character(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string gameNameVal { get { return (string)Convert.ChangeType(GetValue(CharacterSchema.FieldgameName), typeof(string)); } }

@@ -8,11 +8,8 @@ namespace ZalvaNex
 {
 	public class CharacterAnimation : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public CharacterAnimation(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string levelCompletedVal { get { return (string)Convert.ChangeType(GetValue(CharacterAnimationSchema.FieldlevelCompleted), typeof(string)); } }

@@ -28,11 +28,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public Item GetByKey(string key)
-		{
-			return m_data[key] as Item;
-		}
-
 		public bool TryGetByKey(string key, out Item row)
 		{
 			row = null;
@@ -60,12 +55,9 @@ namespace ZalvaNex
 		}
 
 		public string nameKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemSchema.Fieldname), typeof(string)); } }
-		public LocalizationKey nameVal { get { return nameKeyVal != null ? m_gameDB.LocalizationKeyTable.GetByKey(nameKeyVal) : null; } }
 		public string thumbnailKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemSchema.Fieldthumbnail), typeof(string)); } }
 		public Thumbnail thumbnailVal { get { return thumbnailKeyVal != null ? m_gameDB.ThumbnailTable.GetByKey(thumbnailKeyVal) : null; } }
 		public string placeIdKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemSchema.FieldplaceId), typeof(string)); } }
-		public Place placeIdVal { get { return placeIdKeyVal != null ? m_gameDB.PlaceTable.GetByKey(placeIdKeyVal) : null; } }
 		public List<string> tiersKeyVal { get { return (GetValue(ItemSchema.Fieldtiers) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
-		public List<ItemTier> tiersVal { get { return tiersKeyVal.Select(key => key == null ? null : m_gameDB.ItemTierTable.GetByKey(key)).ToList(); } }
 	}
 }

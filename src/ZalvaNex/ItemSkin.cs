@@ -58,7 +58,6 @@ namespace ZalvaNex
 		}
 
 		public string nameKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemSkinSchema.Fieldname), typeof(string)); } }
-		public LocalizationKey nameVal { get { return nameKeyVal != null ? m_gameDB.LocalizationKeyTable.GetByKey(nameKeyVal) : null; } }
 		public string thumbnailKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemSkinSchema.Fieldthumbnail), typeof(string)); } }
 		public Thumbnail thumbnailVal { get { return thumbnailKeyVal != null ? m_gameDB.ThumbnailTable.GetByKey(thumbnailKeyVal) : null; } }
 		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(ItemSkinSchema.FieldresourcePath), typeof(string)); } }

@@ -30,38 +30,16 @@ namespace ZalvaNex
 		{
 			return m_data[key] as ItemTier;
 		}
-
-		public bool TryGetByKey(string key, out ItemTier row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as ItemTier;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, ItemTier> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (ItemTier)entry.Value);
-		}
 	}
 
 	public class ItemTier : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public ItemTier(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string itemIdKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemTierSchema.FielditemId), typeof(string)); } }
-		public Item itemIdVal { get { return itemIdKeyVal != null ? m_gameDB.ItemTable.GetByKey(itemIdKeyVal) : null; } }
 		public string tierIdKeyVal { get { return (string)Convert.ChangeType(GetValue(ItemTierSchema.FieldtierId), typeof(string)); } }
-		public Tier tierIdVal { get { return tierIdKeyVal != null ? m_gameDB.TierTable.GetByKey(tierIdKeyVal) : null; } }
 		public List<string> skinsKeyVal { get { return (GetValue(ItemTierSchema.Fieldskins) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
-		public List<ItemSkin> skinsVal { get { return skinsKeyVal.Select(key => key == null ? null : m_gameDB.ItemSkinTable.GetByKey(key)).ToList(); } }
 	}
 }

@@ -32,11 +32,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public Layer GetByKey(string key)
-		{
-			return m_data[key] as Layer;
-		}
-
 		public bool TryGetByKey(string key, out Layer row)
 		{
 			row = null;
@@ -68,9 +63,5 @@ namespace ZalvaNex
 		public int healthVal { get { return (int)Convert.ChangeType(GetValue(LayerSchema.Fieldhealth), typeof(int)); } }
 		public string effectConfigKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerSchema.FieldeffectConfig), typeof(string)); } }
 		public LayerEffectConfig effectConfigVal { get { return effectConfigKeyVal != null ? m_gameDB.LayerEffectConfigTable.GetByKey(effectConfigKeyVal) : null; } }
-		public string soundConfigKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerSchema.FieldsoundConfig), typeof(string)); } }
-		public LayerSoundConfig soundConfigVal { get { return soundConfigKeyVal != null ? m_gameDB.LayerSoundConfigTable.GetByKey(soundConfigKeyVal) : null; } }
-		public string animationConfigKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerSchema.FieldanimationConfig), typeof(string)); } }
-		public LayerAnimationCondig animationConfigVal { get { return animationConfigKeyVal != null ? m_gameDB.LayerAnimationCondigTable.GetByKey(animationConfigKeyVal) : null; } }
 	}
 }

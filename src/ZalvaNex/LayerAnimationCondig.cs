@@ -25,40 +25,12 @@ namespace ZalvaNex
 				{ LayerAnimationCondigSchema.FielddestroyTrigger, new FieldBase(LayerAnimationCondigSchema.FielddestroyTrigger, FieldType.String, false, null) },
 			};
 		}
-
-		public LayerAnimationCondig GetByKey(string key)
-		{
-			return m_data[key] as LayerAnimationCondig;
-		}
-
-		public bool TryGetByKey(string key, out LayerAnimationCondig row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as LayerAnimationCondig;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, LayerAnimationCondig> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (LayerAnimationCondig)entry.Value);
-		}
 	}
 
 	public class LayerAnimationCondig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public LayerAnimationCondig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
-
-		public string idleTriggerVal { get { return (string)Convert.ChangeType(GetValue(LayerAnimationCondigSchema.FieldidleTrigger), typeof(string)); } }
-		public string hitTriggerVal { get { return (string)Convert.ChangeType(GetValue(LayerAnimationCondigSchema.FieldhitTrigger), typeof(string)); } }
-		public string destroyTriggerVal { get { return (string)Convert.ChangeType(GetValue(LayerAnimationCondigSchema.FielddestroyTrigger), typeof(string)); } }
 	}
 }

@@ -40,48 +40,21 @@ namespace ZalvaNex
 		{
 			return m_data[key] as LayerEffectConfig;
 		}
-
-		public bool TryGetByKey(string key, out LayerEffectConfig row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as LayerEffectConfig;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, LayerEffectConfig> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (LayerEffectConfig)entry.Value);
-		}
 	}
 
 	public class LayerEffectConfig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public LayerEffectConfig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string attachEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FieldattachEffectId), typeof(string)); } }
-		public Effect attachEffectIdVal { get { return attachEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(attachEffectIdKeyVal) : null; } }
 		public string collectEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FieldcollectEffectId), typeof(string)); } }
-		public Effect collectEffectIdVal { get { return collectEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(collectEffectIdKeyVal) : null; } }
 		public string damageEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FielddamageEffectId), typeof(string)); } }
-		public Effect damageEffectIdVal { get { return damageEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(damageEffectIdKeyVal) : null; } }
 		public string destroyEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FielddestroyEffectId), typeof(string)); } }
-		public Effect destroyEffectIdVal { get { return destroyEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(destroyEffectIdKeyVal) : null; } }
 		public string detachEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FielddetachEffectId), typeof(string)); } }
-		public Effect detachEffectIdVal { get { return detachEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(detachEffectIdKeyVal) : null; } }
 		public string lateralCollisionIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FieldlateralCollisionId), typeof(string)); } }
-		public Effect lateralCollisionIdVal { get { return lateralCollisionIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(lateralCollisionIdKeyVal) : null; } }
 		public string matchedEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FieldmatchedEffectId), typeof(string)); } }
-		public Effect matchedEffectIdVal { get { return matchedEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(matchedEffectIdKeyVal) : null; } }
 		public string showEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(LayerEffectConfigSchema.FieldshowEffectId), typeof(string)); } }
-		public Effect showEffectIdVal { get { return showEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(showEffectIdKeyVal) : null; } }
 	}
 }

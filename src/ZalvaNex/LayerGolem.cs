@@ -23,39 +23,12 @@ namespace ZalvaNex
 				{ LayerGolemSchema.FieldopenTrigger, new FieldBase(LayerGolemSchema.FieldopenTrigger, FieldType.String, false, null) },
 			};
 		}
-
-		public LayerGolem GetByKey(string key)
-		{
-			return m_data[key] as LayerGolem;
-		}
-
-		public bool TryGetByKey(string key, out LayerGolem row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as LayerGolem;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, LayerGolem> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (LayerGolem)entry.Value);
-		}
 	}
 
 	public class LayerGolem : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public LayerGolem(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
-
-		public int damageToOpenVal { get { return (int)Convert.ChangeType(GetValue(LayerGolemSchema.FielddamageToOpen), typeof(int)); } }
-		public string openTriggerVal { get { return (string)Convert.ChangeType(GetValue(LayerGolemSchema.FieldopenTrigger), typeof(string)); } }
 	}
 }

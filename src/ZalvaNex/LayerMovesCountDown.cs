@@ -21,38 +21,12 @@ namespace ZalvaNex
 				{ LayerMovesCountDownSchema.Fieldmoves, new FieldBase(LayerMovesCountDownSchema.Fieldmoves, FieldType.Int, false, null) },
 			};
 		}
-
-		public LayerMovesCountDown GetByKey(string key)
-		{
-			return m_data[key] as LayerMovesCountDown;
-		}
-
-		public bool TryGetByKey(string key, out LayerMovesCountDown row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as LayerMovesCountDown;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, LayerMovesCountDown> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (LayerMovesCountDown)entry.Value);
-		}
 	}
 
 	public class LayerMovesCountDown : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public LayerMovesCountDown(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
-
-		public int movesVal { get { return (int)Convert.ChangeType(GetValue(LayerMovesCountDownSchema.Fieldmoves), typeof(int)); } }
 	}
 }

@@ -8,17 +8,13 @@ namespace ZalvaNex
 {
 	public class Level : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public Level(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string gameModeVal { get { return (string)Convert.ChangeType(GetValue(LevelSchema.FieldgameMode), typeof(string)); } }
 		public string gameNameVal { get { return (string)Convert.ChangeType(GetValue(LevelSchema.FieldgameName), typeof(string)); } }
 		public List<string> recipesListKeyVal { get { return (GetValue(LevelSchema.FieldrecipesList) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
-		public List<Recipe> recipesListVal { get { return recipesListKeyVal.Select(key => key == null ? null : m_gameDB.RecipeTable.GetByKey(key)).ToList(); } }
 		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(LevelSchema.FieldresourcePath), typeof(string)); } }
 		public Priravex.BSM.TileCollectorType tileCollectorTypeVal { get { return (Priravex.BSM.TileCollectorType)GetValue(LevelSchema.FieldtileCollectorType); } }
 	}

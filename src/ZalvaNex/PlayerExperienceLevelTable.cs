@@ -17,11 +17,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerExperienceLevel GetByKey(string key)
-		{
-			return m_data[key] as PlayerExperienceLevel;
-		}
-
 		public bool TryGetByKey(string key, out PlayerExperienceLevel row)
 		{
 			row = null;

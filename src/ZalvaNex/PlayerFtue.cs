@@ -26,11 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerFtue GetByKey(string key)
-		{
-			return m_data[key] as PlayerFtue;
-		}
-
 		public bool TryGetByKey(string key, out PlayerFtue row)
 		{
 			row = null;
@@ -50,15 +45,11 @@ namespace ZalvaNex
 
 	public class PlayerFtue : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerFtue(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerFtueSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string ftueIdVal { get { return (string)Convert.ChangeType(GetValue(PlayerFtueSchema.FieldftueId), typeof(string)); } }
 		public bool isCompletedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerFtueSchema.FieldisCompleted), typeof(bool)); } }
 	}

@@ -26,11 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerInventory GetByKey(string key)
-		{
-			return m_data[key] as PlayerInventory;
-		}
-
 		public bool TryGetByKey(string key, out PlayerInventory row)
 		{
 			row = null;
@@ -50,17 +45,12 @@ namespace ZalvaNex
 
 	public class PlayerInventory : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerInventory(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerInventorySchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string productIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerInventorySchema.FieldproductId), typeof(string)); } }
-		public Product productIdVal { get { return productIdKeyVal != null ? m_gameDB.ProductTable.GetByKey(productIdKeyVal) : null; } }
 		public int amountVal { get { return (int)Convert.ChangeType(GetValue(PlayerInventorySchema.Fieldamount), typeof(int)); } }
 	}
 }

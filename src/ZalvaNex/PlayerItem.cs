@@ -30,11 +30,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerItem GetByKey(string key)
-		{
-			return m_data[key] as PlayerItem;
-		}
-
 		public bool TryGetByKey(string key, out PlayerItem row)
 		{
 			row = null;
@@ -54,21 +49,14 @@ namespace ZalvaNex
 
 	public class PlayerItem : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerItem(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string itemIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemSchema.FielditemId), typeof(string)); } }
-		public Item itemIdVal { get { return itemIdKeyVal != null ? m_gameDB.ItemTable.GetByKey(itemIdKeyVal) : null; } }
 		public string tierIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemSchema.FieldtierId), typeof(string)); } }
-		public Tier tierIdVal { get { return tierIdKeyVal != null ? m_gameDB.TierTable.GetByKey(tierIdKeyVal) : null; } }
 		public string skinIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemSchema.FieldskinId), typeof(string)); } }
-		public ItemSkin skinIdVal { get { return skinIdKeyVal != null ? m_gameDB.ItemSkinTable.GetByKey(skinIdKeyVal) : null; } }
 		public Priravex.BSM.PlayerItemState stateVal { get { return (Priravex.BSM.PlayerItemState)GetValue(PlayerItemSchema.Fieldstate); } }
 	}
 }

@@ -32,22 +32,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerItemPendingUnlock GetByKey(string key)
-		{
-			return m_data[key] as PlayerItemPendingUnlock;
-		}
-
-		public bool TryGetByKey(string key, out PlayerItemPendingUnlock row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as PlayerItemPendingUnlock;
-				return row != null;
-			}
-			return false;
-		}
-
 		public Dictionary<string, PlayerItemPendingUnlock> GetRows()
 		{
 			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerItemPendingUnlock)entry.Value);
@@ -56,21 +40,14 @@ namespace ZalvaNex
 
 	public class PlayerItemPendingUnlock : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerItemPendingUnlock(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string itemIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FielditemId), typeof(string)); } }
-		public Item itemIdVal { get { return itemIdKeyVal != null ? m_gameDB.ItemTable.GetByKey(itemIdKeyVal) : null; } }
 		public string tierIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldtierId), typeof(string)); } }
-		public Tier tierIdVal { get { return tierIdKeyVal != null ? m_gameDB.TierTable.GetByKey(tierIdKeyVal) : null; } }
 		public string skinIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldskinId), typeof(string)); } }
-		public ItemSkin skinIdVal { get { return skinIdKeyVal != null ? m_gameDB.ItemSkinTable.GetByKey(skinIdKeyVal) : null; } }
 		public int timeToUnlockVal { get { return (int)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldtimeToUnlock), typeof(int)); } }
 		public string timeStampVal { get { return (string)Convert.ChangeType(GetValue(PlayerItemPendingUnlockSchema.FieldtimeStamp), typeof(string)); } }
 	}

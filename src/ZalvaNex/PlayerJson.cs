@@ -22,11 +22,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerJson GetByKey(string key)
-		{
-			return m_data[key] as PlayerJson;
-		}
-
 		public bool TryGetByKey(string key, out PlayerJson row)
 		{
 			row = null;
@@ -46,11 +41,8 @@ namespace ZalvaNex
 
 	public class PlayerJson : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerJson(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string jsonVal { get { return (string)Convert.ChangeType(GetValue(PlayerJsonSchema.Fieldjson), typeof(string)); } }

@@ -22,11 +22,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerLeaderboard GetByKey(string key)
-		{
-			return m_data[key] as PlayerLeaderboard;
-		}
-
 		public bool TryGetByKey(string key, out PlayerLeaderboard row)
 		{
 			row = null;
@@ -46,11 +41,8 @@ namespace ZalvaNex
 
 	public class PlayerLeaderboard : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerLeaderboard(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public int pointsVal { get { return (int)Convert.ChangeType(GetValue(PlayerLeaderboardSchema.Fieldpoints), typeof(int)); } }

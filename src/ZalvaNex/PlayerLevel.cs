@@ -32,11 +32,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerLevel GetByKey(string key)
-		{
-			return m_data[key] as PlayerLevel;
-		}
-
 		public bool TryGetByKey(string key, out PlayerLevel row)
 		{
 			row = null;
@@ -56,17 +51,12 @@ namespace ZalvaNex
 
 	public class PlayerLevel : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerLevel(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerLevelSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string levelIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerLevelSchema.FieldlevelId), typeof(string)); } }
-		public Level levelIdVal { get { return levelIdKeyVal != null ? m_gameDB.LevelTable.GetByKey(levelIdKeyVal) : null; } }
 		public int scoreVal { get { return (int)Convert.ChangeType(GetValue(PlayerLevelSchema.Fieldscore), typeof(int)); } }
 		public int starsVal { get { return (int)Convert.ChangeType(GetValue(PlayerLevelSchema.Fieldstars), typeof(int)); } }
 		public bool isCompletedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerLevelSchema.FieldisCompleted), typeof(bool)); } }

@@ -36,11 +36,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerMetaMission GetByKey(string key)
-		{
-			return m_data[key] as PlayerMetaMission;
-		}
-
 		public bool TryGetByKey(string key, out PlayerMetaMission row)
 		{
 			row = null;
@@ -60,21 +55,14 @@ namespace ZalvaNex
 
 	public class PlayerMetaMission : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerMetaMission(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string missionIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldmissionId), typeof(string)); } }
-		public Mission missionIdVal { get { return missionIdKeyVal != null ? m_gameDB.MissionTable.GetByKey(missionIdKeyVal) : null; } }
 		public string tierIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldtierId), typeof(string)); } }
-		public MissionTier tierIdVal { get { return tierIdKeyVal != null ? m_gameDB.MissionTierTable.GetByKey(tierIdKeyVal) : null; } }
 		public int tokenProgressionVal { get { return (int)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldtokenProgression), typeof(int)); } }
-		public bool isCompletedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldisCompleted), typeof(bool)); } }
 		public bool isCollectedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldisCollected), typeof(bool)); } }
 		public bool isNotifiedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldisNotified), typeof(bool)); } }
 		public string completedTimestampVal { get { return (string)Convert.ChangeType(GetValue(PlayerMetaMissionSchema.FieldcompletedTimestamp), typeof(string)); } }

@@ -26,22 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerMissionPendingReward GetByKey(string key)
-		{
-			return m_data[key] as PlayerMissionPendingReward;
-		}
-
-		public bool TryGetByKey(string key, out PlayerMissionPendingReward row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as PlayerMissionPendingReward;
-				return row != null;
-			}
-			return false;
-		}
-
 		public Dictionary<string, PlayerMissionPendingReward> GetRows()
 		{
 			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerMissionPendingReward)entry.Value);
@@ -50,18 +34,11 @@ namespace ZalvaNex
 
 	public class PlayerMissionPendingReward : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerMissionPendingReward(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
-		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerMissionPendingRewardSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string missionIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerMissionPendingRewardSchema.FieldmissionId), typeof(string)); } }
-		public Mission missionIdVal { get { return missionIdKeyVal != null ? m_gameDB.MissionTable.GetByKey(missionIdKeyVal) : null; } }
 		public string rewardIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerMissionPendingRewardSchema.FieldrewardId), typeof(string)); } }
-		public MissionReward rewardIdVal { get { return rewardIdKeyVal != null ? m_gameDB.MissionRewardTable.GetByKey(rewardIdKeyVal) : null; } }
 	}
 }

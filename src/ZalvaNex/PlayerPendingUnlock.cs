@@ -28,11 +28,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerPendingUnlock GetByKey(string key)
-		{
-			return m_data[key] as PlayerPendingUnlock;
-		}
-
 		public bool TryGetByKey(string key, out PlayerPendingUnlock row)
 		{
 			row = null;
@@ -52,15 +47,11 @@ namespace ZalvaNex
 
 	public class PlayerPendingUnlock : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerPendingUnlock(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerPendingUnlockSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string unlockIdVal { get { return (string)Convert.ChangeType(GetValue(PlayerPendingUnlockSchema.FieldunlockId), typeof(string)); } }
 		public int timeToUnlockVal { get { return (int)Convert.ChangeType(GetValue(PlayerPendingUnlockSchema.FieldtimeToUnlock), typeof(int)); } }
 		public string timeStampVal { get { return (string)Convert.ChangeType(GetValue(PlayerPendingUnlockSchema.FieldtimeStamp), typeof(string)); } }

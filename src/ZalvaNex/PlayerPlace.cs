@@ -30,11 +30,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerPlace GetByKey(string key)
-		{
-			return m_data[key] as PlayerPlace;
-		}
-
 		public bool TryGetByKey(string key, out PlayerPlace row)
 		{
 			row = null;
@@ -54,21 +49,13 @@ namespace ZalvaNex
 
 	public class PlayerPlace : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerPlace(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerPlaceSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string placeIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerPlaceSchema.FieldplaceId), typeof(string)); } }
-		public Place placeIdVal { get { return placeIdKeyVal != null ? m_gameDB.PlaceTable.GetByKey(placeIdKeyVal) : null; } }
-		public string mapIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerPlaceSchema.FieldmapId), typeof(string)); } }
-		public Map mapIdVal { get { return mapIdKeyVal != null ? m_gameDB.MapTable.GetByKey(mapIdKeyVal) : null; } }
 		public Priravex.BSM.UI.RecipeState stateVal { get { return (Priravex.BSM.UI.RecipeState)GetValue(PlayerPlaceSchema.Fieldstate); } }
 		public List<string> recipesKeyVal { get { return (GetValue(PlayerPlaceSchema.Fieldrecipes) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
-		public List<Recipe> recipesVal { get { return recipesKeyVal.Select(key => key == null ? null : m_gameDB.RecipeTable.GetByKey(key)).ToList(); } }
 	}
 }

@@ -28,11 +28,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerPowerUp GetByKey(string key)
-		{
-			return m_data[key] as PlayerPowerUp;
-		}
-
 		public bool TryGetByKey(string key, out PlayerPowerUp row)
 		{
 			row = null;
@@ -52,17 +47,12 @@ namespace ZalvaNex
 
 	public class PlayerPowerUp : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerPowerUp(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerPowerUpSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string powerUpIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerPowerUpSchema.FieldpowerUpId), typeof(string)); } }
-		public PowerUp powerUpIdVal { get { return powerUpIdKeyVal != null ? m_gameDB.PowerUpTable.GetByKey(powerUpIdKeyVal) : null; } }
 		public int amountVal { get { return (int)Convert.ChangeType(GetValue(PlayerPowerUpSchema.Fieldamount), typeof(int)); } }
 		public bool lockedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerPowerUpSchema.Fieldlocked), typeof(bool)); } }
 	}

@@ -24,11 +24,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerProgression GetByKey(string key)
-		{
-			return m_data[key] as PlayerProgression;
-		}
-
 		public bool TryGetByKey(string key, out PlayerProgression row)
 		{
 			row = null;
@@ -48,15 +43,11 @@ namespace ZalvaNex
 
 	public class PlayerProgression : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerProgression(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public float experienceVal { get { return (float)Convert.ChangeType(GetValue(PlayerProgressionSchema.Fieldexperience), typeof(float)); } }
 		public string experienceLevelKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerProgressionSchema.FieldexperienceLevel), typeof(string)); } }
-		public PlayerExperienceLevel experienceLevelVal { get { return experienceLevelKeyVal != null ? m_gameDB.PlayerExperienceLevelTable.GetByKey(experienceLevelKeyVal) : null; } }
 	}
 }

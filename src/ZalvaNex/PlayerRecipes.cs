@@ -28,22 +28,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerRecipes GetByKey(string key)
-		{
-			return m_data[key] as PlayerRecipes;
-		}
-
-		public bool TryGetByKey(string key, out PlayerRecipes row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as PlayerRecipes;
-				return row != null;
-			}
-			return false;
-		}
-
 		public Dictionary<string, PlayerRecipes> GetRows()
 		{
 			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerRecipes)entry.Value);
@@ -52,19 +36,11 @@ namespace ZalvaNex
 
 	public class PlayerRecipes : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerRecipes(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRecipesSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string recipeIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRecipesSchema.FieldrecipeId), typeof(string)); } }
-		public Recipe recipeIdVal { get { return recipeIdKeyVal != null ? m_gameDB.RecipeTable.GetByKey(recipeIdKeyVal) : null; } }
-		public string mapIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRecipesSchema.FieldmapId), typeof(string)); } }
-		public Map mapIdVal { get { return mapIdKeyVal != null ? m_gameDB.MapTable.GetByKey(mapIdKeyVal) : null; } }
-		public Priravex.BSM.UI.RecipeState stateVal { get { return (Priravex.BSM.UI.RecipeState)GetValue(PlayerRecipesSchema.Fieldstate); } }
 	}
 }

@@ -26,22 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerReward GetByKey(string key)
-		{
-			return m_data[key] as PlayerReward;
-		}
-
-		public bool TryGetByKey(string key, out PlayerReward row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as PlayerReward;
-				return row != null;
-			}
-			return false;
-		}
-
 		public Dictionary<string, PlayerReward> GetRows()
 		{
 			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerReward)entry.Value);
@@ -50,17 +34,12 @@ namespace ZalvaNex
 
 	public class PlayerReward : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerReward(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRewardSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string rewardIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRewardSchema.FieldrewardId), typeof(string)); } }
-		public MetaReward rewardIdVal { get { return rewardIdKeyVal != null ? m_gameDB.MetaRewardTable.GetByKey(rewardIdKeyVal) : null; } }
 		public bool isCollectedVal { get { return (bool)Convert.ChangeType(GetValue(PlayerRewardSchema.FieldisCollected), typeof(bool)); } }
 	}
 }

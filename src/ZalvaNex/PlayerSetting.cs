@@ -26,11 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerSetting GetByKey(string key)
-		{
-			return m_data[key] as PlayerSetting;
-		}
-
 		public bool TryGetByKey(string key, out PlayerSetting row)
 		{
 			row = null;
@@ -50,11 +45,8 @@ namespace ZalvaNex
 
 	public class PlayerSetting : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerSetting(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public bool musicEnabledVal { get { return (bool)Convert.ChangeType(GetValue(PlayerSettingSchema.FieldmusicEnabled), typeof(bool)); } }

@@ -34,22 +34,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerSpecialOffer GetByKey(string key)
-		{
-			return m_data[key] as PlayerSpecialOffer;
-		}
-
-		public bool TryGetByKey(string key, out PlayerSpecialOffer row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as PlayerSpecialOffer;
-				return row != null;
-			}
-			return false;
-		}
-
 		public Dictionary<string, PlayerSpecialOffer> GetRows()
 		{
 			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerSpecialOffer)entry.Value);
@@ -58,17 +42,12 @@ namespace ZalvaNex
 
 	public class PlayerSpecialOffer : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerSpecialOffer(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerSpecialOfferSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string specialOfferIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerSpecialOfferSchema.FieldspecialOfferId), typeof(string)); } }
-		public SpecialOffer specialOfferIdVal { get { return specialOfferIdKeyVal != null ? m_gameDB.SpecialOfferTable.GetByKey(specialOfferIdKeyVal) : null; } }
 		public string shownTimestampVal { get { return (string)Convert.ChangeType(GetValue(PlayerSpecialOfferSchema.FieldshownTimestamp), typeof(string)); } }
 		public string boughtTimestampVal { get { return (string)Convert.ChangeType(GetValue(PlayerSpecialOfferSchema.FieldboughtTimestamp), typeof(string)); } }
 		public int levelLoseCycleVal { get { return (int)Convert.ChangeType(GetValue(PlayerSpecialOfferSchema.FieldlevelLoseCycle), typeof(int)); } }

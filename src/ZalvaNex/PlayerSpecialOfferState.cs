@@ -26,22 +26,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public PlayerSpecialOfferState GetByKey(string key)
-		{
-			return m_data[key] as PlayerSpecialOfferState;
-		}
-
-		public bool TryGetByKey(string key, out PlayerSpecialOfferState row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as PlayerSpecialOfferState;
-				return row != null;
-			}
-			return false;
-		}
-
 		public Dictionary<string, PlayerSpecialOfferState> GetRows()
 		{
 			return m_data.ToDictionary(entry => entry.Key, entry => (PlayerSpecialOfferState)entry.Value);
@@ -50,17 +34,12 @@ namespace ZalvaNex
 
 	public class PlayerSpecialOfferState : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerSpecialOfferState(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerSpecialOfferStateSchema.FieldplayerId), typeof(string)); } }
-		public Player playerIdVal { get { return playerIdKeyVal != null ? m_gameDB.PlayerTable.GetByKey(playerIdKeyVal) : null; } }
 		public string specialOfferIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerSpecialOfferStateSchema.FieldspecialOfferId), typeof(string)); } }
-		public SpecialOffer specialOfferIdVal { get { return specialOfferIdKeyVal != null ? m_gameDB.SpecialOfferTable.GetByKey(specialOfferIdKeyVal) : null; } }
 		public Priravex.BSM.PlayerSpecialOfferState stateVal { get { return (Priravex.BSM.PlayerSpecialOfferState)GetValue(PlayerSpecialOfferStateSchema.Fieldstate); } }
 	}
 }

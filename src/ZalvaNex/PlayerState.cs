@@ -8,11 +8,8 @@ namespace ZalvaNex
 {
 	public class PlayerState : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public PlayerState(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public int extraLivesVal { get { return (int)Convert.ChangeType(GetValue(PlayerStateSchema.FieldextraLives), typeof(int)); } }

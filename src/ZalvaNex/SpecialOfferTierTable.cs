@@ -17,26 +17,5 @@ namespace ZalvaNex
 				{ SpecialOfferTierSchema.FieldtierId, new FieldBase(SpecialOfferTierSchema.FieldtierId, FieldType.Reference, false, "Tier") },
 			};
 		}
-
-		public SpecialOfferTier GetByKey(string key)
-		{
-			return m_data[key] as SpecialOfferTier;
-		}
-
-		public bool TryGetByKey(string key, out SpecialOfferTier row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as SpecialOfferTier;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, SpecialOfferTier> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (SpecialOfferTier)entry.Value);
-		}
 	}
 }

@@ -30,11 +30,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public Stage GetByKey(string key)
-		{
-			return m_data[key] as Stage;
-		}
-
 		public bool TryGetByKey(string key, out Stage row)
 		{
 			row = null;

@@ -26,31 +26,12 @@ namespace ZalvaNex
 		{
 			return m_data[key] as StageBackground;
 		}
-
-		public bool TryGetByKey(string key, out StageBackground row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as StageBackground;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, StageBackground> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (StageBackground)entry.Value);
-		}
 	}
 
 	public class StageBackground : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public StageBackground(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(StageBackgroundSchema.FieldresourcePath), typeof(string)); } }

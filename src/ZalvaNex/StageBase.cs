@@ -26,31 +26,12 @@ namespace ZalvaNex
 		{
 			return m_data[key] as StageBase;
 		}
-
-		public bool TryGetByKey(string key, out StageBase row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as StageBase;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, StageBase> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (StageBase)entry.Value);
-		}
 	}
 
 	public class StageBase : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public StageBase(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(StageBaseSchema.FieldresourcePath), typeof(string)); } }

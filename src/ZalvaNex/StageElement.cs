@@ -48,14 +48,10 @@ namespace ZalvaNex
 
 	public class StageElement : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public StageElement(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(StageElementSchema.FieldresourcePath), typeof(string)); } }
-		public float delayVal { get { return (float)Convert.ChangeType(GetValue(StageElementSchema.Fielddelay), typeof(float)); } }
 	}
 }

@@ -28,22 +28,6 @@ namespace ZalvaNex
 		{
 			return m_data[key] as StageElementsSet;
 		}
-
-		public bool TryGetByKey(string key, out StageElementsSet row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as StageElementsSet;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, StageElementsSet> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (StageElementsSet)entry.Value);
-		}
 	}
 
 	public class StageElementsSet : RowBase

@@ -30,22 +30,6 @@ namespace ZalvaNex
 		{
 			return m_data[key] as StageObstacle;
 		}
-
-		public bool TryGetByKey(string key, out StageObstacle row)
-		{
-			row = null;
-			if (m_data.ContainsKey(key))
-			{
-				row = m_data[key] as StageObstacle;
-				return row != null;
-			}
-			return false;
-		}
-
-		public Dictionary<string, StageObstacle> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (StageObstacle)entry.Value);
-		}
 	}
 
 	public class StageObstacle : RowBase
@@ -58,7 +42,6 @@ namespace ZalvaNex
 		}
 
 		public string resourcePathVal { get { return (string)Convert.ChangeType(GetValue(StageObstacleSchema.FieldresourcePath), typeof(string)); } }
-		public int healthVal { get { return (int)Convert.ChangeType(GetValue(StageObstacleSchema.Fieldhealth), typeof(int)); } }
 		public string soundConfigKeyVal { get { return (string)Convert.ChangeType(GetValue(StageObstacleSchema.FieldsoundConfig), typeof(string)); } }
 		public StageObstacleSoundConfig soundConfigVal { get { return soundConfigKeyVal != null ? m_gameDB.StageObstacleSoundConfigTable.GetByKey(soundConfigKeyVal) : null; } }
 	}

@@ -48,11 +48,8 @@ namespace ZalvaNex
 
 	public class StageObstacleSoundConfig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public StageObstacleSoundConfig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string appearTriggerVal { get { return (string)Convert.ChangeType(GetValue(StageObstacleSoundConfigSchema.FieldappearTrigger), typeof(string)); } }

@@ -27,7 +27,6 @@ namespace ZalvaNex
 
 		public bool gamePlayStoryVal { get { return (bool)Convert.ChangeType(GetValue(StorySchema.FieldgamePlayStory), typeof(bool)); } }
 		public string levelKeyVal { get { return (string)Convert.ChangeType(GetValue(StorySchema.Fieldlevel), typeof(string)); } }
-		public Level levelVal { get { return levelKeyVal != null ? m_gameDB.LevelTable.GetByKey(levelKeyVal) : null; } }
 		public string prefabPathVal { get { return (string)Convert.ChangeType(GetValue(StorySchema.FieldprefabPath), typeof(string)); } }
 		public bool showCharacterAfterVal { get { return (bool)Convert.ChangeType(GetValue(StorySchema.FieldshowCharacterAfter), typeof(bool)); } }
 		public List<string> stepsKeyVal { get { return (GetValue(StorySchema.Fieldsteps) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }

@@ -20,11 +20,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public TileDestroyDirectional GetByKey(string key)
-		{
-			return m_data[key] as TileDestroyDirectional;
-		}
-
 		public bool TryGetByKey(string key, out TileDestroyDirectional row)
 		{
 			row = null;
@@ -34,11 +29,6 @@ namespace ZalvaNex
 				return row != null;
 			}
 			return false;
-		}
-
-		public Dictionary<string, TileDestroyDirectional> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (TileDestroyDirectional)entry.Value);
 		}
 	}
 }

@@ -24,11 +24,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public TileDestroyLine GetByKey(string key)
-		{
-			return m_data[key] as TileDestroyLine;
-		}
-
 		public bool TryGetByKey(string key, out TileDestroyLine row)
 		{
 			row = null;
@@ -39,20 +34,12 @@ namespace ZalvaNex
 			}
 			return false;
 		}
-
-		public Dictionary<string, TileDestroyLine> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (TileDestroyLine)entry.Value);
-		}
 	}
 
 	public class TileDestroyLine : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public TileDestroyLine(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public int damageVal { get { return (int)Convert.ChangeType(GetValue(TileDestroyLineSchema.Fielddamage), typeof(int)); } }

@@ -24,11 +24,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public TileDestroyVerticalLine GetByKey(string key)
-		{
-			return m_data[key] as TileDestroyVerticalLine;
-		}
-
 		public bool TryGetByKey(string key, out TileDestroyVerticalLine row)
 		{
 			row = null;
@@ -39,20 +34,12 @@ namespace ZalvaNex
 			}
 			return false;
 		}
-
-		public Dictionary<string, TileDestroyVerticalLine> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (TileDestroyVerticalLine)entry.Value);
-		}
 	}
 
 	public class TileDestroyVerticalLine : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public TileDestroyVerticalLine(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public int damageVal { get { return (int)Convert.ChangeType(GetValue(TileDestroyVerticalLineSchema.Fielddamage), typeof(int)); } }

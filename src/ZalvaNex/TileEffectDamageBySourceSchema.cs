@@ -17,19 +17,13 @@ namespace ZalvaNex
 
 	public class TileEffectDamageBySource : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public TileEffectDamageBySource(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string effectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(TileEffectDamageBySourceSchema.FieldeffectId), typeof(string)); } }
-		public Effect effectIdVal { get { return effectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(effectIdKeyVal) : null; } }
 		public bool removeDestroyEffectVal { get { return (bool)Convert.ChangeType(GetValue(TileEffectDamageBySourceSchema.FieldremoveDestroyEffect), typeof(bool)); } }
 		public string sourceIdKeyVal { get { return (string)Convert.ChangeType(GetValue(TileEffectDamageBySourceSchema.FieldsourceId), typeof(string)); } }
-		public Tile sourceIdVal { get { return sourceIdKeyVal != null ? m_gameDB.TileTable.GetByKey(sourceIdKeyVal) : null; } }
 		public string tileIdKeyVal { get { return (string)Convert.ChangeType(GetValue(TileEffectDamageBySourceSchema.FieldtileId), typeof(string)); } }
-		public Tile tileIdVal { get { return tileIdKeyVal != null ? m_gameDB.TileTable.GetByKey(tileIdKeyVal) : null; } }
 	}
 }

@@ -24,11 +24,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public WinConditionDestroyTiles GetByKey(string key)
-		{
-			return m_data[key] as WinConditionDestroyTiles;
-		}
-
 		public bool TryGetByKey(string key, out WinConditionDestroyTiles row)
 		{
 			row = null;
@@ -39,20 +34,12 @@ namespace ZalvaNex
 			}
 			return false;
 		}
-
-		public Dictionary<string, WinConditionDestroyTiles> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (WinConditionDestroyTiles)entry.Value);
-		}
 	}
 
 	public class WinConditionDestroyTiles : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public WinConditionDestroyTiles(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public List<TelleFen.TileColor> tileColorsVal { get { return (GetValue(WinConditionDestroyTilesSchema.FieldtileColors) as List<object>).Select(objVal => (TelleFen.TileColor)objVal).ToList(); } }

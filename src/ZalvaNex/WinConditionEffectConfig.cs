@@ -24,11 +24,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public WinConditionEffectConfig GetByKey(string key)
-		{
-			return m_data[key] as WinConditionEffectConfig;
-		}
-
 		public bool TryGetByKey(string key, out WinConditionEffectConfig row)
 		{
 			row = null;
@@ -39,25 +34,15 @@ namespace ZalvaNex
 			}
 			return false;
 		}
-
-		public Dictionary<string, WinConditionEffectConfig> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (WinConditionEffectConfig)entry.Value);
-		}
 	}
 
 	public class WinConditionEffectConfig : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public WinConditionEffectConfig(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public List<string> stepEffectIdsKeyVal { get { return (GetValue(WinConditionEffectConfigSchema.FieldstepEffectIds) as List<object>).Select(objVal => (string)Convert.ChangeType(objVal, typeof(string))).ToList(); } }
-		public List<Effect> stepEffectIdsVal { get { return stepEffectIdsKeyVal.Select(key => key == null ? null : m_gameDB.EffectTable.GetByKey(key)).ToList(); } }
 		public string completedEffectIdKeyVal { get { return (string)Convert.ChangeType(GetValue(WinConditionEffectConfigSchema.FieldcompletedEffectId), typeof(string)); } }
-		public Effect completedEffectIdVal { get { return completedEffectIdKeyVal != null ? m_gameDB.EffectTable.GetByKey(completedEffectIdKeyVal) : null; } }
 	}
 }

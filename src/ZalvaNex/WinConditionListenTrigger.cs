@@ -22,11 +22,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public WinConditionListenTrigger GetByKey(string key)
-		{
-			return m_data[key] as WinConditionListenTrigger;
-		}
-
 		public bool TryGetByKey(string key, out WinConditionListenTrigger row)
 		{
 			row = null;
@@ -37,20 +32,12 @@ namespace ZalvaNex
 			}
 			return false;
 		}
-
-		public Dictionary<string, WinConditionListenTrigger> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (WinConditionListenTrigger)entry.Value);
-		}
 	}
 
 	public class WinConditionListenTrigger : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public WinConditionListenTrigger(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public string triggerVal { get { return (string)Convert.ChangeType(GetValue(WinConditionListenTriggerSchema.Fieldtrigger), typeof(string)); } }

@@ -24,11 +24,6 @@ namespace ZalvaNex
 			};
 		}
 
-		public WinConditionMatchTiles GetByKey(string key)
-		{
-			return m_data[key] as WinConditionMatchTiles;
-		}
-
 		public bool TryGetByKey(string key, out WinConditionMatchTiles row)
 		{
 			row = null;
@@ -39,20 +34,12 @@ namespace ZalvaNex
 			}
 			return false;
 		}
-
-		public Dictionary<string, WinConditionMatchTiles> GetRows()
-		{
-			return m_data.ToDictionary(entry => entry.Key, entry => (WinConditionMatchTiles)entry.Value);
-		}
 	}
 
 	public class WinConditionMatchTiles : RowBase
 	{
-		private GameDB m_gameDB;
-
 		public WinConditionMatchTiles(string key, GameDB gameDB) : base(key)
 		{
-			m_gameDB = gameDB;
 		}
 
 		public List<TelleFen.TileColor> tileColorsVal { get { return (GetValue(WinConditionMatchTilesSchema.FieldtileColors) as List<object>).Select(objVal => (TelleFen.TileColor)objVal).ToList(); } }

@@ -13,7 +13,6 @@ namespace ZalvaNexLogic
 	{
 		public static string TableName = "specialOfferConfig";
 		public static string Fieldenable = "enable";
-		public static string Keydefault = "default";
 	}
 
 	public class specialOfferConfig : RowBase

@@ -7,8 +7,6 @@ namespace Priravex.BSM
 	/// </summary>
 	public class PlaceManagerImpl : Manager
 	{
-		public static PlaceManagerImpl instance { get { return Singleton<PlaceManagerImpl>.instance; } }
-
 		public PlaceData GetCurrentPlaceData()
 		{
 			string placeId = Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerCurrenPlaceId();

@@ -7,7 +7,6 @@ namespace Priravex.BSM
 	[Serializable]
 	public class RewardProbabilityData
 	{
-		public string id;
 		public float woodProbability;
 		public float silverProbability;
 		public float goldProbability;

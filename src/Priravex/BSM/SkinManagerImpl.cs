@@ -8,6 +8,5 @@ namespace Priravex.BSM
 	/// </summary>
 	public class SkinManagerImpl : Manager
 	{
-		public static SkinManagerImpl instance { get { return Singleton<SkinManagerImpl>.instance; } }
 	}
 }
