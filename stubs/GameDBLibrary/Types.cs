@@ -40,7 +40,8 @@ namespace GameDBLibrary
         public static IFormFactory FormFactory { get; set; }
     }
 
-    // The encrypted binary DB form: nothing in the game calls it, and no decoder is written for it.
+    // The encrypted binary DB form: both GameDB classes call it when loading a binary asset; no decoder
+    // is written for it, so it refuses and their catch returns the error (the JSON form is imported).
     public static class BinaryGameDB
     {
         public static string Deserialize(byte[] bytes, string key, string salt)
