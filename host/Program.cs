@@ -102,6 +102,10 @@ namespace Host
                         .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
                     Console.WriteLine($"{(popUp != null && popUp.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
                 }
+            var place = Scenes.FindType("Priravex.BSM.GamePlace");
+            if (place != null)
+                foreach (var p in Object.FindObjectsOfType(place).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
+                    Console.WriteLine($"place {p.name}");
             var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
             var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
             if (player != null)

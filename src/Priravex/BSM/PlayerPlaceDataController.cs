@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using TelleFen;
 
 namespace Priravex.BSM {
@@ -13,8 +14,10 @@ namespace Priravex.BSM {
 				data.id = dbData.placeIdKeyVal;
 				data.playerId = dbData.playerIdKeyVal;
 				data.state = ToContentState(dbData.stateVal);
+				// A recipe takes the state of the player's PlayerRecipes row for it, else Locked.
 				foreach(string recipeId in dbData.recipesKeyVal) {
-					data.recipes.Add(new PlayerRecipeData { id = recipeId, playerId = data.playerId, state = ContentState.Locked });
+					ZalvaNex.PlayerRecipes recipeRow = gameDB.PlayerRecipesTable.GetRows().Values.FirstOrDefault(r => r.playerIdKeyVal == data.playerId && r.recipeIdKeyVal == recipeId);
+					data.recipes.Add(new PlayerRecipeData { id = recipeId, playerId = data.playerId, state = recipeRow != null ? ToContentState(recipeRow.stateVal) : ContentState.Locked });
 				}
 			}
 			return data;
