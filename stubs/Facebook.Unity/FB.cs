@@ -1,4 +1,5 @@
-// Stand-in for the Facebook Unity SDK (sign-in, Graph API, requests, sharing): no Facebook here, so the player is never logged in.
+// Stand-in for the Facebook Unity SDK (sign-in, Graph API, requests, sharing): no Facebook here, so the player is never logged in
+// and a login ends cancelled; only a test's own call, setting AccessToken.CurrentAccessToken (a kept session), logs a player in.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -38,16 +39,23 @@ namespace Facebook.Unity
 
 	public class AccessToken
 	{
-		public static AccessToken CurrentAccessToken { get { return null; } }
+		public static AccessToken CurrentAccessToken { get; set; }
 		public string UserId { get; }
 		public string TokenString { get; }
 		public DateTime? LastRefresh { get; }
+
+		public AccessToken(string tokenString, string userId)
+		{
+			TokenString = tokenString;
+			UserId = userId;
+			LastRefresh = DateTime.Now;
+		}
 	}
 
 	public static class FB
 	{
 		public static bool IsInitialized { get; private set; }
-		public static bool IsLoggedIn { get { return false; } }
+		public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
 
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null)
 		{
@@ -56,7 +64,7 @@ namespace Facebook.Unity
 		}
 
 		public static void ActivateApp() { }
-		public static void LogOut() { }
+		public static void LogOut() { AccessToken.CurrentAccessToken = null; }
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
 		{

@@ -1,15 +1,17 @@
-// Stand-in for the rewarded-video ad service: no video can be shown, so every request ends in OnVideoRewardFailed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Priravex.Common;
+using Priravex.Common.UI;
 
 namespace Priravex.BSM
 {
 	/// <summary>
-	/// Rewarded videos. The rewards offered come from the VideoReward rows; the ad service never has
-	/// a video, so CanShowVideoReward is false and a Show* call fails at once.
+	/// Rewarded videos through Unity Ads. The rewards offered come from the VideoReward rows; one can
+	/// be shown while the player's daily count allows it and the ad network has a video ready for its
+	/// placement. A failed video shows the video error pop-up.
 	/// </summary>
 	public class VideoRewardManagerImpl : Manager
 	{
@@ -65,7 +67,7 @@ namespace Priravex.BSM
 
 		public bool CanShowVideoReward(VideoRewardData data)
 		{
-			return false;
+			return data != null && Singleton<PlayerManagerImpl>.instance.CanShowVideoReward(data.id) && Advertisement.IsReady(data.placementId);
 		}
 
 		public void ShowLevelInfoVideoReward(VideoRewardData data) { showVideoReward(data); }
@@ -79,10 +81,42 @@ namespace Priravex.BSM
 		protected void showVideoReward(VideoRewardData data)
 		{
 			string id = data != null ? data.id : null;
-			Debug.Log("[" + GetType().Name + "] No video to show: " + id);
-			if (OnVideoRewardFailed != null)
+			if (CanShowVideoReward(data))
 			{
-				OnVideoRewardFailed(id);
+				ShowOptions options = new ShowOptions();
+				options.resultCallback = result => handleShowResult(id, result);
+				Advertisement.Show(data.placementId, options);
+			}
+			else
+			{
+				handleShowResult(id, ShowResult.Failed);
+			}
+		}
+
+		protected void handleShowResult(string videoRewardId, ShowResult result)
+		{
+			if (result == ShowResult.Finished)
+			{
+				if (OnVideoRewardComplete != null)
+				{
+					OnVideoRewardComplete(videoRewardId);
+				}
+			}
+			else if (result == ShowResult.Skipped)
+			{
+				if (OnVideoRewardSkipped != null)
+				{
+					OnVideoRewardSkipped(videoRewardId);
+				}
+			}
+			else
+			{
+				Debug.Log("[" + GetType().Name + "] No video to show: " + videoRewardId);
+				if (OnVideoRewardFailed != null)
+				{
+					OnVideoRewardFailed(videoRewardId);
+				}
+				Singleton<PopUpManagerImpl>.instance.ShowForcedPopUp((int)PopUpType.VideoError, videoRewardId);
 			}
 		}
 
