@@ -69,6 +69,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            // Scripts are disabled first, as Unity does when it unloads them, so none stays subscribed to static events.
+            foreach (var mb in behaviours.ToList()) if (!mb.IsDead) Disable(mb, true);
             foreach (var go in objects.ToList()) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingStart.Clear(); pendingDestroy.Clear();
             errors.Clear(); deferredAwake = null;

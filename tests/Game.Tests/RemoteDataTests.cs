@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Threading;
 using Amazon;
@@ -9,6 +10,7 @@ using Amazon.DynamoDBv2.Model;
 using Amazon.Runtime;
 using ElmeNex.Neuron;
 using ElmeNex.Neuron.Internal;
+using Newtonsoft.Json;
 using Priravex.BSM;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -114,6 +116,43 @@ namespace Game.Tests
             Assert.Equal(player.updateTimestamp, loaded.updateTimestamp);
             Assert.Equal(5, loaded.leaderboard.stars);
             Assert.Equal(2, loaded.levels.Count);
+        }
+
+        [DynamoFact]
+        public void ALoginSyncsThePlayerToUsersUnderTheFacebookIdAndSendsLaterSaves()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid()));
+            Engine.Reset();
+            var data = new GameObject("Managers").AddComponent<DataManagerImpl>();
+            data.GameDBJson = Resources.Load<TextAsset>("GameDB");
+            data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
+            data.Init(true);
+            var players = Singleton<PlayerManagerImpl>.instance;
+            players.Init(true);
+            string userId = "fb-" + Guid.NewGuid().ToString("N");
+            // The test's own call: a Facebook session kept on the device, so the login succeeds.
+            Facebook.Unity.AccessToken.CurrentAccessToken = new Facebook.Unity.AccessToken("token-" + userId, userId);
+            try
+            {
+                bool synced = false;
+                Action onSynced = () => synced = true;
+                AuthenticationManagerImpl.OnSyncSuccess += onSynced;
+                Singleton<AuthenticationManagerImpl>.instance.Login(false);
+                RunUntil(() => synced);
+                AuthenticationManagerImpl.OnSyncSuccess -= onSynced;
+
+                Assert.Equal(PlayerManagerImpl.REMOTE_PLAYER_ID, players.currentPlayerId);
+                var saved = JsonConvert.DeserializeObject<PlayerData>(ReadItem("Users", userId)["userData"].S);
+                Assert.Equal(players.GetCurrentPlayerEconomy().softCoins, saved.economy.softCoins);
+
+                players.AddMoneyToCurrentPlayer(100, 0);
+                players.SaveCurrentPlayerData();
+                RunUntil(() => JsonConvert.DeserializeObject<PlayerData>(ReadItem("Users", userId)["userData"].S).economy.softCoins == saved.economy.softCoins + 100);
+            }
+            finally
+            {
+                Facebook.Unity.AccessToken.CurrentAccessToken = null;
+            }
         }
     }
 }

@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using Priravex.BSM;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class ShopTests
+    {
+        [Fact]
+        public void AnInAppPackGrantsItsCoinsOnlyWhenTheStorePays()
+        {
+            try
+            {
+                foreach (bool paid in new[] { false, true })
+                {
+                    // The test's own call: Unity's fake store, which pays every purchase.
+                    StandardPurchasingModule.Instance().useFakeStoreAlways = paid;
+                    Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "shop-" + Guid.NewGuid()));
+                    Engine.Reset();
+                    var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
+                    data.GameDBJson = Resources.Load<TextAsset>("GameDB");
+                    data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
+                    data.Init(true);
+                    Singleton<PlayerManagerImpl>.instance.Init(true);
+                    Singleton<StoreManagerImpl>.instance.Init(true);
+                    Singleton<ShopManagerImpl>.instance.Init(true);
+                    string failure = null;
+                    Action<string> onFailed = reason => failure = reason;
+                    ShopManagerImpl.OnPurchaseInAppFailed += onFailed;
+                    float coins = PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins;
+
+                    StoreManagerImpl.instance.BuyItem("PackCoins500");
+
+                    ShopManagerImpl.OnPurchaseInAppFailed -= onFailed;
+                    Assert.Equal(paid ? null : "PaymentDeclined", failure);
+                    Assert.Equal(coins + (paid ? 500 : 0), PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
+                }
+            }
+            finally
+            {
+                StandardPurchasingModule.Instance().useFakeStoreAlways = false;
+            }
+        }
+    }
+}
