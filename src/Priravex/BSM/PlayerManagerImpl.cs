@@ -2578,10 +2578,8 @@ namespace Priravex.BSM
 
                     if (player.state.lives < player.state.maxLives)
                     {
-                         // DateTime.AddSeconds returns a new value and the result here is
-                         // discarded, so the timestamp is written back unchanged.
                          var time = System.DateTime.FromFileTimeUtc(player.state.lastLostLiveTimeStamp);
-                         time.AddSeconds(player.state.timeBetweenLives * amount);
+                         time = time.AddSeconds(player.state.timeBetweenLives * amount);
                          player.state.lastLostLiveTimeStamp = time.ToFileTimeUtc();
                     }
                     else
