@@ -9,16 +9,15 @@ namespace Game.Tests
     public class PopUpManagerTests
     {
         [Fact]
-        public void OneAtATimeForcedGoesInFrontClosingShowsTheNext()
+        public void APopUpOpensOverTheOpenOnesClosingTheFrontLeavesTheOneUnder()
         {
             Engine.Reset();
             var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
             data.GameDBJson = new TextAsset(@"{ ""PopUp"": {
                 ""Settings"": { ""popUpType"": ""Settings"", ""resourcePath"": ""UI/Settings"" },
-                ""Store"": { ""popUpType"": ""Store"", ""resourcePath"": ""UI/Store"" },
-                ""Pause"": { ""popUpType"": ""Pause"", ""resourcePath"": ""UI/Pause"" } } }");
+                ""Store"": { ""popUpType"": ""Store"", ""resourcePath"": ""UI/Store"" } } }");
             data.LogicDBJson = new TextAsset("{}");
-            foreach (var name in new[] { "Settings", "Store", "Pause" })
+            foreach (var name in new[] { "Settings", "Store" })
                 Resources.Register("UI/" + name, Resources.NewPrefab(name, typeof(UIPopUpControllerTemplate)));
             data.Init(true);
             var manager = PopUpManagerImpl.instance;
@@ -27,18 +26,15 @@ namespace Game.Tests
             void Close(PopUpType t) => Object.FindObjectsOfType<UIPopUpController>().Single(p => p.popUpType == t).Close();
 
             manager.ShowPopUp(PopUpType.Settings);
-            manager.ShowPopUp(PopUpType.Store);
             manager.ShowPopUp(12345);
-            Assert.True(manager.isFirstInQueue((int)PopUpType.Settings));
-            Assert.Equal(new[] { PopUpType.Settings }, Shown());
+            manager.ShowPopUp(PopUpType.Store);
+            Assert.True(manager.isFirstInQueue((int)PopUpType.Store));
+            Assert.Equal(new[] { PopUpType.Settings, PopUpType.Store }, Shown());
 
-            manager.ShowForcedPopUp(PopUpType.Pause, "paused");
-            Assert.True(manager.isFirstInQueue((int)PopUpType.Pause));
-            Assert.Equal(new[] { PopUpType.Pause, PopUpType.Settings }, Shown());
-            Close(PopUpType.Pause);
+            manager.ShowForcedPopUp(PopUpType.Settings, "again");
             Assert.True(manager.isFirstInQueue((int)PopUpType.Settings));
-
             Close(PopUpType.Settings);
+            Assert.True(manager.isFirstInQueue((int)PopUpType.Store));
             Assert.Equal(new[] { PopUpType.Store }, Shown());
             Close(PopUpType.Store);
             Assert.True(manager.isQueueEmpty());

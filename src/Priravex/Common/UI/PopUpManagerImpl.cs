@@ -6,9 +6,9 @@ using UnityEngine.UI;
 namespace Priravex.Common.UI
 {
 	/// <summary>
-	/// Shows pop-ups one at a time. Each type is built once per scene from the prefab its PopUp row
-	/// names, and goes with the scene. The first in the queue is the one on screen; closing it shows
-	/// the next. A forced pop-up goes on screen at once, over the one showing.
+	/// Shows pop-ups over one another. Each type is built once per scene from the prefab its PopUp
+	/// row names, and goes with the scene. A pop-up opens at once over those open, which stay open
+	/// under it: the queue holds the open ones, the front one first (the one a back press closes).
 	/// </summary>
 	public class PopUpManagerImpl : Manager
 	{
@@ -18,18 +18,9 @@ namespace Priravex.Common.UI
 		public static event Action<UIPopUpController> OnPopUpShowed;
 		public static event Action<UIPopUpController> OnPopUpDismissed;
 
-		protected class QueuedPopUp
-		{
-			public int type;
-			public UIPopUpController popUp;
-			public object data;
-			public bool forceInit;
-			public bool shown;
-		}
-
 		protected Dictionary<int, TelleFen.PopUpData> popUpsData = new Dictionary<int, TelleFen.PopUpData>();
 		protected Dictionary<int, UIPopUpController> popUps = new Dictionary<int, UIPopUpController>();
-		protected List<QueuedPopUp> queue = new List<QueuedPopUp>();
+		protected List<UIPopUpController> queue = new List<UIPopUpController>();
 
 		protected override void LoadData()
 		{
@@ -50,30 +41,26 @@ namespace Priravex.Common.UI
 		#region Show
 
 		/// <summary>
-		/// Shows the pop-up now when none is on screen, else queues it: last, or next when inFront.
-		/// A type already queued takes the new data instead. dontCloseWhenNoNext concerns the pop-up's
-		/// own contents (its data); there is nothing of the manager's to keep open.
+		/// Shows the pop-up at once in front of those open; one already open takes the new data and
+		/// comes to the front. inFront and dontCloseWhenNoNext keep the callers' form: no pop-up
+		/// waits, and the manager keeps nothing open of its own.
 		/// </summary>
 		public void ShowPopUp(int popUpType, object data = null, bool forceInit = false, bool inFront = false, bool dontCloseWhenNoNext = false)
 		{
 			dropUnloaded();
-			QueuedPopUp entry = queue.Find(e => e.type == popUpType);
-			if (entry != null)
-			{
-				setEntryData(entry, data, forceInit);
-				return;
-			}
-
-			entry = newEntry(popUpType, data, forceInit);
-			if (entry == null)
+			UIPopUpController popUp = getPopUp(popUpType);
+			if (popUp == null)
 			{
 				return;
 			}
 
-			queue.Insert(inFront && queue.Count > 0 ? 1 : queue.Count, entry);
-			if (queue[0] == entry)
+			queue.Remove(popUp);
+			queue.Insert(0, popUp);
+			popUp.transform.SetAsLastSibling();
+			popUp.Show(data, forceInit);
+			if (OnPopUpShowed != null)
 			{
-				showEntry(entry);
+				OnPopUpShowed(popUp);
 			}
 		}
 
@@ -82,31 +69,9 @@ namespace Priravex.Common.UI
 			ShowPopUp(Convert.ToInt32(popUpType), data, forceInit, inFront, dontCloseWhenNoNext);
 		}
 
-		/// <summary>
-		/// Puts the pop-up on screen at once, in front of the one showing, which stays queued behind.
-		/// </summary>
 		public void ShowForcedPopUp(int popUpType, object data = null, bool forceInit = false, bool dontCloseWhenNoNext = false)
 		{
-			dropUnloaded();
-			QueuedPopUp entry = queue.Find(e => e.type == popUpType);
-			if (entry != null)
-			{
-				queue.Remove(entry);
-				queue.Insert(0, entry);
-				setEntryData(entry, data, forceInit);
-				if (!entry.shown)
-				{
-					showEntry(entry);
-				}
-				return;
-			}
-
-			entry = newEntry(popUpType, data, forceInit);
-			if (entry != null)
-			{
-				queue.Insert(0, entry);
-				showEntry(entry);
-			}
+			ShowPopUp(popUpType, data, forceInit, true, dontCloseWhenNoNext);
 		}
 
 		public void ShowForcedPopUp(Enum popUpType, object data = null, bool forceInit = false, bool dontCloseWhenNoNext = false)
@@ -115,11 +80,15 @@ namespace Priravex.Common.UI
 		}
 
 		/// <summary>
-		/// Builds the pop-up ahead of its first show.
+		/// Builds the pop-up ahead of its first show and lets it prepare its contents.
 		/// </summary>
 		public void PreloadPopUp(int popUpType)
 		{
-			getPopUp(popUpType);
+			UIPopUpController popUp = getPopUp(popUpType);
+			if (popUp != null)
+			{
+				popUp.Preload();
+			}
 		}
 
 		#endregion
@@ -135,36 +104,24 @@ namespace Priravex.Common.UI
 		public bool isFirstInQueue(int popUpType)
 		{
 			dropUnloaded();
-			return queue.Count > 0 && queue[0].type == popUpType;
+			return queue.Count > 0 && queue[0].popUpType == (PopUpType)popUpType;
 		}
 
 		/// <summary>
-		/// Called by the pop-up as it closes. Drops it (and with clearQueue every pop-up waiting),
-		/// then shows the next.
+		/// Called by the pop-up as it closes; the one under it is first again. No pop-up waits to
+		/// be shown, so clearQueue has none to drop.
 		/// </summary>
 		public void ClosePopUp(UIPopUpController popUp, bool clearQueue = false)
 		{
 			dropUnloaded();
-			QueuedPopUp entry = queue.Find(e => e.popUp == popUp);
-			if (entry == null)
+			if (!queue.Remove(popUp))
 			{
 				return;
-			}
-
-			queue.Remove(entry);
-			if (clearQueue)
-			{
-				queue.RemoveAll(e => !e.shown);
 			}
 
 			if (OnPopUpDismissed != null)
 			{
 				OnPopUpDismissed(popUp);
-			}
-
-			if (queue.Count > 0 && !queue[0].shown)
-			{
-				showEntry(queue[0]);
 			}
 		}
 
@@ -188,47 +145,11 @@ namespace Priravex.Common.UI
 		#region Private Methods
 
 		/// <summary>
-		/// Pop-ups of a scene that has been unloaded leave the queue.
+		/// Pop-ups of a scene that has been unloaded, or destroyed, leave the queue.
 		/// </summary>
 		protected void dropUnloaded()
 		{
-			if (queue.RemoveAll(e => e.popUp == null) > 0 && queue.Count > 0 && !queue[0].shown)
-			{
-				showEntry(queue[0]);
-			}
-		}
-
-		protected QueuedPopUp newEntry(int popUpType, object data, bool forceInit)
-		{
-			UIPopUpController popUp = getPopUp(popUpType);
-			if (popUp == null)
-			{
-				return null;
-			}
-			QueuedPopUp entry = new QueuedPopUp { type = popUpType, popUp = popUp };
-			setEntryData(entry, data, forceInit);
-			return entry;
-		}
-
-		protected void setEntryData(QueuedPopUp entry, object data, bool forceInit)
-		{
-			entry.data = data;
-			entry.forceInit = forceInit;
-			if (entry.shown)
-			{
-				entry.popUp.Show(data, forceInit);
-			}
-		}
-
-		protected void showEntry(QueuedPopUp entry)
-		{
-			entry.shown = true;
-			entry.popUp.transform.SetAsLastSibling();
-			entry.popUp.Show(entry.data, entry.forceInit);
-			if (OnPopUpShowed != null)
-			{
-				OnPopUpShowed(entry.popUp);
-			}
+			queue.RemoveAll(p => p == null);
 		}
 
 		protected UIPopUpController getPopUp(int popUpType)
@@ -256,7 +177,6 @@ namespace Priravex.Common.UI
 			popUp = Instantiate<UIPopUpController>(prefab);
 			popUp.popUpType = row.popUpType;
 			popUp.gameObject.SetActive(false);
-			popUp.Preload();
 			popUps[popUpType] = popUp;
 			return popUp;
 		}
