@@ -7,7 +7,8 @@ namespace Priravex.BSM
 	/// <summary>
 	/// Texts by key: each LocalizationKey row holds one text per language code ("en", "es" ...).
 	/// The language is the player's setting, else the default; a text missing in it falls back to
-	/// the default language, then to the key itself.
+	/// the default language, then to the key itself. A language picked in the language list becomes
+	/// the player's setting, saved at once, so the screens redraw their texts in it.
 	/// </summary>
 	public class LocalizationManagerImpl : Manager
 	{
@@ -21,6 +22,28 @@ namespace Priravex.BSM
 		{
 			ZalvaNex.GameDB gameDB = Singleton<TelleFen.DataManagerImpl>.instance.gameDB;
 			keys = gameDB != null ? gameDB.LocalizationKeyTable : null;
+		}
+
+		protected override void BindEvents()
+		{
+			base.BindEvents();
+			Priravex.Common.UI.LanguageUIController.OnSelectLanguage += HandleOnSelectLanguage;
+		}
+
+		protected override void UnBindEvents()
+		{
+			Priravex.Common.UI.LanguageUIController.OnSelectLanguage -= HandleOnSelectLanguage;
+			base.UnBindEvents();
+		}
+
+		protected void HandleOnSelectLanguage(string language)
+		{
+			PlayerSettingsData settings = Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerSettings();
+			if (settings != null && !string.IsNullOrEmpty(language))
+			{
+				settings.language = language;
+				Singleton<PlayerManagerImpl>.instance.SaveCurrentPlayerData();
+			}
 		}
 
 		protected string GetLanguage()
