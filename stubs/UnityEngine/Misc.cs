@@ -356,16 +356,25 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
-    /// <summary>Android bridge: nothing runs; each call is recorded in calls as "Class.method".</summary>
+    /// <summary>Android bridge: nothing runs; each call is recorded in calls, and logged, as "Class.method(arguments)".</summary>
     public class AndroidJavaObject : IDisposable
     {
         public static readonly List<string> calls = new List<string>();
         protected readonly string className;
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-        public void Call(string methodName, params object[] args) => calls.Add(className + "." + methodName);
-        public T Call<T>(string methodName, params object[] args) { calls.Add(className + "." + methodName); return default; }
-        public void CallStatic(string methodName, params object[] args) => calls.Add(className + "." + methodName);
-        public T CallStatic<T>(string methodName, params object[] args) { calls.Add(className + "." + methodName); return default; }
+        public void Call(string methodName, params object[] args) => Record(methodName, args);
+        public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default; }
+        public void CallStatic(string methodName, params object[] args) => Record(methodName, args);
+        public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return default; }
+        void Record(string methodName, object[] args)
+        {
+            string call = className + "." + methodName + "(" + string.Join(", ", (args ?? new object[] { null }).Select(Text)) + ")";
+            calls.Add(call);
+            Debug.Log("[Android] " + call);
+        }
+        static string Text(object arg) => arg == null ? "null" : arg is string s ? "\"" + s + "\""
+            : arg is IEnumerable list ? "[" + string.Join(", ", list.Cast<object>().Select(Text)) + "]"
+            : Convert.ToString(arg, System.Globalization.CultureInfo.InvariantCulture);
         public T GetStatic<T>(string fieldName) => default;
         public void Dispose() { }
     }
