@@ -19,6 +19,31 @@ namespace Game.Tests
             public void Check(PlayerData data) { _data = data; Refresh(); }
         }
 
+        class LivesChecker : PlayerLivesChecker
+        {
+            public void Check(PlayerData data) { _data = data; Refresh(); }
+        }
+
+        [Fact]
+        public void LivesRefillOnePerIntervalAndTheLastLostStampMovesOn()
+        {
+            Engine.Reset();
+            var go = new GameObject("Managers");
+            var players = go.AddComponent<Players>();
+            var checker = go.AddComponent<LivesChecker>();
+            var lost = DateTime.UtcNow.AddSeconds(-2000);
+            var data = new PlayerData { id = PlayerManagerImpl.LOCAL_PLAYER_ID };
+            data.state.lives = 2;
+            data.state.maxLives = 5;
+            data.state.timeBetweenLives = 1800;
+            data.state.lastLostLiveTimeStamp = lost.ToFileTimeUtc();
+            players.Set(data);
+
+            checker.Check(data);
+            Assert.Equal(3, data.state.lives);
+            Assert.Equal(lost.AddSeconds(1800).ToFileTimeUtc(), data.state.lastLostLiveTimeStamp);
+        }
+
         [Fact]
         public void DailyRewardsCountDownToTheNextSlotAndResetOnANewDay()
         {
