@@ -149,6 +149,8 @@ namespace Priravex.BSM.UI
         {
             CancelAimTip();
             string mapId = BlackboardImpl.instance.transientData.saga.selectedMapId;
+            // The won level counts on the recipe's map before the map shows it.
+            PlayerManagerImpl.instance.AddExtraMapLevelToCurrentPlayer(mapId, LevelManagerImpl.instance.GetCurrentLevelId(), true, true);
             List<MapLevelData> mapLevels = MapManagerImpl.instance.GetAllMapLevels(mapId);
             PlayerExtraMapLevelsData extraMapLevels = PlayerManagerImpl.instance.GetCurrentPlayerExtraMapLevelsData(mapId);
             MetaMapUIController.MetaMapUIData metaMapUIData = new MetaMapUIController.MetaMapUIData(mapLevels, extraMapLevels, BlackboardImpl.instance.transientData.saga.selectedRecipeId, true, false);
