@@ -39,7 +39,7 @@ namespace Host
             return 0;
         }
 
-        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller.Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
+        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller[@Object].Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
 
         static bool Run(string[] w)
         {
@@ -73,12 +73,14 @@ namespace Host
 
         static System.Collections.Generic.IEnumerable<Type> Bases(Type t) { for (; t != null; t = t.BaseType) yield return t; }
 
-        /// <summary>A button press: the named public handler of the named controller, as the prefab's button calls it.</summary>
+        /// <summary>A button press: the named public handler of the named controller (Controller@Object: the one on that object,
+        /// e.g. one row of a list), as the prefab's button calls it.</summary>
         static void Click(string target, string[] args)
         {
             int dot = target.LastIndexOf('.');
             string name = target.Substring(0, dot), method = target.Substring(dot + 1);
-            var c = Live(name).FirstOrDefault();
+            var at = name.Split('@');
+            var c = Live(at[0]).FirstOrDefault(b => at.Length == 1 || b.gameObject.name == at[1]);
             var m = c?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && args.Length <= x.GetParameters().Length);
             if (m == null) { Console.WriteLine(c == null ? $"(no {name} on screen)" : $"({name} has no public {method} with {args.Length} arguments)"); return; }
