@@ -39,7 +39,7 @@ namespace Host
             return 0;
         }
 
-        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller[@Object].Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
+        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller.Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
 
         static bool Run(string[] w)
         {
