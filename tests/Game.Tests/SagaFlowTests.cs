@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using Priravex.BSM;
+using Priravex.BSM.UI;
+using Priravex.Common.UI;
+using TelleFen;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class SagaFlowTests
+    {
+        [Fact]
+        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "saga-" + Guid.NewGuid()));
+            Engine.Reset();
+            PlayerPrefs.SetInt("pref_user_first_time", 1);
+            Application.version = "2.0.1";
+            Host.Scenes.Register();
+            SceneManager.LoadScene(0);
+            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            Engine.RunFrames(120);
+
+            // The main map is past Level_0001; the recipe's saga (on the same map) has none of its levels won.
+            var players = PlayerManagerImpl.instance;
+            players.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3);
+            players.SetCurrentPlayerRecipeAvailable("Spaghetti");
+            players.AddExtraMapLevelToPlayer(players.currentPlayerId, "MapDefault", "Level_0001", false, false);
+            MetaGameManagerImpl.instance.CurrentMetaGameGameMode.ShowSagaMapPanel(RecipeManagerImpl.instance.GetRecipeData("Spaghetti"));
+            Engine.RunFrames(60);
+
+            var map = UnityEngine.Object.FindObjectOfType<MetaMapUIController>();
+            map.PlaySagaLevel();
+            SagaLevelInfoUIPopUpController levelInfo = null;
+            Assert.True(Engine.RunUntil(() => (levelInfo = UnityEngine.Object.FindObjectOfType<SagaLevelInfoUIPopUpController>()) != null && levelInfo.IsShowed, 600));
+            Assert.True(map.IsShowed);
+            Assert.True(PopUpManagerImpl.instance.isFirstInQueue((int)PopUpType.SagaLevelInfo));
+
+            levelInfo.PlayLevel();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 4, 3000));
+            Assert.Equal("Level_0001", LevelManagerImpl.instance.GetCurrentLevelId());
+        }
+    }
+}
