@@ -23,6 +23,7 @@ namespace Host
             Application.version = "2.0.1";
             Debug.isDebugBuild = true;
             Scenes.Register();
+            Network.Register();
             SceneManager.LoadScene(0);
 
             using var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;

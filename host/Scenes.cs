@@ -51,7 +51,15 @@ namespace Host
             var eventSystem = Obj("EventSystem");
             Add(eventSystem, "UnityEngine.EventSystems.EventSystem");
             Set(mode, "eventSystem", eventSystem);
+            Neuron();
             WireScene();
+        }
+
+        /// <summary>The splash's Neuron object (kept for the whole game) with its config asset.</summary>
+        static void Neuron()
+        {
+            var neuron = Add(Obj("GGNeuron"), "ElmeNex.Neuron.GGNeuron");
+            Set(neuron, "_neuronConfig", Resources.Load("NeuronConfig", FindType("ElmeNex.Neuron.GGNeuronConfig")));
         }
 
         static void Metagame()
@@ -195,6 +203,10 @@ namespace Host
         static readonly Dictionary<string, string> prefabStrings = new Dictionary<string, string>
         { ["showTriggerName"] = "in", ["hideTriggerName"] = "out", ["closeTriggerName"] = "out" };
 
+        /// <summary>The card templates the scene keeps inactive: the lists activate their copies (ChallengesListScreenUIController...).</summary>
+        static readonly HashSet<string> inactiveTemplates = new HashSet<string>
+        { "challengeTemplate", "eventTemplate", "eventIsCommingTemplate", "eventStarsTemplate", "eventThreeStarsEmpty", "onlineLevelTemplate", "offlineLevelTemplate", "rewardProduct", "chestRewardImage" };
+
         /// <summary>What Unity's serializer gives a scene or prefab script: "" for strings (or the prefab's value above), empty arrays and lists,
         /// plain [Serializable] objects, for a "...Prefab" field a blank prefab holding its type, for a script the scene already holds
         /// a link to it, and for each other unset reference to an engine part (a GameObject, Text, Button...) or to one of the game's
@@ -214,12 +226,12 @@ namespace Host
                 else if (prefab && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract) && making.Add(ft))
                 { v = ft == typeof(GameObject) ? Resources.NewPrefab(f.Name) : Prefab(f.Name, ft).GetComponent(ft); making.Remove(ft); }
                 else if (!asset && ft.Assembly == game && built.FirstOrDefault(ft.IsInstanceOfType) is Component there) v = there;
-                else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && depth < 3
+                else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && depth < 4
                          && (engine.Contains(ft.Assembly) || ft.Assembly.GetName().Name == "Stubs" || IsUIPart(ft))))
                 {
                     var child = asset ? Resources.NewPrefab(f.Name) : new GameObject(f.Name);
                     child.transform.SetParent(c.transform, false);
-                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft)) child.SetActive(false);
+                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft) || inactiveTemplates.Contains(f.Name)) child.SetActive(false);
                     if (ft == typeof(GameObject)) v = child;
                     else { var part = child.AddComponent(ft); Wire(part, asset, depth + 1); v = part; }
                 }

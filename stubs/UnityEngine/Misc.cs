@@ -342,14 +342,16 @@ namespace UnityEngine
     }
 
     /// <summary>Offline: every request fails at once (isDone true, error set, no data).</summary>
+    /// <summary>A GET handed on to UnityWebRequest, as Unity's own WWW does: its servers table answers, other URLs fail offline.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        public WWW(string url) { this.url = url; Debug.LogWarning("[WWW] offline: " + url); }
+        readonly Networking.UnityWebRequest request;
+        public WWW(string url) { this.url = url; request = Networking.UnityWebRequest.Get(url); request.SendWebRequest(); }
         public string url { get; }
         public bool isDone => true;
-        public string error => "Cannot resolve destination host";
-        public string text => "";
-        public byte[] bytes => new byte[0];
+        public string error => request.error;
+        public string text => request.downloadHandler.text;
+        public byte[] bytes => request.downloadHandler.data;
         public float progress => 1f;
         public Texture2D texture => new Texture2D(8, 8);
         public override bool keepWaiting => false;

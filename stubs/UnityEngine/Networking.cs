@@ -1,5 +1,5 @@
 // Engine stand-in (UnityEngine.Networking): offline -- every request fails at once, as with no network, but for the
-// game servers a stand-in is registered for in UnityWebRequest.servers (by URL prefix).
+// game servers a stand-in is registered for in UnityWebRequest.servers (by URL prefix); a stand-in's null answer is HTTP 404.
 using System;
 using System.Collections.Generic;
 
@@ -36,8 +36,8 @@ namespace UnityEngine.Networking
         public int timeout { get; set; }
         public string error { get; private set; }
         public bool isDone { get; private set; }
-        public bool isNetworkError => error != null;
-        public bool isHttpError => false;
+        public bool isNetworkError => error != null && responseCode == 0;
+        public bool isHttpError => responseCode >= 400;
         public long responseCode { get; private set; }
 
         public UnityWebRequest() : this(null, kHttpVerbGET) { }
@@ -55,7 +55,13 @@ namespace UnityEngine.Networking
         {
             Func<UnityWebRequest, string> server = null;
             foreach (var s in servers) if (url != null && url.StartsWith(s.Key)) server = s.Value;
-            if (server != null && downloadHandler != null) { downloadHandler.received = System.Text.Encoding.UTF8.GetBytes(server(this)); responseCode = 200; }
+            if (server != null)
+            {
+                string reply = server(this);
+                responseCode = reply != null ? 200 : 404;
+                if (reply == null) error = "HTTP/1.1 404 Not Found";
+                else if (downloadHandler != null) downloadHandler.received = System.Text.Encoding.UTF8.GetBytes(reply);
+            }
             else
             {
                 Debug.LogWarning($"[UnityWebRequest] offline: {method} {url}");

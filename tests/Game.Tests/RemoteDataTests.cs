@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Text;
 using System.Threading;
 using Amazon;
 using Amazon.DynamoDBv2;
@@ -9,6 +8,7 @@ using Amazon.DynamoDBv2.Model;
 using Amazon.Runtime;
 using ElmeNex.Neuron;
 using ElmeNex.Neuron.Internal;
+using LoginService;
 using Priravex.BSM;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -29,16 +29,6 @@ namespace Game.Tests
             }
         }
 
-        // The game's login service: signs a device id up, then answers its identity.
-        static readonly HashSet<string> registered = new HashSet<string>();
-        static string LoginService(UnityWebRequest request)
-        {
-            string user = (string)Newtonsoft.Json.Linq.JObject.Parse(Encoding.UTF8.GetString(request.uploadHandler.data))["username"];
-            if (request.url.EndsWith("signup")) registered.Add(user);
-            else if (!registered.Contains(user)) return "No user found";
-            return "{\"id\":\"" + user + "\",\"cognitoIdentity\":{\"IdentityId\":\"local:" + user + "\",\"Token\":\"t-" + user + "\"}}";
-        }
-
         static void RunUntil(Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
@@ -54,7 +44,7 @@ namespace Game.Tests
         public void NeuronSavesAnalyticsIdsUnderTheIdentityTheLoginServiceAnswers()
         {
             Engine.Reset();
-            UnityWebRequest.servers["http://login.test/players/"] = LoginService;
+            UnityWebRequest.servers["http://login.test/players/"] = NeuronLoginService.Answer;
             var config = ScriptableObject.CreateInstance<GGNeuronConfigData>();
             JsonUtility.FromJsonOverwrite("{\"_loginServiceUrl\":\"http://login.test/players/\"}", config);
             var neuron = GGNeuron.Instance.gameObject;
