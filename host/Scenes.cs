@@ -53,7 +53,15 @@ namespace Host
             var eventSystem = Obj("EventSystem");
             Add(eventSystem, "UnityEngine.EventSystems.EventSystem");
             Set(mode, "eventSystem", eventSystem);
+            Neuron();
             WireScene();
+        }
+
+        /// <summary>The splash's Neuron object (kept for the whole game) with its config asset.</summary>
+        static void Neuron()
+        {
+            var neuron = Add(Obj("GGNeuron"), "ElmeNex.Neuron.GGNeuron");
+            Set(neuron, "_neuronConfig", Resources.Load("NeuronConfig", FindType("ElmeNex.Neuron.GGNeuronConfig")));
         }
 
         static void Metagame()
@@ -210,6 +218,10 @@ namespace Host
         static readonly Dictionary<string, string> prefabStrings = new Dictionary<string, string>
         { ["showTriggerName"] = "in", ["hideTriggerName"] = "out", ["closeTriggerName"] = "out" };
 
+        /// <summary>The card templates the scene keeps inactive: the lists activate their copies (ChallengesListScreenUIController...).</summary>
+        static readonly HashSet<string> inactiveTemplates = new HashSet<string>
+        { "challengeTemplate", "eventTemplate", "eventIsCommingTemplate", "eventStarsTemplate", "eventThreeStarsEmpty", "onlineLevelTemplate", "offlineLevelTemplate", "rewardProduct", "chestRewardImage" };
+
         /// <summary>What Unity's serializer gives a scene or prefab script: "" for strings (or the prefab's value above), empty arrays and lists,
         /// plain [Serializable] objects, for a "...Prefab" or "...Template" field a blank prefab holding its type (an asset: it doesn't run,
         /// its copies do), for a script the scene already holds a link to it, and for each other unset reference to an engine part
@@ -234,7 +246,7 @@ namespace Host
                          && (engine.Contains(ft.Assembly) || ft.Assembly.GetName().Name == "Stubs" || IsUIPart(ft))))
                 {
                     var child = Child(c, f.Name, asset, IsUIPart(ft));
-                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft) || ft.Name.EndsWith("PopUpController")) child.SetActive(false);
+                    if (FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(ft) || ft.Name.EndsWith("PopUpController") || inactiveTemplates.Contains(f.Name)) child.SetActive(false);
                     if (ft != typeof(GameObject)) { var part = child.AddComponent(ft); Wire(part, asset, depth + 1); v = part; }
                     else if (f.Name.EndsWith("button", StringComparison.OrdinalIgnoreCase)) v = child.AddComponent<UnityEngine.UI.Button>().gameObject;
                     else v = child;

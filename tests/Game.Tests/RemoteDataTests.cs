@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Threading;
 using Amazon;
@@ -9,6 +10,8 @@ using Amazon.DynamoDBv2.Model;
 using Amazon.Runtime;
 using ElmeNex.Neuron;
 using ElmeNex.Neuron.Internal;
+using Newtonsoft.Json;
+using LoginService;
 using Priravex.BSM;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -29,16 +32,6 @@ namespace Game.Tests
             }
         }
 
-        // The game's login service: signs a device id up, then answers its identity.
-        static readonly HashSet<string> registered = new HashSet<string>();
-        static string LoginService(UnityWebRequest request)
-        {
-            string user = (string)Newtonsoft.Json.Linq.JObject.Parse(Encoding.UTF8.GetString(request.uploadHandler.data))["username"];
-            if (request.url.EndsWith("signup")) registered.Add(user);
-            else if (!registered.Contains(user)) return "No user found";
-            return "{\"id\":\"" + user + "\",\"cognitoIdentity\":{\"IdentityId\":\"local:" + user + "\",\"Token\":\"t-" + user + "\"}}";
-        }
-
         static void RunUntil(Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
@@ -54,7 +47,7 @@ namespace Game.Tests
         public void NeuronSavesAnalyticsIdsUnderTheIdentityTheLoginServiceAnswers()
         {
             Engine.Reset();
-            UnityWebRequest.servers["http://login.test/players/"] = LoginService;
+            UnityWebRequest.servers["http://login.test/players/"] = NeuronLoginService.Answer;
             var config = ScriptableObject.CreateInstance<GGNeuronConfigData>();
             JsonUtility.FromJsonOverwrite("{\"_loginServiceUrl\":\"http://login.test/players/\"}", config);
             var neuron = GGNeuron.Instance.gameObject;
@@ -114,6 +107,43 @@ namespace Game.Tests
             Assert.Equal(player.updateTimestamp, loaded.updateTimestamp);
             Assert.Equal(5, loaded.leaderboard.stars);
             Assert.Equal(2, loaded.levels.Count);
+        }
+
+        [DynamoFact]
+        public void ALoginSyncsThePlayerToUsersUnderTheFacebookIdAndSendsLaterSaves()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid()));
+            Engine.Reset();
+            var data = new GameObject("Managers").AddComponent<DataManagerImpl>();
+            data.GameDBJson = Resources.Load<TextAsset>("GameDB");
+            data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
+            data.Init(true);
+            var players = Singleton<PlayerManagerImpl>.instance;
+            players.Init(true);
+            string userId = "fb-" + Guid.NewGuid().ToString("N");
+            // The test's own call: a Facebook session kept on the device, so the login succeeds.
+            Facebook.Unity.AccessToken.CurrentAccessToken = new Facebook.Unity.AccessToken("token-" + userId, userId);
+            try
+            {
+                bool synced = false;
+                Action onSynced = () => synced = true;
+                AuthenticationManagerImpl.OnSyncSuccess += onSynced;
+                Singleton<AuthenticationManagerImpl>.instance.Login(false);
+                RunUntil(() => synced);
+                AuthenticationManagerImpl.OnSyncSuccess -= onSynced;
+
+                Assert.Equal(PlayerManagerImpl.REMOTE_PLAYER_ID, players.currentPlayerId);
+                var saved = JsonConvert.DeserializeObject<PlayerData>(ReadItem("Users", userId)["userData"].S);
+                Assert.Equal(players.GetCurrentPlayerEconomy().softCoins, saved.economy.softCoins);
+
+                players.AddMoneyToCurrentPlayer(100, 0);
+                players.SaveCurrentPlayerData();
+                RunUntil(() => JsonConvert.DeserializeObject<PlayerData>(ReadItem("Users", userId)["userData"].S).economy.softCoins == saved.economy.softCoins + 100);
+            }
+            finally
+            {
+                Facebook.Unity.AccessToken.CurrentAccessToken = null;
+            }
         }
     }
 }
