@@ -331,7 +331,7 @@ namespace Host
             return part;
         };
 
-        /// <summary>A row for each language the LocalizationKey rows are written in, with its id and labelled with it.</summary>
+        /// <summary>A row for each language the LocalizationKey rows are written in ("Language_es"), with its id and labelled with it.</summary>
         static object LanguageRows(FieldInfo f, Component list, bool asset)
         {
             var keys = (JObject)JObject.Parse(Resources.Load<TextAsset>("GameDB").text)["LocalizationKey"];
@@ -339,7 +339,8 @@ namespace Host
             var rows = (IList)Parts(ids.Count)(f, list, asset);
             for (int i = 0; i < ids.Count; i++)
             {
-                var row = rows[i];
+                var row = (Component)rows[i];
+                row.name = "Language_" + ids[i];
                 row.GetType().GetField("id").SetValue(row, ids[i]);
                 ((UnityEngine.UI.Text)row.GetType().GetField("nameText").GetValue(row)).text = ids[i];
             }
