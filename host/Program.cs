@@ -76,15 +76,14 @@ namespace Host
 
         static System.Collections.Generic.IEnumerable<Type> Bases(Type t) { for (; t != null; t = t.BaseType) yield return t; }
 
-        /// <summary>A button press: the named public handler of the named controller (of the N-th shown one for "Controller#N";
-        /// Controller@Object: the one on that object, e.g. one row of a list), as the prefab's button calls it.</summary>
+        /// <summary>A button press: the named public handler of the named controller (of the N-th shown one for "Controller#N"),
+        /// as the prefab's button calls it.</summary>
         static void Click(string target, string[] args)
         {
             int dot = target.LastIndexOf('.');
             string name = target.Substring(0, dot), method = target.Substring(dot + 1);
-            var at = name.Split('@');
-            var nth = at[0].Split('#');
-            var c = Live(nth[0]).Where(b => at.Length == 1 || b.gameObject.name == at[1]).ElementAtOrDefault(nth.Length > 1 ? int.Parse(nth[1], inv) - 1 : 0);
+            var nth = name.Split('#');
+            var c = Live(nth[0]).ElementAtOrDefault(nth.Length > 1 ? int.Parse(nth[1], inv) - 1 : 0);
             var m = c?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && args.Length <= x.GetParameters().Length);
             if (m == null) { Console.WriteLine(c == null ? $"(no {name} on screen)" : $"({name} has no public {method} with {args.Length} arguments)"); return; }
