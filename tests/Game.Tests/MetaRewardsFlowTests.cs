@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using Priravex.BSM;
+using Priravex.Common.UI;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>The home screen's star chest and the missions pop-up's daily rewards, on the shipped data.</summary>
+    [Collection("Engine")]
+    public class MetaRewardsFlowTests
+    {
+        /// <summary>Splash to home for a returning player who has won the given levels with three stars each.</summary>
+        static void HomeAfterWinning(params string[] levelIds)
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "metarewards-" + Guid.NewGuid()));
+            Engine.Reset();
+            PlayerPrefs.SetInt("pref_user_first_time", 1);
+            Application.version = "2.0.1";
+            Host.Scenes.Register();
+            SceneManager.LoadScene(0);
+            Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+            foreach (var levelId in levelIds)
+                PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer(levelId, 500, 3, true);
+            Object.FindObjectOfType<WelcomePopUpController>().Play();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            Engine.RunFrames(300);
+        }
+
+        [Fact]
+        public void ThreeStarsFillTheFirstStarChestWhichOpensItsCoins()
+        {
+            HomeAfterWinning("Level_0001");
+            var players = PlayerManagerImpl.instance;
+            Assert.Single(players.GetCurrentPlayerMetaRewards(MetaRewardSystem.Star));
+            float coins = players.GetCurrentPlayerEconomy().softCoins;
+
+            Object.FindObjectOfType<StarMissionUIController>().OpenReward();
+
+            Assert.Empty(players.GetCurrentPlayerMetaRewards(MetaRewardSystem.Star));
+            Assert.True(players.GetCurrentPlayerEconomy().softCoins >= coins + 50);
+            Assert.Equal("starMission02", players.GetPlayerCurrentStarMission(players.currentPlayerId).missionId);
+        }
+
+        [Fact]
+        public void TheFirstDailyRewardOfTheMissionsPopUpGivesItsMissionPoints()
+        {
+            HomeAfterWinning("Level_0001", "Level_0002", "Level_0003");
+            Object.FindObjectOfType<MetaMissionUIButtonController>().ShowMissions();
+            Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<MissionUIPopUpController>() is MissionUIPopUpController m && m.IsShowed, 600));
+
+            Object.FindObjectsOfType<DailyRewardUIController>().First(r => r.collectButton.activeSelf).Collect();
+
+            var player = PlayerManagerImpl.instance.GetCurrentPlayerData();
+            Assert.Equal(5, player.state.missionPoints);
+            Assert.True(player.dailyRewards[0].isCompleted);
+            Assert.False(player.dailyRewards[1].isCompleted);
+        }
+    }
+}
