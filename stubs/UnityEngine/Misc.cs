@@ -73,8 +73,8 @@ namespace UnityEngine
     public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
 
     /// <summary>Reads the folder "Resources" beside the running assembly (or $UNITY_RESOURCES_DIR): text files give
-    /// TextAssets, images give Sprites/Texture2Ds, JSON fills ScriptableObjects. Prefabs the project doesn't hold are
-    /// blank placeholders: a template GameObject carrying the component asked for. The host may Register its own.</summary>
+    /// TextAssets, images give Sprites/Texture2Ds, JSON fills ScriptableObjects. Art the project doesn't hold is a blank
+    /// placeholder; a missing prefab or data asset is null. The host may Register its own prefabs.</summary>
     public static class Resources
     {
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
@@ -134,8 +134,6 @@ namespace UnityEngine
             }
             else if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
                 made = new TextAsset(File.ReadAllBytes(file));
-            else if (type == typeof(TextAsset))
-                return null;
             else made = Placeholder(type);
             if (made == null) return null;
             made.name = Path.GetFileName(path);
@@ -143,16 +141,14 @@ namespace UnityEngine
             return Load(path, type);
         }
 
+        /// <summary>Missing art (sprites, textures, materials) is a blank placeholder; any other missing asset (a prefab, a
+        /// ScriptableObject, a text) loads as null, as in Unity.</summary>
         static Object Placeholder(Type type)
         {
-            if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject("", true);
-            if (type.IsAbstract) return null;
-            if (typeof(Component).IsAssignableFrom(type)) return NewPrefab("", type);
-            if (typeof(ScriptableObject).IsAssignableFrom(type)) return ScriptableObject.CreateInstance(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Material)) return new Material((Shader)null);
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1);
-            try { return (Object)Activator.CreateInstance(type, true); } catch (MissingMethodException) { return null; }
+            return null;
         }
 
         /// <summary>Every asset of type T directly in the folder path (image files for sprites and textures).</summary>
@@ -342,30 +338,41 @@ namespace UnityEngine
     }
 
     /// <summary>Offline: every request fails at once (isDone true, error set, no data).</summary>
+    /// <summary>A GET handed on to UnityWebRequest, as Unity's own WWW does: its servers table answers, other URLs fail offline.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        public WWW(string url) { this.url = url; Debug.LogWarning("[WWW] offline: " + url); }
+        readonly Networking.UnityWebRequest request;
+        public WWW(string url) { this.url = url; request = Networking.UnityWebRequest.Get(url); request.SendWebRequest(); }
         public string url { get; }
         public bool isDone => true;
-        public string error => "Cannot resolve destination host";
-        public string text => "";
-        public byte[] bytes => new byte[0];
+        public string error => request.error;
+        public string text => request.downloadHandler.text;
+        public byte[] bytes => request.downloadHandler.data;
         public float progress => 1f;
         public Texture2D texture => new Texture2D(8, 8);
         public override bool keepWaiting => false;
         public void Dispose() { }
     }
 
-    /// <summary>Android bridge: nothing runs; each call is recorded in calls as "Class.method".</summary>
+    /// <summary>Android bridge: nothing runs; each call is recorded in calls, and logged, as "Class.method(arguments)".</summary>
     public class AndroidJavaObject : IDisposable
     {
         public static readonly List<string> calls = new List<string>();
         protected readonly string className;
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-        public void Call(string methodName, params object[] args) => calls.Add(className + "." + methodName);
-        public T Call<T>(string methodName, params object[] args) { calls.Add(className + "." + methodName); return default; }
-        public void CallStatic(string methodName, params object[] args) => calls.Add(className + "." + methodName);
-        public T CallStatic<T>(string methodName, params object[] args) { calls.Add(className + "." + methodName); return default; }
+        public void Call(string methodName, params object[] args) => Record(methodName, args);
+        public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default; }
+        public void CallStatic(string methodName, params object[] args) => Record(methodName, args);
+        public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return default; }
+        void Record(string methodName, object[] args)
+        {
+            string call = className + "." + methodName + "(" + string.Join(", ", (args ?? new object[] { null }).Select(Text)) + ")";
+            calls.Add(call);
+            Debug.Log("[Android] " + call);
+        }
+        static string Text(object arg) => arg == null ? "null" : arg is string s ? "\"" + s + "\""
+            : arg is IEnumerable list ? "[" + string.Join(", ", list.Cast<object>().Select(Text)) + "]"
+            : Convert.ToString(arg, System.Globalization.CultureInfo.InvariantCulture);
         public T GetStatic<T>(string fieldName) => default;
         public void Dispose() { }
     }
