@@ -42,5 +42,6 @@ namespace ZalvaNex
 
 		public string playerIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRecipesSchema.FieldplayerId), typeof(string)); } }
 		public string recipeIdKeyVal { get { return (string)Convert.ChangeType(GetValue(PlayerRecipesSchema.FieldrecipeId), typeof(string)); } }
+		public Priravex.BSM.UI.RecipeState stateVal { get { return (Priravex.BSM.UI.RecipeState)GetValue(PlayerRecipesSchema.Fieldstate); } }
 	}
 }

@@ -27,11 +27,11 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
             Engine.RunFrames(120);
 
-            // The main map is past Level_0001; the recipe's saga (on the same map) has none of its levels won.
+            // The main map is past Level_0001, which unlocked the recipe; its saga map has none of its own levels won.
             var players = PlayerManagerImpl.instance;
             players.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3);
             players.SetCurrentPlayerRecipeAvailable("Spaghetti");
-            players.AddExtraMapLevelToPlayer(players.currentPlayerId, "MapDefault", "Level_0001", false, false);
+            players.AddExtraMapLevelToPlayer(players.currentPlayerId, "MapSpaghetti", "Level_0001", false, false);
             MetaGameManagerImpl.instance.CurrentMetaGameGameMode.ShowSagaMapPanel(RecipeManagerImpl.instance.GetRecipeData("Spaghetti"));
             Engine.RunFrames(60);
 
@@ -44,7 +44,7 @@ namespace Game.Tests
 
             levelInfo.PlayLevel();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 4, 3000));
-            Assert.Equal("Level_0001", LevelManagerImpl.instance.GetCurrentLevelId());
+            Assert.Equal("Level_0101", LevelManagerImpl.instance.GetCurrentLevelId());
         }
     }
 }
