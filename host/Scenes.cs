@@ -23,6 +23,7 @@ namespace Host
         public static void Register()
         {
             RegisterPrefabs();
+            UpdaterControllers();
             SceneManager.Register(0, "Splash", Splash);
             SceneManager.Register(2, "Metagame", () => Metagame());
             SceneManager.Register(3, "Gameplay", () => Gameplay("Priravex.BSM.GameplayGameMode|TelleFen.GameplayGameMode", "TelleFen.GameController", "Priravex.Common.UI.HUDUIController"));
@@ -160,6 +161,17 @@ namespace Host
             Resources.Register("Aims/AimDefault", aim);
             Resources.Register("Aims/AimSectionDefault", Prefab("AimSectionDefault", FindType("TelleFen.GameAimSegment")));
             Resources.Register("Aims/AimHelperDefault", Prefab("AimHelperDefault", FindType("TelleFen.UnityViewController")));
+        }
+
+        /// <summary>The updater asset's controller for each version (a prefab holding the script, which its JSON can't name): the
+        /// newest migration, V040UpdaterController, which also restores the sagas (the control version's CheckLevels).</summary>
+        static void UpdaterControllers()
+        {
+            var script = FindType("Priravex.BSM.V040UpdaterController");
+            var controller = Prefab("V040Updater", script).GetComponent(script);
+            var asset = Resources.Load("Updater/VersionUpdater", FindType("VersionUpdaterData"));
+            foreach (var entry in (IList)asset?.GetType().GetField("data").GetValue(asset) ?? Array.Empty<object>())
+                entry.GetType().GetField("updaterController").SetValue(entry, controller);
         }
 
         // ---- building blocks ----

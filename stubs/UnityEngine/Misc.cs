@@ -195,8 +195,18 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = p.Writable = true;
+                if (p.PropertyType == typeof(string)) p.ValueProvider = new NullStringAsEmpty(p.ValueProvider);
                 return p;
             }
+        }
+
+        /// <summary>Unity writes no null string: a null string field is written as "".</summary>
+        class NullStringAsEmpty : IValueProvider
+        {
+            readonly IValueProvider field;
+            public NullStringAsEmpty(IValueProvider field) => this.field = field;
+            public object GetValue(object target) => field.GetValue(target) ?? "";
+            public void SetValue(object target, object value) => field.SetValue(target, value);
         }
 
         static readonly JsonSerializerSettings settings = new JsonSerializerSettings
