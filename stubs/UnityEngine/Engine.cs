@@ -72,7 +72,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList()) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingStart.Clear(); pendingDestroy.Clear();
             errors.Clear(); deferredAwake = null;
-            SceneManager.Reset(); Time.Reset(); Input.Reset(); Resources.Reset();
+            SceneManager.Reset(); Time.Reset(); Input.Reset(); Resources.Reset(); Networking.UnityWebRequest.servers.Clear();
         }
 
         /// <summary>Runs build with Awake/OnEnable held back until it returns, as a loading scene does, so the
