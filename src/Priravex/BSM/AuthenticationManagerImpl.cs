@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using Facebook.Unity;
 using Priravex.Common;
 using Priravex.Common.UI;
@@ -165,7 +164,6 @@ namespace Priravex.BSM
 
 		protected void handleFacebookLoginFailed()
 		{
-			Debug.Log("[" + GetType().Name + "] Login failed: not logged in.");
 			if (OnLoginFailed != null)
 			{
 				OnLoginFailed();
