@@ -152,6 +152,7 @@ namespace TelleFen
                     {
                         var config = create.cellConfigData;
                         cell.isEmpty = config == null || config.isEmpty || string.IsNullOrEmpty(config.tileId) && config.groupSpawn == null;
+                        cell.isActive = boardEntity == _context.level.activeBoardEntity;
                         cell.SetParentEntity(boardEntity);
                         var gameBoard = boardEntity.board.instance as GameBoard;
                         var gameCell = cell.hasView ? (cell.view.instance as Component)?.GetComponent<GameCell>() : null;

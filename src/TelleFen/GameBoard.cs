@@ -759,14 +759,6 @@ namespace TelleFen
 			// frame before BoardFillFinish is sent.
 			yield return new WaitForEndOfFrame ();
 
-			if (activateCells)
-			{
-				var level = Contexts.sharedInstance.game.level;
-				var activateCommand = Contexts.sharedInstance.game.CreateEntity ();
-				activateCommand.AddBoardActivate (isNextBoard ? level.nextBoardEntity : level.activeBoardEntity, true);
-				activateCommand.isCommand = true;
-			}
-
 			if (commandEntity != null) 
 			{
 				commandEntity.AddBoardFillFinish (Contexts.sharedInstance.game.currentLevelBoardEntity);

@@ -175,9 +175,12 @@ namespace TelleFen
 			return Singleton<DataManagerImpl>.instance.GetLoseConditionData(id);
 		}
 
+		/// <summary>
+		/// Without a view given, the level gets its own root object, which the boards are parented to.
+		/// </summary>
 		public GameEntity GetNewLevelEntity(LevelJson level, IViewController viewController)
 		{
-			return Contexts.sharedInstance.game.levelService.instance.CreateLevel(level, viewController);
+			return Contexts.sharedInstance.game.levelService.instance.CreateLevel(level, viewController ?? new GameObject(level.id).AddComponent<UnityViewController>());
 		}
 
 		/// <summary>

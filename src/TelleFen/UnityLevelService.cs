@@ -158,7 +158,7 @@ namespace TelleFen
 
         public GameEntity GetNewLevelEntity(LevelJson level)
         {
-            return LevelManagerImpl.instance.GetNewLevelEntity(level, new GameObject("Level").AddComponent<UnityViewController>());
+            return LevelManagerImpl.instance.GetNewLevelEntity(level, null);
         }
 
         public LevelJson GetLevelJson(string levelId)
