@@ -76,13 +76,21 @@ namespace Host
             Set(mode, "gameController", Add(controller, gameController));
             var hudController = Add(Obj("HUD"), hud);
             if (mode != null && Member(mode.GetType(), "HUDUIController") != null) Set(mode, "HUDUIController", hudController);
-            Add(MainCamera(), "TelleFen.GameCamera");
-            foreach (var (side, x, y, w, h) in new[] { ("Left", -4f, -1f, 1f, 16f), ("Right", 3f, -1f, 1f, 16f), ("Top", -0.5f, 6f, 8f, 1f), ("Bottom", -0.5f, -8f, 8f, 1f) })
+            // The gameplay camera looks at the board in perspective; the game frames it (CameraAdjust).
+            var camera = MainCamera();
+            camera.GetComponent<Camera>().orthographic = false;
+            Add(camera, "TelleFen.GameCamera");
+            // The walls; the game moves the side ones one cell out from row 0's end cells (BoundInitializeSystem). Row 0 starts
+            // half a cell left of the odd rows, so the right wall's collider lies outside its point: both inner faces stand at
+            // the board's edges. The top wall's face is the ceiling row's top.
+            foreach (var (side, x, y, w, h, cx) in new[] { ("Left", -4f, -1f, 1f, 16f, 0f), ("Right", 3f, -1f, 1f, 16f, 0.5f), ("Top", 0f, 6f, 8f, 1f, 0f), ("Bottom", 0f, -8f, 8f, 1f, 0f) })
             {
                 var wall = Obj(side + "Bound");
                 wall.layer = LayerMask.NameToLayer("Board");
                 wall.transform.position = new Vector3(x, y, 0);
-                wall.AddComponent<BoxCollider>().size = new Vector3(w, h, 2);
+                var box = wall.AddComponent<BoxCollider>();
+                box.size = new Vector3(w, h, 2);
+                box.center = new Vector3(cx, 0, 0);
                 var bound = Add(wall, "TelleFen.GameBound");
                 Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
             }

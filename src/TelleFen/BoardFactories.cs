@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Gamelogic.Grids2;
 using Priravex.Common;
 using UnityEngine;
 
@@ -22,7 +23,11 @@ namespace TelleFen
             go.transform.SetParent(transform, false);
             go.layer = LayerMask.NameToLayer("Board");
             go.AddComponent<UnityViewController>();
-            return go.AddComponent<GameBoard>();
+            // The board hangs centred from the top of the screen, above the shooter.
+            var board = go.AddComponent<GameBoard>();
+            board.horizontalAlignment = HorizontalAlignment.Center;
+            board.horizontalAnchorPivot = HorizontalAlignment.Center;
+            return board;
         }
 
         public GameEntity CreateGameEntity(BoardData data, GameObject go = null)
@@ -103,6 +108,8 @@ namespace TelleFen
             entity.isCell = true;
             entity.isEmpty = cellConfig != null ? cellConfig.isEmpty : cellData.isEmpty;
             entity.isCeil = position.y == 0;
+            // The row under the ceiling holds the board up.
+            entity.isHook = position.y <= 1;
             entity.isNonAttachable = cellData.id == "CellNonAttachable";
             entity.AddBoardPosition(position);
             entity.AddBoardId(boardId);

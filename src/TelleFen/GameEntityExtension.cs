@@ -53,8 +53,8 @@ namespace TelleFen
         }
 
         /// <summary>
-        /// Links tile and cell both ways and puts the tile on the board; the tile stops being a
-        /// shooter tile.
+        /// Links tile and cell both ways and puts the tile on the board at the cell's board position;
+        /// the tile stops being a shooter tile.
         /// </summary>
         public static void AttachTileTo(this GameEntity tile, GameEntity cell, bool detachPreviousTile)
         {
@@ -70,6 +70,7 @@ namespace TelleFen
 
             tile.AttachTo(cell);
             cell.AttachTo(tile);
+            tile.ReplaceBoardPosition(cell.boardPosition.value);
             cell.isEmpty = false;
             tile.isShooterTile = false;
             tile.isBoardElement = true;
@@ -111,11 +112,12 @@ namespace TelleFen
         }
 
         /// <summary>
-        /// Uses Add, so an entity that already has a target throws.
+        /// A new target replaces the one the entity is heading for: a shot's next waypoint is given
+        /// by both the shooter's path check and the tile's path following.
         /// </summary>
         public static void AddTargetPosition(this GameEntity entity, Vector3 targetPosition, float detectorOffset)
         {
-            entity.AddTarget(targetPosition, detectorOffset);
+            entity.ReplaceTarget(targetPosition, detectorOffset);
         }
 
         /// <summary>

@@ -37,8 +37,7 @@ namespace TelleFen
                     // on.
                     tile.isMovable = true;
 
-                    // AddTargetPosition throws if the tile already has a target, so this command
-                    // expects an idle tile.
+                    // A target the tile is already heading for is replaced.
                     tile.AddTargetPosition(e.tileMoveToBoardPosition.position, e.tileMoveToBoardPosition.offset);
 
                     tile.ReplaceDirection(e.tileMoveToBoardPosition.direction);
