@@ -49,7 +49,7 @@ namespace TelleFen
 
     /// <summary>
     /// The phases of a match after set-up: goals, tutorial, story, boosters, shooter, input and HUD, the wait
-    /// for a move, special tiles, win checks, party time and the end of the game mode.
+    /// for a move and the move, special tiles, win checks, party time and the end of the game mode.
     /// </summary>
     public class CorePhaseFeature : Feature
     {
@@ -80,6 +80,7 @@ namespace TelleFen
             Add(new RefreshShooterPhaseFinishedLogicSystem(contexts));
             Add(new InputStatePhaseLogicSystem(contexts));
             Add(new WaitForMovePhaseLogicSystem(contexts));
+            Add(new MovePhaseLogicSystem(contexts));
             Add(new SpecialActionsPhaseLogicSystem(contexts));
             Add(new WaitStageTilesPhaseLogicSystem(contexts));
             Add(new WinCheckPhaseLogicSystem(contexts));
