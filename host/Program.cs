@@ -102,6 +102,7 @@ namespace Host
                         .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
                     Console.WriteLine($"{(popUp != null && popUp.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
                 }
+            Board.Show();
             var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
             var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
             if (player != null)
