@@ -30,7 +30,7 @@ namespace Game.Tests
             var board = level.boardDataList[0];
             Assert.Equal("StageDefault", level.levelConfig.stageId);
             Assert.Equal(4, board.config.rows);
-            Assert.Equal("TileRed", board.GetCellJson(new GridPoint2(1, 1)).configurations[0].tileId);
+            Assert.Equal("TileRed", board.GetCellJson(new GridPoint2(2, 1)).configurations[0].tileId);
             Assert.Null(board.GetCellJson(new GridPoint2(1, 2)));
         }
     }

@@ -10,49 +10,80 @@ using Xunit;
 
 namespace Game.Tests
 {
+    /// <summary>Level_0001 played as the program runs it: row 1 Blue Blue Red Red Yellow under the ceiling, a green
+    /// at (2,2) hanging from the two reds and a yellow at (1,3) hanging from the green; the shooter loads reds.</summary>
     [Collection("Engine")]
     public class GameplayTests
     {
-        [Fact]
-        public void FirstLevelReachesWaitForMoveAndADragShotChangesTheBoard()
+        readonly GameContext game;
+
+        public GameplayTests()
         {
             Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "gameplay-" + Guid.NewGuid()));
             Engine.Reset();
+            Contexts.sharedInstance.Reset();
             PlayerPrefs.SetInt("pref_user_first_time", 0);
             Application.version = "2.0.1";
             Host.Scenes.Register();
             SceneManager.LoadScene(0);
-
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
             UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
+            game = Contexts.sharedInstance.game;
+            Assert.True(Engine.RunUntil(WaitingForMove, 3000));
+        }
 
-            var gameState = Contexts.sharedInstance.gameState;
-            var game = Contexts.sharedInstance.game;
-            Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
-            Assert.True(game.hasShooter && game.level.activeBoardEntity != null);
+        [Fact]
+        public void AShotFliesToWhereItIsAimedAttachesAndThreeOfAColourMatchAndDropWhatHungFromThem()
+        {
+            Shoot(0, 2);
+            Assert.True(WaitingForMove());
+            Assert.Equal("TileRed", Tile(0, 2));
+            Assert.Equal(new[] { "TileRed", "TileRed", "TileGreen" }, new[] { Tile(2, 1), Tile(3, 1), Tile(2, 2) });
+            Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
 
-            var cells = game.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.Attached)).GetEntities();
-            var before = cells.Select(c => c.attached.entity).ToList();
-            var target = cells.OrderBy(c => Mathf.Abs(c.position.value.x - game.shooterEntity.position.value.x)).ThenByDescending(c => c.boardPosition.value.y).First();
+            Shoot(3, 2);
+            Assert.All(new[] { Tile(2, 1), Tile(3, 1), Tile(3, 2), Tile(1, 3) }, Assert.Null);
+            Assert.Equal(new[] { "TileBlue", "TileBlue", "TileRed", "TileYellow" }, new[] { Tile(0, 1), Tile(1, 1), Tile(0, 2), Tile(4, 1) });
+            Assert.True(ScoreManagerImpl.instance.CurrentScore > 0);
+        }
 
-            // Drag from the shooter towards a board tile straight above it, then release.
+        /// <summary>A bubble placed first, then a red shot; the cells emptied and the cells still holding their bubble.</summary>
+        [Theory]
+        [InlineData("TileRed", -1, 2, -1, 3, "", "-1,2 -1,3 2,1 3,1")]               // two reds do not match
+        [InlineData("TileRed", 1, 2, 3, 2, "1,2 2,1 3,1 3,2 2,2 1,3", "0,1 1,1 4,1")] // all four linked reds go, and what hung from them
+        [InlineData("TileBlue", 1, 2, 3, 2, "2,1 3,1 3,2", "1,2 2,2 1,3 0,1")]        // the green is still held through the blue
+        public void MatchAndFallRules(string placed, int px, int py, int sx, int sy, string gone, string kept)
+        {
+            game.CreateTileCreateByCellCommand(placed, Cell(px, py), null, game.level.activeBoardEntity.board.boardId, null);
+            Assert.True(Engine.RunUntil(() => Tile(px, py) == placed, 60));
+
+            Shoot(sx, sy);
+            Assert.All(Cells(gone), c => Assert.Null(Tile(c.x, c.y)));
+            Assert.All(Cells(kept), c => Assert.NotNull(Tile(c.x, c.y)));
+        }
+
+        bool WaitingForMove() => Contexts.sharedInstance.gameState.hasCurrentPhase && Contexts.sharedInstance.gameState.currentPhase.id == "WaitForMove";
+
+        GameEntity Cell(int x, int y) => game.level.activeBoardEntity.board.instance.GetGameEntityFromPosition(new Vector2(x, y));
+
+        string Tile(int x, int y) => Cell(x, y).hasAttached ? Cell(x, y).attached.entity.tile.id : null;
+
+        static (int x, int y)[] Cells(string list) => list.Split(' ', StringSplitOptions.RemoveEmptyEntries)
+            .Select(p => p.Split(',')).Select(p => (int.Parse(p[0]), int.Parse(p[1]))).ToArray();
+
+        /// <summary>Press above the shooter, drag to the cell's place on the screen, release there; then two seconds.</summary>
+        void Shoot(int x, int y)
+        {
             var camera = Camera.main;
             Vector3 start = camera.WorldToScreenPoint(game.shooterEntity.position.value + Vector3.up * 2f);
-            Vector3 end = camera.WorldToScreenPoint(target.position.value);
+            Vector3 end = camera.WorldToScreenPoint(Cell(x, y).position.value);
             Input.SetMouse(start, true);
-            Engine.RunFrames(2);
-            Input.SetMouse(Vector3.Lerp(start, end, 0.5f), true);
             Engine.RunFrames(2);
             Input.SetMouse(end, true);
             Engine.RunFrames(2);
             Input.SetMouse(end, false);
-
-            Assert.True(Engine.RunUntil(() =>
-            {
-                var now = game.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.Attached)).GetEntities().Select(c => c.attached.entity).ToList();
-                return now.Count != before.Count || now.Except(before).Any();
-            }, 600));
+            Engine.RunFrames(120);
         }
     }
 }
