@@ -111,6 +111,7 @@ namespace Host
             if (place != null)
                 foreach (var p in Object.FindObjectsOfType(place).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
                     Console.WriteLine($"place {p.name}");
+            Board.Show();
             var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
             var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
             if (player != null)
