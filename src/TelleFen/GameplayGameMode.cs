@@ -114,6 +114,7 @@ namespace TelleFen
 			Singleton<ShooterManagerImpl>.instance.Init(true);
 
 			Singleton<GameConfigManagerImpl>.instance.Init(true);
+			Singleton<ScoreManagerImpl>.instance.Init(true);
 
 			Singleton<EffectManagerImpl>.instance.Init(false);
 
@@ -186,6 +187,7 @@ namespace TelleFen
 
 		public virtual void Win()
 		{
+			Singleton<AnalyticsManagerImpl>.instance.TrackGameWin();
 			WinActions();
 			if (HUDUIController != null)
 			{

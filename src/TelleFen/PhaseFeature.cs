@@ -49,7 +49,7 @@ namespace TelleFen
 
     /// <summary>
     /// The phases of a match after set-up: goals, tutorial, story, boosters, shooter, input and HUD, the wait
-    /// for a move, special tiles, win checks, party time and the end of the game mode.
+    /// for a move, special tiles, win checks, the continue offer after a loss, party time and the end of the game mode.
     /// </summary>
     public class CorePhaseFeature : Feature
     {
@@ -86,6 +86,8 @@ namespace TelleFen
             Add(new LoseCheckPhaseLogicSystem(contexts));
             Add(new WinPhaseLogicSystem(contexts));
             Add(new LosePhaseLogicSystem(contexts));
+            Add(new ContinueLosePhaseLogicSystem(contexts));
+            Add(new ContinueLoseFinishedPhaseLogicSystem(contexts));
             Add(new YouDidItPhaseLogicSystem(contexts));
             Add(new YouDidItFinishedPhaseLogicSystem(contexts));
             Add(new PartyTimePhaseLogicSystem(contexts));

@@ -10,7 +10,7 @@ namespace Priravex.Common.UI
 	/// </summary>
 	public class PowerUpListUIController : UIController
 	{
-		public PowerUpUIController powerUpTemplate;
+		public PowerUpUIController powerUpPrefab;
 		public Transform container;
 
 		protected List<PlayerPowerUpData> _data;
@@ -39,12 +39,11 @@ namespace Priravex.Common.UI
 			}
 			_slots.Clear();
 
-			if (_data != null && powerUpTemplate != null)
+			if (_data != null && powerUpPrefab != null)
 			{
 				foreach (PlayerPowerUpData powerUp in _data)
 				{
-					PowerUpUIController slot = Instantiate(powerUpTemplate);
-					slot.transform.SetParent(container != null ? container : transform);
+					PowerUpUIController slot = Instantiate(powerUpPrefab, container != null ? container : transform);
 					slot.transform.localScale = Vector3.one;
 					slot.SetData(powerUp);
 					slot.Init(true);
