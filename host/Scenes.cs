@@ -140,6 +140,27 @@ namespace Host
             Resources.Register("Aims/AimHelperDefault", Prefab("AimHelperDefault", FindType("TelleFen.UnityViewController")));
         }
 
+        // ---- booster slots ----
+
+        /// <summary>A prefab's pre-level booster pickers hold one slot each for the boosters the game DB lists, each slot
+        /// with its booster's id, as the prefab was set up.</summary>
+        static void BoosterSlots(GameObject prefab)
+        {
+            var listType = FindType("Priravex.Common.UI.BoosterListUIController");
+            var db = Resources.Load<TextAsset>("GameDB");
+            if (listType == null || db == null) return;
+            foreach (var list in prefab.GetComponentsInChildren<Component>(true).Where(listType.IsInstanceOfType))
+                foreach (var booster in ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(db.text)["Booster"]).Properties())
+                {
+                    var child = Resources.NewPrefab(booster.Name);
+                    child.transform.SetParent(list.transform, false);
+                    var slot = child.AddComponent(FindType("Priravex.Common.UI.BoosterUIController"));
+                    Wire(slot, true, 1);
+                    Set(slot, "boosterId", booster.Name);
+                    ((IList)listType.GetField("boosters").GetValue(list)).Add(slot);
+                }
+        }
+
         // ---- building blocks ----
 
         static readonly List<Component> built = new List<Component>();
@@ -178,6 +199,7 @@ namespace Host
             if (script == null) return null;
             var go = Resources.NewPrefab(name, script);
             Wire(go.GetComponent(script), true, 0);
+            BoosterSlots(go);
             return go;
         }
 

@@ -120,6 +120,7 @@ namespace TelleFen
 
 			Singleton<AnalyticsManagerImpl>.instance.Init(false);
 			Singleton<PopUpManagerImpl>.instance.Init(false);
+			Singleton<StoreManagerImpl>.instance.Init(false);
 			Singleton<MetaMissionManagerImpl>.instance.Init(false);
 			Singleton<MissionManagerImpl>.instance.Init(true);
 

@@ -6,7 +6,7 @@ namespace Priravex.Common.UI
 {
 	/// <summary>
 	/// HUD list of the player's power-ups, one slot each. Init rebuilds the slots from the data;
-	/// Refresh redraws them.
+	/// Refresh redraws them, also when the player's power-ups change (one used up).
 	/// </summary>
 	public class PowerUpListUIController : UIController
 	{
@@ -20,11 +20,13 @@ namespace Priravex.Common.UI
 		{
 			base.BindEvents();
 			PowerUpUIController.OnActivatePowerUp += Refresh;
+			PlayerManagerImpl.OnPowerUpDataChanged += PlayerManagerImpl_OnPowerUpDataChanged;
 		}
 
 		protected override void UnBindEvents()
 		{
 			PowerUpUIController.OnActivatePowerUp -= Refresh;
+			PlayerManagerImpl.OnPowerUpDataChanged -= PlayerManagerImpl_OnPowerUpDataChanged;
 			base.UnBindEvents();
 		}
 
@@ -66,6 +68,11 @@ namespace Priravex.Common.UI
 		public void SetData(List<PlayerPowerUpData> data)
 		{
 			_data = data;
+		}
+
+		protected void PlayerManagerImpl_OnPowerUpDataChanged(PlayerPowerUpData powerUp)
+		{
+			Refresh();
 		}
 	}
 }
