@@ -11,21 +11,26 @@ using Xunit;
 namespace Game.Tests
 {
     [Collection("Engine")]
-    public class LevelEndTests
+    public class LevelEndTests : IDisposable
     {
-        static GameStateContext gameState => global::Contexts.sharedInstance.gameState;
-        static GameContext game => global::Contexts.sharedInstance.game;
-
-        /// <summary>A fresh player from the splash: a first-time player goes straight into Level_0001, any other home.</summary>
-        static void Start(bool firstTime)
+        /// <summary>A level left running (by this test or an earlier one) ends as leaving its scene ends it.</summary>
+        public void Dispose()
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "levelend-" + Guid.NewGuid()));
-            // A level an earlier test left running ends as leaving its scene ends it.
             if (UnityEngine.Object.FindObjectOfType<GameController>() is GameController running)
             {
                 running.FinishGame();
                 running.CleanAll();
             }
+        }
+
+        static GameStateContext gameState => global::Contexts.sharedInstance.gameState;
+        static GameContext game => global::Contexts.sharedInstance.game;
+
+        /// <summary>A fresh player from the splash: a first-time player goes straight into Level_0001, any other home.</summary>
+        void Start(bool firstTime)
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "levelend-" + Guid.NewGuid()));
+            Dispose();
             Engine.Reset();
             PlayerPrefs.SetInt("pref_user_first_time", firstTime ? 0 : 1);
             Application.version = "2.0.1";
