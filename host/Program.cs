@@ -23,6 +23,7 @@ namespace Host
             Application.version = "2.0.1";
             Debug.isDebugBuild = true;
             Scenes.Register();
+            Network.Register();
             SceneManager.LoadScene(0);
 
             using var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
@@ -36,10 +37,11 @@ namespace Host
                 try { if (!Run(w)) break; }
                 catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + Usage); }
             }
+            Engine.SendApplicationQuit();
             return 0;
         }
 
-        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller.Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | quit";
+        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller[#N].Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | pause | resume | quit";
 
         static bool Run(string[] w)
         {
@@ -61,6 +63,7 @@ namespace Host
                     break;
                 case "show": Show(); break;
                 case "clearprefs": PlayerPrefs.DeleteAll(); break;
+                case "pause": case "resume": Engine.SendApplicationPause(w[0] == "pause"); Engine.Step(Frame); break;
                 case "quit": return false;
                 default: Console.WriteLine("? " + Usage); break;
             }
@@ -73,12 +76,14 @@ namespace Host
 
         static System.Collections.Generic.IEnumerable<Type> Bases(Type t) { for (; t != null; t = t.BaseType) yield return t; }
 
-        /// <summary>A button press: the named public handler of the named controller, as the prefab's button calls it.</summary>
+        /// <summary>A button press: the named public handler of the named controller (of the N-th shown one for "Controller#N"),
+        /// as the prefab's button calls it.</summary>
         static void Click(string target, string[] args)
         {
             int dot = target.LastIndexOf('.');
             string name = target.Substring(0, dot), method = target.Substring(dot + 1);
-            var c = Live(name).FirstOrDefault();
+            var nth = name.Split('#');
+            var c = Live(nth[0]).ElementAtOrDefault(nth.Length > 1 ? int.Parse(nth[1], inv) - 1 : 0);
             var m = c?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && args.Length <= x.GetParameters().Length);
             if (m == null) { Console.WriteLine(c == null ? $"(no {name} on screen)" : $"({name} has no public {method} with {args.Length} arguments)"); return; }
@@ -95,13 +100,17 @@ namespace Host
             Console.WriteLine($"== scene {sceneNow.buildIndex} {sceneNow.name}, t={Time.time.ToString("0.00", inv)}s");
             var screen = Scenes.FindType("Priravex.Common.UI.UIScreenController");
             var popUp = Scenes.FindType("Priravex.Common.UI.UIPopUpController");
-            if (screen != null)
-                foreach (var c in Object.FindObjectsOfType(screen).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
-                {
-                    var texts = c.GetComponentsInChildren<Text>().Select(t => t.text)
-                        .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
-                    Console.WriteLine($"{(popUp != null && popUp.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
-                }
+            // The screens, and pop-ups of any kind (the forced-update pop-up is a plain script).
+            foreach (var c in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.isActiveAndEnabled && (screen.IsInstanceOfType(b) || b.GetType().Name.EndsWith("PopUpController"))))
+            {
+                var texts = c.GetComponentsInChildren<Text>().Select(t => t.text)
+                    .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
+                Console.WriteLine($"{(popUp.IsInstanceOfType(c) || !screen.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
+            }
+            var place = Scenes.FindType("Priravex.BSM.GamePlace");
+            if (place != null)
+                foreach (var p in Object.FindObjectsOfType(place).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
+                    Console.WriteLine($"place {p.name}");
             var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
             var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
             if (player != null)
