@@ -92,13 +92,21 @@ namespace Host
             Set(mode, "gameController", Add(controller, gameController));
             var hudController = Add(Obj("HUD"), hud);
             if (mode != null && Member(mode.GetType(), "HUDUIController") != null) Set(mode, "HUDUIController", hudController);
-            Add(MainCamera(), "TelleFen.GameCamera");
-            foreach (var (side, x, y, w, h) in new[] { ("Left", -4f, -1f, 1f, 16f), ("Right", 3f, -1f, 1f, 16f), ("Top", -0.5f, 6f, 8f, 1f), ("Bottom", -0.5f, -8f, 8f, 1f) })
+            // The gameplay camera looks at the board in perspective; the game frames it (CameraAdjust).
+            var camera = MainCamera();
+            camera.GetComponent<Camera>().orthographic = false;
+            Add(camera, "TelleFen.GameCamera");
+            // The walls; the game moves the side ones one cell out from row 0's end cells (BoundInitializeSystem). Row 0 starts
+            // half a cell left of the odd rows, so the right wall's collider lies outside its point: both inner faces stand at
+            // the board's edges. The top wall's face is the ceiling row's top.
+            foreach (var (side, x, y, w, h, cx) in new[] { ("Left", -4f, -1f, 1f, 16f, 0f), ("Right", 3f, -1f, 1f, 16f, 0.5f), ("Top", 0f, 6f, 8f, 1f, 0f), ("Bottom", 0f, -8f, 8f, 1f, 0f) })
             {
                 var wall = Obj(side + "Bound");
                 wall.layer = LayerMask.NameToLayer("Board");
                 wall.transform.position = new Vector3(x, y, 0);
-                wall.AddComponent<BoxCollider>().size = new Vector3(w, h, 2);
+                var box = wall.AddComponent<BoxCollider>();
+                box.size = new Vector3(w, h, 2);
+                box.center = new Vector3(cx, 0, 0);
                 var bound = Add(wall, "TelleFen.GameBound");
                 Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
             }
@@ -174,6 +182,27 @@ namespace Host
                 entry.GetType().GetField("updaterController").SetValue(entry, controller);
         }
 
+        // ---- booster slots ----
+
+        /// <summary>A prefab's pre-level booster pickers hold one slot each for the boosters the game DB lists, each slot
+        /// with its booster's id, as the prefab was set up.</summary>
+        static void BoosterSlots(GameObject prefab)
+        {
+            var listType = FindType("Priravex.Common.UI.BoosterListUIController");
+            var db = Resources.Load<TextAsset>("GameDB");
+            if (listType == null || db == null) return;
+            foreach (var list in prefab.GetComponentsInChildren<Component>(true).Where(listType.IsInstanceOfType))
+                foreach (var booster in ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(db.text)["Booster"]).Properties())
+                {
+                    var child = Resources.NewPrefab(booster.Name);
+                    child.transform.SetParent(list.transform, false);
+                    var slot = child.AddComponent(FindType("Priravex.Common.UI.BoosterUIController"));
+                    Wire(slot, true, 1);
+                    Set(slot, "boosterId", booster.Name);
+                    ((IList)listType.GetField("boosters").GetValue(list)).Add(slot);
+                }
+        }
+
         // ---- building blocks ----
 
         static readonly List<Component> built = new List<Component>();
@@ -212,6 +241,7 @@ namespace Host
             if (script == null) return null;
             var go = Resources.NewPrefab(name, script);
             Wire(go.GetComponent(script), true, 0);
+            BoosterSlots(go);
             return go;
         }
 
