@@ -111,7 +111,7 @@ namespace Host
                 Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
             }
             WireScene();
-            // The score bar's three star slots, and its star effect's flight: straight to the slot in a second.
+            // The score bar's three star slots (its star effect's flight is held below).
             foreach (Component bar in Object.FindObjectsOfType(FindType("Priravex.Common.UI.StarsUIController")))
             {
                 Set(bar, "stars", Enumerable.Range(1, 3).Select(i => Obj("Star" + i)).Select(star =>
@@ -120,12 +120,6 @@ namespace Host
                     Wire(star.AddComponent(FindType("Priravex.Common.UI.StarUIController")), false, 1);
                     return star.AddComponent<RectTransform>();
                 }).ToList());
-                var effect = bar.GetType().GetField("singleStarEffectPrefab").GetValue(bar);
-                var config = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+MovementConfig"));
-                var curve = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+CurveData"));
-                curve.GetType().GetField("curve").SetValue(curve, AnimationCurve.Linear(0, 0, 1, 1));
-                config.GetType().GetField("movementCurve").SetValue(config, curve);
-                ((IList)effect?.GetType().GetField("movementConfigurations").GetValue(effect))?.Add(config);
             }
         }
 
@@ -327,6 +321,9 @@ namespace Host
             ["MetaMapUIController"] = new (string, object)[] { ("basePivots", Parts(4)) },
             ["MetaPlaceUIController"] = new (string, object)[] { ("lockedKeyText", "LABELTEXT_UNLOCK_AT") },
             ["MetaRecipeUIController"] = new (string, object)[] { ("lockedTextKey", "LABELTEXT_UNLOCK_AT"), ("freeTextKey", "LABELTEXT_FREE") },
+            // The flights of the score bar's star and of the missions pop-up's points: straight to the target in a second.
+            ["GameplayStarEffectController"] = new (string, object)[] { ("movementConfigurations", (Make)Flight) },
+            ["MissionPointAddedEffectController"] = new (string, object)[] { ("movementConfigurations", (Make)Flight) },
             // The forced-update pop-up's texts, as the splash scene writes them (the device language here is English).
             ["ForceUpdatePopUpController"] = new (string, object)[] { ("englishTitle", "New version"),
                 ("englishText", "A new version of the game is available. Update it to keep playing."), ("englishButtonText", "Update") },
@@ -372,6 +369,18 @@ namespace Host
             part.transform.SetParent((Transform)c.GetType().GetField(parent).GetValue(c), false);
             return part;
         };
+
+        /// <summary>An effect's one movement: along its path by a linear curve, from 0 to 1 in a second.</summary>
+        static object Flight(FieldInfo f, Component effect, bool asset)
+        {
+            var config = Activator.CreateInstance(f.FieldType.GetGenericArguments()[0]);
+            var curve = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+CurveData"));
+            curve.GetType().GetField("curve").SetValue(curve, AnimationCurve.Linear(0, 0, 1, 1));
+            config.GetType().GetField("movementCurve").SetValue(config, curve);
+            var list = (IList)Activator.CreateInstance(f.FieldType);
+            list.Add(config);
+            return list;
+        }
 
         /// <summary>A row for each language the LocalizationKey rows are written in ("Language_es"), with its id and labelled with it.</summary>
         static object LanguageRows(FieldInfo f, Component list, bool asset)
