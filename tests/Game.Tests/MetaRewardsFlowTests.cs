@@ -59,6 +59,10 @@ namespace Game.Tests
             Assert.Equal(5, player.state.missionPoints);
             Assert.True(player.dailyRewards[0].isCompleted);
             Assert.False(player.dailyRewards[1].isCompleted);
+            // The points fly to the chest's bar and the flight ends.
+            Assert.True(Engine.RunUntil(() => MissionUIPopUpController.ChangingMissionPopUp, 600));
+            Assert.True(Engine.RunUntil(() => !MissionUIPopUpController.ChangingMissionPopUp && Object.FindObjectOfType<MissionPointAddedEffectController>() == null, 600));
+            Assert.Empty(Engine.errors);
         }
     }
 }

@@ -57,6 +57,9 @@ namespace Priravex.Common.UI
 			queue.Remove(popUp);
 			queue.Insert(0, popUp);
 			popUp.transform.SetAsLastSibling();
+			// Active before it shows, as an instantiated pop-up prefab is: a show may start its
+			// coroutines before it animates in (ConfirmGameplayUIPopUpController pauses the game).
+			popUp.gameObject.SetActive(true);
 			popUp.Show(data, forceInit);
 			if (OnPopUpShowed != null)
 			{
