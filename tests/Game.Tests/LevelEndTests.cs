@@ -119,6 +119,9 @@ namespace Game.Tests
             Engine.RunFrames(120);
             var player = PlayerManagerImpl.instance;
             player.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
+            // The game's own rule opens them at 12 and 8 won levels (the control updater): this player has them open.
+            player.UnclockCurrentPlayerBooster("BoosterAdd5Moves");
+            player.UnlockCurrentPlayerPowerUp("ExplosivePowerUp");
             UnityEngine.Object.FindObjectOfType<HomeUIController>().Play();
             var levelInfo = Shown<LevelInfoUIPopUpController>();
             UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "BoosterAdd5Moves").Select();
