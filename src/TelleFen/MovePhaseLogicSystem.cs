@@ -6,8 +6,8 @@ namespace TelleFen
 {
     /// <summary>
     /// Turns the cell the shot attached to (the find-match source) into the move the match systems
-    /// react to, clears the source so the next wait-for-move waits for a new shot, then ends the
-    /// phase in the same frame.
+    /// react to, then ends the phase in the same frame. The source stays until the next shot
+    /// replaces it; the special tiles' systems read it.
     /// </summary>
     public sealed class MovePhaseLogicSystem : ReactiveSystem<GameStateEntity>
     {
@@ -37,7 +37,6 @@ namespace TelleFen
                 var move = _gameContext.CreateEntity();
                 move.AddMove(_gameStateContext.findMatchSource.entity);
                 move.isCommand = true;
-                _gameStateContext.RemoveFindMatchSource();
             }
 
             _gameStateContext.CreatePhaseFinishCommand(entities[0]);
