@@ -9,7 +9,7 @@ namespace Host
     public static class Board
     {
         /// <summary>Each row of the active board from the top: the row's screen y, then each cell's screen x and what it
-        /// holds (the tile id without "Tile", its layers in brackets; "." an empty cell, "^" the ceiling).</summary>
+        /// holds (the tile id without "Tile", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling).</summary>
         public static void Show()
         {
             var game = Contexts.sharedInstance.game;
@@ -45,7 +45,7 @@ namespace Host
             string kind = tile != null ? Tile(tile) : cell.isCeil ? "^" : ".";
             var layers = (cell.hasCellLayerList ? cell.cellLayerList.cellLayers : null)
                 .And(tile != null && tile.hasTileLayerList ? tile.tileLayerList.tileLayers : null)
-                .Where(l => l != null && l.hasLayer && !l.isLayerDestroyed).Select(l => l.layer.layerId).ToList();
+                .Where(l => l != null && l.hasLayer && !l.isLayerDestroyed).Select(l => l.layer.layerId + (l.isGolemLayerOpen ? " open" : l.hasAmount ? " " + l.amount.value : "")).ToList();
             return layers.Count > 0 ? $"{kind}[{string.Join(",", layers)}]" : kind;
         }
 

@@ -108,8 +108,8 @@ namespace TelleFen
             entity.isCell = true;
             entity.isEmpty = cellConfig != null ? cellConfig.isEmpty : cellData.isEmpty;
             entity.isCeil = position.y == 0;
-            // The row under the ceiling holds the board up.
-            entity.isHook = position.y <= 1;
+            // The row under the ceiling holds the board up, and so does a cell with a hook layer.
+            entity.isHook = position.y <= 1 || hasHookLayer(cellConfig);
             entity.isNonAttachable = cellData.id == "CellNonAttachable";
             entity.AddBoardPosition(position);
             entity.AddBoardId(boardId);
@@ -123,11 +123,17 @@ namespace TelleFen
             }
             return entity;
         }
+
+        static bool hasHookLayer(CellConfigData config)
+        {
+            var layers = config != null && !string.IsNullOrEmpty(config.layerConfigId) ? DataManagerImpl.instance.GetCellLayerConfigData(config.layerConfigId) : null;
+            return layers != null && layers.layersIds.Exists(id => DataManagerImpl.instance.GetLayerData(id)?.type == LayerType.Hook);
+        }
     }
 
     /// <summary>
     /// Creates layer objects from the layer prefabs and the layer entities, flagged by layer type
-    /// (a hook holds the cell, the others sit on the tile).
+    /// (a hook holds the cell and a hidden layer covers it, the others sit on the tile).
     /// </summary>
     public class LayerFactory : Factory<GameLayer, LayerData>
     {
@@ -167,7 +173,7 @@ namespace TelleFen
             entity.isHookLayer = layerData.type == LayerType.Hook;
             entity.isMovesCountDownLayer = layerData.type == LayerType.MovesCountDown;
             entity.isGolemLayer = layerData.type == LayerType.Golem;
-            entity.isCellLayer = layerData.type == LayerType.Hook;
+            entity.isCellLayer = layerData.type == LayerType.Hook || layerData.type == LayerType.Hidden;
             entity.isTileLayer = !entity.isCellLayer;
             if (layerData.health > 0)
             {

@@ -140,6 +140,7 @@ namespace TelleFen
 
         protected override void Execute(List<GameEntity> entities)
         {
+            var created = new List<(GameEntity cell, GameEntity board)>();
             foreach (var command in entities)
             {
                 var create = command.cellCreate;
@@ -150,6 +151,7 @@ namespace TelleFen
                     var cell = _context.boardService.instance.CreateCellEntity(create.cellData, create.cellConfigData, create.boardPosition, boardId, true);
                     if (cell != null)
                     {
+                        created.Add((cell, boardEntity));
                         var config = create.cellConfigData;
                         cell.isEmpty = config == null || config.isEmpty || string.IsNullOrEmpty(config.tileId) && config.groupSpawn == null;
                         cell.isActive = boardEntity == _context.level.activeBoardEntity;
@@ -175,6 +177,11 @@ namespace TelleFen
                 }
                 command.isConsumed = true;
                 command.isDestroyed = true;
+            }
+            // Once the board's cells all stand, each keeps its neighbours (the island search reads them).
+            foreach (var (cell, board) in created)
+            {
+                board.board.instance.GetCellNeighbours(cell, 1, true);
             }
         }
     }

@@ -53,8 +53,8 @@ namespace TelleFen
         }
 
         /// <summary>
-        /// Links tile and cell both ways and puts the tile on the board at the cell's board position;
-        /// the tile stops being a shooter tile.
+        /// Links tile and cell both ways and puts the tile on the board at the cell's board position
+        /// and place; the tile stops being a shooter tile.
         /// </summary>
         public static void AttachTileTo(this GameEntity tile, GameEntity cell, bool detachPreviousTile)
         {
@@ -71,6 +71,10 @@ namespace TelleFen
             tile.AttachTo(cell);
             cell.AttachTo(tile);
             tile.ReplaceBoardPosition(cell.boardPosition.value);
+            if (cell.hasPosition)
+            {
+                tile.ChangePosition(cell.position.value);
+            }
             cell.isEmpty = false;
             tile.isShooterTile = false;
             tile.isBoardElement = true;
@@ -78,7 +82,7 @@ namespace TelleFen
 
         /// <summary>
         /// Unlinks the entity from what it is attached to; a cell left without its tile becomes
-        /// empty.
+        /// empty, and a tile leaves the board (no board position).
         /// </summary>
         public static void Detach(this GameEntity entity)
         {
@@ -94,6 +98,10 @@ namespace TelleFen
                     }
                 }
                 entity.RemoveAttached();
+            }
+            if (entity.hasTile && entity.hasBoardPosition)
+            {
+                entity.RemoveBoardPosition();
             }
             entity.isBoardElement = false;
         }

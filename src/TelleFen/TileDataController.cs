@@ -57,7 +57,8 @@ namespace TelleFen
             }
             if (gameDB.TileDestroyLineTable.TryGetByKey(id, out line))
             {
-                return new DestroyLineTileData { delay = line.delayVal, damage = line.damageVal };
+                // A line tile clears its whole row: range -1 (GameBoard.GetRowNeighboursPositions).
+                return new DestroyLineTileData { delay = line.delayVal, damage = line.damageVal, range = -1 };
             }
             if (gameDB.TileDestroyVerticalLineTable.TryGetByKey(id, out verticalLine))
             {
