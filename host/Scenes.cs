@@ -170,6 +170,27 @@ namespace Host
             Resources.Register("Aims/AimHelperDefault", Prefab("AimHelperDefault", FindType("TelleFen.UnityViewController")));
         }
 
+        // ---- booster slots ----
+
+        /// <summary>A prefab's pre-level booster pickers hold one slot each for the boosters the game DB lists, each slot
+        /// with its booster's id, as the prefab was set up.</summary>
+        static void BoosterSlots(GameObject prefab)
+        {
+            var listType = FindType("Priravex.Common.UI.BoosterListUIController");
+            var db = Resources.Load<TextAsset>("GameDB");
+            if (listType == null || db == null) return;
+            foreach (var list in prefab.GetComponentsInChildren<Component>(true).Where(listType.IsInstanceOfType))
+                foreach (var booster in ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(db.text)["Booster"]).Properties())
+                {
+                    var child = Resources.NewPrefab(booster.Name);
+                    child.transform.SetParent(list.transform, false);
+                    var slot = child.AddComponent(FindType("Priravex.Common.UI.BoosterUIController"));
+                    Wire(slot, true, 1);
+                    Set(slot, "boosterId", booster.Name);
+                    ((IList)listType.GetField("boosters").GetValue(list)).Add(slot);
+                }
+        }
+
         // ---- building blocks ----
 
         static readonly List<Component> built = new List<Component>();
@@ -208,6 +229,7 @@ namespace Host
             if (script == null) return null;
             var go = Resources.NewPrefab(name, script);
             Wire(go.GetComponent(script), true, 0);
+            BoosterSlots(go);
             return go;
         }
 
@@ -284,6 +306,8 @@ namespace Host
             ["RateAppUIPopUpController"] = new (string, object)[] { ("startButtons", Parts(5, false)) },
             // The language pop-up's rows: one per language of the localization data.
             ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Make)LanguageRows) },
+            // The challenge list's content starts with the locked-challenge panel, the one child a new showing keeps.
+            ["ChallengesListScreenUIController"] = new (string, object)[] { ("challengeLockedObject", Under("content")) },
             // The daily challenge's and the events' level marks, one per level of a streak (3 in the data), each with its index.
             ["DailyChallengeLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
             ["EventLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
@@ -329,7 +353,15 @@ namespace Host
             return list;
         };
 
-        /// <summary>A row for each language the LocalizationKey rows are written in, with its id and labelled with it.</summary>
+        /// <summary>The field's object moved under the script's own parent part.</summary>
+        static Make Under(string parent) => (f, c, asset) =>
+        {
+            var part = (GameObject)f.GetValue(c);
+            part.transform.SetParent((Transform)c.GetType().GetField(parent).GetValue(c), false);
+            return part;
+        };
+
+        /// <summary>A row for each language the LocalizationKey rows are written in ("Language_es"), with its id and labelled with it.</summary>
         static object LanguageRows(FieldInfo f, Component list, bool asset)
         {
             var keys = (JObject)JObject.Parse(Resources.Load<TextAsset>("GameDB").text)["LocalizationKey"];
@@ -337,7 +369,8 @@ namespace Host
             var rows = (IList)Parts(ids.Count)(f, list, asset);
             for (int i = 0; i < ids.Count; i++)
             {
-                var row = rows[i];
+                var row = (Component)rows[i];
+                row.name = "Language_" + ids[i];
                 row.GetType().GetField("id").SetValue(row, ids[i]);
                 ((UnityEngine.UI.Text)row.GetType().GetField("nameText").GetValue(row)).text = ids[i];
             }

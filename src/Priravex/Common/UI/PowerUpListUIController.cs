@@ -6,11 +6,11 @@ namespace Priravex.Common.UI
 {
 	/// <summary>
 	/// HUD list of the player's power-ups, one slot each. Init rebuilds the slots from the data;
-	/// Refresh redraws them.
+	/// Refresh redraws them, also when the player's power-ups change (one used up).
 	/// </summary>
 	public class PowerUpListUIController : UIController
 	{
-		public PowerUpUIController powerUpTemplate;
+		public PowerUpUIController powerUpPrefab;
 		public Transform container;
 
 		protected List<PlayerPowerUpData> _data;
@@ -20,11 +20,13 @@ namespace Priravex.Common.UI
 		{
 			base.BindEvents();
 			PowerUpUIController.OnActivatePowerUp += Refresh;
+			PlayerManagerImpl.OnPowerUpDataChanged += PlayerManagerImpl_OnPowerUpDataChanged;
 		}
 
 		protected override void UnBindEvents()
 		{
 			PowerUpUIController.OnActivatePowerUp -= Refresh;
+			PlayerManagerImpl.OnPowerUpDataChanged -= PlayerManagerImpl_OnPowerUpDataChanged;
 			base.UnBindEvents();
 		}
 
@@ -39,12 +41,11 @@ namespace Priravex.Common.UI
 			}
 			_slots.Clear();
 
-			if (_data != null && powerUpTemplate != null)
+			if (_data != null && powerUpPrefab != null)
 			{
 				foreach (PlayerPowerUpData powerUp in _data)
 				{
-					PowerUpUIController slot = Instantiate(powerUpTemplate);
-					slot.transform.SetParent(container != null ? container : transform);
+					PowerUpUIController slot = Instantiate(powerUpPrefab, container != null ? container : transform);
 					slot.transform.localScale = Vector3.one;
 					slot.SetData(powerUp);
 					slot.Init(true);
@@ -67,6 +68,11 @@ namespace Priravex.Common.UI
 		public void SetData(List<PlayerPowerUpData> data)
 		{
 			_data = data;
+		}
+
+		protected void PlayerManagerImpl_OnPowerUpDataChanged(PlayerPowerUpData powerUp)
+		{
+			Refresh();
 		}
 	}
 }
