@@ -44,12 +44,10 @@ namespace Entitas {
     public class ContextInfo {
         public readonly string name;
         public readonly string[] componentNames;
-        public readonly Type[] componentTypes;
 
         public ContextInfo(string name, string[] componentNames, Type[] componentTypes) {
             this.name = name;
             this.componentNames = componentNames;
-            this.componentTypes = componentTypes;
         }
     }
 

@@ -10,8 +10,8 @@ namespace Facebook.Unity
 	public delegate void HideUnityDelegate(bool isUnityShown);
 	public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
-	public enum HttpMethod { GET, POST, DELETE }
-	public enum OGActionType { SEND, ASKFOR, TURN }
+	public enum HttpMethod { GET, DELETE }
+	public enum OGActionType { SEND }
 
 	public interface IResult
 	{

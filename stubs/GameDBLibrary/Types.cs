@@ -4,7 +4,7 @@ namespace GameDBLibrary
     // The generated tables spell the same kinds several ways; each spelling is a member.
     public enum FieldType
     {
-        String, STRING, StringField, StringKey, SmallString, MultilineString, Text, LString, ID, RowId, Resource, System,
+        String, STRING, StringField, StringKey, Text, LString, ID, RowId, Resource, System,
         Int, INT, Integer, INTEGER, Int32, Int64, _Int, SmallInt, Float, FLOAT, FloatNumber,
         Bool, BOOL, Boolean, BOOLEAN, _Bool,
         Enum, ENUM, EnumField, Enumerate, ValueType, Option, KeyType,

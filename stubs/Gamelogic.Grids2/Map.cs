@@ -6,9 +6,9 @@ using Gamelogic.Grids2.Internal;
 
 namespace Gamelogic.Grids2
 {
-    public enum HorizontalAlignment { Left, Center, Right }
+    public enum HorizontalAlignment { Left, Right }
 
-    public enum VerticalAlignment { Top, Middle, Bottom }
+    public enum VerticalAlignment { Top, Bottom }
 
     /// <summary>A two-way map: Forward towards the world, Reverse back.</summary>
     public interface IMap<TInput, TOutput>
@@ -92,8 +92,6 @@ namespace Gamelogic.Grids2
         }
 
         public Vector3 GridToWorld(TPoint point) => spaceMap.Forward(roundMap.Reverse(point));
-
-        public TPoint WorldToGrid(Vector3 worldPoint) => roundMap.Forward(spaceMap.Reverse(worldPoint));
     }
 }
 

@@ -1,11 +1,10 @@
-// Engine stand-in (UI part): UnityEngine.EventSystems -- the event system and the pointer click a button receives.
+// Engine stand-in (UI part): UnityEngine.EventSystems -- the event system.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
     {
-        public virtual bool IsActive() => isActiveAndEnabled;
     }
 
     public class EventSystem : UIBehaviour
@@ -18,18 +17,4 @@ namespace UnityEngine.EventSystems
         protected virtual void OnEnable() { if (!systems.Contains(this)) systems.Add(this); }
         protected virtual void OnDisable() => systems.Remove(this);
     }
-
-    public class BaseEventData
-    {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public Vector2 position;
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-    }
-
-    public interface IEventSystemHandler { }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 }

@@ -1,4 +1,4 @@
-// Engine stand-in (UI part): UnityEngine.UI -- graphics keep what they are given; a button click runs its onClick.
+// Engine stand-in (UI part): UnityEngine.UI -- graphics and controls keep what they are given.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -32,20 +32,10 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        public virtual bool IsInteractable() => interactable;
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
-        public class ButtonClickedEvent : UnityEvent { }
-
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (!IsActive() || !IsInteractable()) return;
-            onClick.Invoke();
-        }
     }
 
     public class InputField : Selectable

@@ -35,14 +35,12 @@ namespace UnityEngine
         {
             Time.BeginFrame(dt);
             RunStarts();
-            Time.inFixedTimeStep = true;
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + 1e-6f)
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 foreach (var b in Live()) if (b.isOn) Call(b, "FixedUpdate");
                 Physics.Simulate(Time.fixedDeltaTime);
             }
-            Time.inFixedTimeStep = false;
             foreach (var b in Live()) if (b.isOn) Call(b, "Update");
             foreach (var i in invokes.Where(i => i.at <= Time.time && i.frame < Time.frameCount).ToList())
             {
@@ -275,21 +273,13 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator root;
-        internal string method;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         object waitOn;
         int readyFrame;
         float readyTime;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); method = MethodName(routine); }
-
-        static string MethodName(IEnumerator e)
-        {
-            // Compiler-made iterators are named "<Method>d__N".
-            var n = e.GetType().Name;
-            return n.StartsWith("<") && n.IndexOf('>') > 1 ? n.Substring(1, n.IndexOf('>') - 1) : n;
-        }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); }
 
         internal void Stop() { done = true; stack.Clear(); owner.coroutines.Remove(this); }
 
@@ -339,7 +329,6 @@ namespace UnityEngine
 
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -352,7 +341,6 @@ namespace UnityEngine
     {
         public float waitTime;
         readonly float until;
-        public WaitForSecondsRealtime(float time) { waitTime = time; until = Time.realtimeSinceStartup + time; }
         public override bool keepWaiting => Time.realtimeSinceStartup < until;
     }
     public sealed class WaitUntil : CustomYieldInstruction
@@ -361,48 +349,34 @@ namespace UnityEngine
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
     }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool done;
         public bool isDone => done;
         public float progress => done ? 1f : 0f;
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed;
-        internal void Complete() { done = true; completed?.Invoke(this); }
+        internal void Complete() { done = true; }
     }
 
     public static class Time
     {
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time - levelLoadTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float fixedTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        internal static bool inFixedTimeStep;
-        internal static float levelLoadTime;
 
         internal static void BeginFrame(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
             unscaledTime += dt;
         }
-        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = fixedTime = levelLoadTime = 0; frameCount = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
+        internal static void Reset() { deltaTime = time = unscaledTime = fixedTime = 0; frameCount = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
     }
 
     /// <summary>Instantiate: clones a GameObject tree the way Unity's serializer does.</summary>

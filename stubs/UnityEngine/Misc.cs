@@ -50,10 +50,8 @@ namespace UnityEngine
             File.WriteAllText(path, JsonConvert.SerializeObject(Values, Formatting.Indented));
         }
         public static void SetInt(string key, int value) => Set(key, (long)value);
-        public static void SetFloat(string key, float value) => Set(key, (double)value);
         public static void SetString(string key, string value) => Set(key, value);
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is long l ? (int)l : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is double d ? (float)d : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
@@ -70,7 +68,7 @@ namespace UnityEngine
         public override string ToString() => text;
     }
 
-    public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
+    public class ResourceRequest : AsyncOperation { }
 
     /// <summary>Reads the folder "Resources" beside the running assembly (or $UNITY_RESOURCES_DIR): text files give
     /// TextAssets, images give Sprites/Texture2Ds, JSON fills ScriptableObjects. Art the project doesn't hold is a blank
@@ -161,16 +159,14 @@ namespace UnityEngine
                 .Where(x => x != null).ToArray();
         }
 
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
-        public static ResourceRequest LoadAsync(string path, Type type)
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object
         {
-            var r = new ResourceRequest { asset = Load(path, type) };
+            var r = new ResourceRequest();
             r.Complete();
             return r;
         }
 
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
-        public static void UnloadAsset(Object asset) { }
     }
 
     /// <summary>Newtonsoft.Json with Unity's field rules: public fields and [SerializeField] private ones, never
@@ -221,10 +217,8 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-    public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Portuguese = 28, Spanish = 34, Unknown = 42 }
-    public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Portuguese = 28, Spanish = 34 }
+    public enum ThreadPriority { BelowNormal = 1, High = 4 }
 
     public static class Application
     {
@@ -235,10 +229,7 @@ namespace UnityEngine
         public static string identifier { get; set; } = "com.elmenex.bubblechef";
         public static bool isEditor { get; set; }
         public static bool isPlaying { get; set; } = true;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
         /// <summary>$UNITY_PERSISTENT_DATA_PATH, default: unity-persistent under the temp folder.</summary>
@@ -252,9 +243,8 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static readonly List<string> openedURLs = new List<string>();
         public static bool quitRequested { get; private set; }
-        public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("[Application] OpenURL " + url); }
+        public static void OpenURL(string url) { Debug.Log("[Application] OpenURL " + url); }
         public static void Quit() => quitRequested = true;
         /// <summary>No advertising id on this device: calls back at once with an error.</summary>
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)
@@ -267,73 +257,53 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier { get; set; } = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID") ?? "host-" + Environment.MachineName.ToLowerInvariant();
-        public static string deviceModel { get; set; } = "Host";
-        public static string operatingSystem => Environment.OSVersion.ToString();
     }
 
     public static class QualitySettings { public static int vSyncCount { get; set; } = 1; }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Warning, Log, Exception }
 
     /// <summary>Writes to the console: "[Warning] ", "[Error] ", "[Exception] " before those kinds.</summary>
     public static class Debug
     {
         public static bool isDebugBuild { get; set; } = true;
-        public static event Action<string, string, LogType> logMessageReceived;
         static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null";
             string prefix = type == LogType.Log ? "" : $"[{type}] ";
             Console.WriteLine(prefix + text);
-            logMessageReceived?.Invoke(text, "", type);
         }
         public static void Log(object message) => Write(LogType.Log, message);
-        public static void Log(object message, Object context) => Write(LogType.Log, message);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
         public static void LogWarning(object message) => Write(LogType.Warning, message);
-        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
-        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
         public static void LogError(object message) => Write(LogType.Error, message);
-        public static void LogError(object message, Object context) => Write(LogType.Error, message);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
         public static void LogException(Exception exception) => Write(LogType.Exception, exception);
-        public static void LogException(Exception exception, Object context) => Write(LogType.Exception, exception);
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Escape = 27 }
+    public enum TouchPhase { Began, Ended, Canceled }
     public struct Touch
     {
-        public int fingerId;
-        public Vector2 position, deltaPosition;
+        public Vector2 position;
         public TouchPhase phase;
-        public int tapCount;
     }
 
-    /// <summary>Fed by the host before each Engine.Step: SetMouse(position, pressed), AddTouch(...), PressKey(key).
+    /// <summary>Fed by the host before each Engine.Step: SetMouse(position, pressed); no touches or keys arrive.
     /// Down/Up hold for the frame in which the state changed.</summary>
     public static class Input
     {
         static readonly bool[] held = new bool[3], before = new bool[3];
-        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        static readonly List<Touch> touchList = new List<Touch>();
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static void SetMouse(Vector3 position, bool pressed, int button = 0) { mousePosition = position; held[button] = pressed; }
-        public static void AddTouch(Touch t) => touchList.Add(t);
-        public static void PressKey(KeyCode key) => keysDown.Add(key);
 
         public static bool GetMouseButton(int button) => held[button];
         public static bool GetMouseButtonDown(int button) => held[button] && !before[button];
         public static bool GetMouseButtonUp(int button) => !held[button] && before[button];
-        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
-        public static int touchCount => touchList.Count;
-        public static Touch[] touches => touchList.ToArray();
-        public static Touch GetTouch(int index) => touchList[index];
+        public static bool GetKeyDown(KeyCode key) => false;
+        public static int touchCount => 0;
+        public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
 
-        internal static void EndFrame() { Array.Copy(held, before, 3); keysDown.Clear(); touchList.Clear(); }
+        internal static void EndFrame() { Array.Copy(held, before, 3); }
         internal static void Reset() { Array.Clear(held, 0, 3); EndFrame(); mousePosition = Vector3.zero; }
     }
 
@@ -348,66 +318,40 @@ namespace UnityEngine
         public string error => request.error;
         public string text => request.downloadHandler.text;
         public byte[] bytes => request.downloadHandler.data;
-        public float progress => 1f;
-        public Texture2D texture => new Texture2D(8, 8);
         public override bool keepWaiting => false;
         public void Dispose() { }
     }
 
-    /// <summary>Android bridge: nothing runs; each call is recorded in calls, and logged, as "Class.method(arguments)".</summary>
+    /// <summary>Android bridge: nothing runs; each call is logged as "Class.method(arguments)".</summary>
     public class AndroidJavaObject : IDisposable
     {
-        public static readonly List<string> calls = new List<string>();
         protected readonly string className;
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-        public void Call(string methodName, params object[] args) => Record(methodName, args);
-        public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default; }
         public void CallStatic(string methodName, params object[] args) => Record(methodName, args);
-        public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return default; }
         void Record(string methodName, object[] args)
         {
             string call = className + "." + methodName + "(" + string.Join(", ", (args ?? new object[] { null }).Select(Text)) + ")";
-            calls.Add(call);
             Debug.Log("[Android] " + call);
         }
         static string Text(object arg) => arg == null ? "null" : arg is string s ? "\"" + s + "\""
             : arg is IEnumerable list ? "[" + string.Join(", ", list.Cast<object>().Select(Text)) + "]"
             : Convert.ToString(arg, System.Globalization.CultureInfo.InvariantCulture);
-        public T GetStatic<T>(string fieldName) => default;
         public void Dispose() { }
     }
     public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
 
-    public enum HideFlags { None = 0, HideInHierarchy = 1, DontSave = 52, HideAndDontSave = 61 }
-
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     public class PropertyAttribute : Attribute { }
-    public sealed class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-    public sealed class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-    public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-    public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
-    public sealed class MultilineAttribute : PropertyAttribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
+    public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
+    public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
         public Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
     public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
-    public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-    public sealed class ExecuteInEditMode : Attribute { }
-    public sealed class DisallowMultipleComponent : Attribute { }
-    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-}
-
-namespace UnityEngine.Serialization
-{
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public sealed class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
 }
 
 namespace UnityEngine.Events
@@ -421,9 +365,6 @@ namespace UnityEngine.Events
     {
         [NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
         List<UnityAction> L => listeners ??= new List<UnityAction>();
-        public void AddListener(UnityAction call) => L.Add(call);
-        public void RemoveListener(UnityAction call) => L.Remove(call);
-        public void RemoveAllListeners() => L.Clear();
         public void Invoke() { foreach (var l in L.ToArray()) l(); }
     }
 
@@ -433,20 +374,11 @@ namespace UnityEngine.Events
         [NonSerialized] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         List<UnityAction<T0>> L => listeners ??= new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => L.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => L.Remove(call);
-        public void RemoveAllListeners() => L.Clear();
-        public void Invoke(T0 arg0) { foreach (var l in L.ToArray()) l(arg0); }
-    }
-}
-
-namespace UnityEngine.Assertions
-{
-    public static class Assert
-    {
-        public static void IsTrue(bool condition, string message = null) { if (!condition) Debug.LogError("Assertion failed. " + message); }
     }
 }
 
 // Imported by src but unused: one placeholder type each so the namespaces resolve.
+namespace UnityEngine.Serialization { public sealed class FormerlySerializedAsAttribute : Attribute { } }
+namespace UnityEngine.Assertions { public static class Assert { } }
 namespace UnityEngine.Timeline { public class TimelineAsset : ScriptableObject { } }
 namespace UnityEngine.Experimental.PlayerLoop { public struct Initialization { } }

@@ -10,7 +10,6 @@ namespace UnityEngine.Networking
         internal byte[] received = new byte[0];
         public byte[] data => received;
         public string text => System.Text.Encoding.UTF8.GetString(received);
-        public bool isDone { get; internal set; }
         public void Dispose() { }
     }
     public sealed class DownloadHandlerBuffer : DownloadHandler { }
@@ -23,30 +22,25 @@ namespace UnityEngine.Networking
     }
     public sealed class UploadHandlerRaw : UploadHandler { public UploadHandlerRaw(byte[] data) { this.data = data; } }
 
-    public class UnityWebRequestAsyncOperation : AsyncOperation { public UnityWebRequest webRequest { get; internal set; } }
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
     public class UnityWebRequest : IDisposable
     {
-        public const string kHttpVerbGET = "GET", kHttpVerbPOST = "POST";
+        public const string kHttpVerbGET = "GET";
         readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         public string url { get; set; }
         public string method { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public DownloadHandler downloadHandler { get; set; }
-        public int timeout { get; set; }
         public string error { get; private set; }
-        public bool isDone { get; private set; }
         public bool isNetworkError => error != null && responseCode == 0;
         public bool isHttpError => responseCode >= 400;
         public long responseCode { get; private set; }
 
-        public UnityWebRequest() : this(null, kHttpVerbGET) { }
-        public UnityWebRequest(string url) : this(url, kHttpVerbGET) { }
         public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
         public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET) { downloadHandler = new DownloadHandlerBuffer() };
 
         public void SetRequestHeader(string name, string value) => headers[name] = value;
-        public string GetRequestHeader(string name) => headers.TryGetValue(name, out var v) ? v : null;
 
         /// <summary>Game servers' stand-ins by URL prefix: each answers a request with the reply's text.</summary>
         public static readonly Dictionary<string, Func<UnityWebRequest, string>> servers = new Dictionary<string, Func<UnityWebRequest, string>>();
@@ -68,9 +62,7 @@ namespace UnityEngine.Networking
                 error = "Cannot resolve destination host";
                 responseCode = 0;
             }
-            isDone = true;
-            if (downloadHandler != null) downloadHandler.isDone = true;
-            var op = new UnityWebRequestAsyncOperation { webRequest = this };
+            var op = new UnityWebRequestAsyncOperation();
             op.Complete();
             return op;
         }

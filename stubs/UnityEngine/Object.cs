@@ -16,7 +16,6 @@ namespace UnityEngine
         public string name { get => GetName(); set => SetName(value); }
         internal virtual string GetName() => _name;
         internal virtual void SetName(string value) => _name = value;
-        public int GetInstanceID() => id;
         internal virtual bool IsDead => destroyed;
 
         // Unity's rule: a destroyed object compares equal to null and converts to false.
@@ -30,12 +29,9 @@ namespace UnityEngine
 
         internal Object CloneAsset() { var c = (Object)MemberwiseClone(); c.id = ++nextId; c.destroyed = false; return c; }
 
-        public static Object Instantiate(Object original) => Instantiate<Object>(original);
         public static T Instantiate<T>(T original) where T : Object => Cloner.Instantiate(original, null, false, null, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Cloner.Instantiate(original, parent, false, null, null);
         public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object => Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Cloner.Instantiate(original, null, false, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => Cloner.Instantiate(original, parent, false, position, rotation);
 
         /// <summary>Destroyed at the end of the current frame (or after t seconds of game time).</summary>
         public static void Destroy(Object obj, float t = 0f) { if (obj != null) Engine.DestroyLater(obj, t); }
@@ -51,11 +47,8 @@ namespace UnityEngine
         /// <summary>First match among active scene objects; T may be a class, a base class or an interface.</summary>
         public static T FindObjectOfType<T>() => Engine.Find(typeof(T)).OfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() => Engine.Find(typeof(T)).OfType<T>().ToArray();
-        public static Object FindObjectOfType(Type type) => Engine.Find(type).FirstOrDefault() as Object;
         public static Object[] FindObjectsOfType(Type type) => Engine.Find(type).OfType<Object>().ToArray();
     }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public sealed class GameObject : Object
     {
@@ -65,7 +58,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; internal set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         public GameObject(string name, params Type[] components) : this(name, false) { foreach (var t in components) AddComponent(t); }
         internal GameObject(string name, bool asset, bool rect = false)
@@ -82,8 +74,6 @@ namespace UnityEngine
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => activeSelfValue && (transform.parentValue == null || transform.parentValue.go.activeInHierarchy);
         internal bool IsLive => !isAsset && !destroyed && activeInHierarchy;
-        public bool CompareTag(string t) => tag == t;
-        public UnityEngine.SceneManagement.Scene scene => persistent ? SceneManagement.SceneManager.ddolScene : SceneManagement.SceneManager.GetActiveScene();
 
         public void SetActive(bool value)
         {
@@ -159,7 +149,6 @@ namespace UnityEngine
         internal GameObject go;
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
-        public string tag { get => go.tag; set => go.tag = value; }
         internal override string GetName() => go?.name;
         internal override void SetName(string value) => go.name = value;
         internal override bool IsDead => destroyed || (go != null && go.destroyed);
@@ -170,7 +159,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => go.GetComponentsInParent<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -207,18 +195,12 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, routine);
         }
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(Engine.CallByName(this, methodName, null) as IEnumerator);
-        public Coroutine StartCoroutine(string methodName, object value) => StartCoroutine(Engine.CallByName(this, methodName, new[] { value }) as IEnumerator);
         public void StopCoroutine(Coroutine routine) => routine?.Stop();
         public void StopCoroutine(IEnumerator routine) { foreach (var c in coroutines.ToArray()) if (c.root == routine) c.Stop(); }
-        public void StopCoroutine(string methodName) { foreach (var c in coroutines.ToArray()) if (c.method == methodName) c.Stop(); }
         public void StopAllCoroutines() { foreach (var c in coroutines.ToArray()) c.Stop(); }
 
         /// <summary>Calls the method of that name after time seconds (scaled game time).</summary>
         public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.PendingInvoke { target = this, method = methodName, at = Time.time + time, frame = Time.frameCount });
-        public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.target == this);
-        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
-        public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.target == this && i.method == methodName);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class ScriptableObject : Object
@@ -252,9 +234,7 @@ namespace UnityEngine
         }
 
         public Vector3 localPosition { get => lp; set => lp = value; }
-        public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
-        public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
         public Matrix4x4 localToWorldMatrix => parentValue == null ? Matrix4x4.TRS(lp, lr, ls) : parentValue.localToWorldMatrix * Matrix4x4.TRS(lp, lr, ls);
         public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
         public Vector3 position
@@ -267,22 +247,16 @@ namespace UnityEngine
             get => parentValue == null ? lr : parentValue.rotation * lr;
             set => lr = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentValue == null ? ls : Vector3.Scale(parentValue.lossyScale, ls);
         public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 p) => localToWorldMatrix.MultiplyPoint3x4(p);
         public Vector3 InverseTransformPoint(Vector3 p) => worldToLocalMatrix.MultiplyPoint3x4(p);
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => localToWorldMatrix.MultiplyVector(v);
         public Vector3 InverseTransformVector(Vector3 v) => worldToLocalMatrix.MultiplyVector(v);
 
         public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
         public void LookAt(Vector3 worldPosition, Vector3 worldUp) { var d = worldPosition - position; if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp); }
-        public void LookAt(Transform target) => LookAt(target.position);
 
         public Transform parent { get => parentValue; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
@@ -290,10 +264,8 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
         public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.children.IndexOf(this);
         public void SetSiblingIndex(int i) { if (parentValue == null) return; var l = parentValue.children; l.Remove(this); l.Insert(Mathf.Clamp(i, 0, l.Count), this); }
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         /// <summary>A child by name, or by path "a/b" below this transform.</summary>
         public Transform Find(string n)
@@ -333,15 +305,5 @@ namespace UnityEngine
         public Vector2 anchoredPosition, sizeDelta = new Vector2(100, 100);
         public Vector2 offsetMin { get => anchoredPosition - Vector2.Scale(sizeDelta, pivot); set { var d = value - offsetMin; sizeDelta -= d; anchoredPosition += Vector2.Scale(d, Vector2.one - pivot); } }
         public Vector2 offsetMax { get => anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); set { var d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, pivot); } }
-        /// <summary>Size from the parent's rect and the anchors (the screen for a root), placed around the pivot.</summary>
-        public Rect rect
-        {
-            get
-            {
-                Vector2 ps = parentValue is RectTransform prt ? prt.rect.size : new Vector2(Screen.width, Screen.height);
-                Vector2 size = Vector2.Scale(ps, anchorMax - anchorMin) + sizeDelta;
-                return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
-            }
-        }
     }
 }

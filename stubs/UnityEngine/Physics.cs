@@ -15,11 +15,9 @@ namespace UnityEngine
             string[] named = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null, "Board", "Cell", "Input", "TileStage" };
             Array.Copy(named, layerNames, named.Length);
         }
-        public int value { get => mask; set => mask = value; }
         public static implicit operator int(LayerMask m) => m.mask;
         public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
         public static int NameToLayer(string layerName) => Array.IndexOf(layerNames, layerName);
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? layerNames[layer] ?? "" : "";
         public static int GetMask(params string[] names)
         {
             int m = 0;
@@ -29,14 +27,10 @@ namespace UnityEngine
     }
 
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
     public abstract class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
-        public abstract Bounds bounds { get; }
         /// <summary>Distance along the ray (origin o, unit direction d) to this shape grown by radius r, or null.</summary>
         internal abstract float? Cast(Vector3 o, Vector3 d, float r, out Vector3 normal);
         /// <summary>The point of the shape nearest to p.</summary>
@@ -49,7 +43,6 @@ namespace UnityEngine
         public float radius = 0.5f;
         internal Vector3 WorldCenter => transform.TransformPoint(center);
         internal float WorldRadius { get { var s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z))); } }
-        public override Bounds bounds => new Bounds(WorldCenter, Vector3.one * (2f * WorldRadius));
         internal override float? Cast(Vector3 o, Vector3 d, float r, out Vector3 normal)
         {
             normal = Vector3.zero;
@@ -69,16 +62,6 @@ namespace UnityEngine
     {
         public Vector3 center;
         public Vector3 size = Vector3.one;
-        public override Bounds bounds
-        {
-            get
-            {
-                var b = new Bounds(transform.TransformPoint(center), Vector3.zero);
-                for (int i = 0; i < 8; i++)
-                    b.Encapsulate(transform.TransformPoint(center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
-                return b;
-            }
-        }
         // Slab test in the box's own space; the sphere radius grows the box (scaled into local units).
         internal override float? Cast(Vector3 o, Vector3 d, float r, out Vector3 normal)
         {
@@ -112,10 +95,9 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag, angularDrag = 0.05f;
+        public Vector3 velocity;
+        public float mass = 1f, drag;
         public bool useGravity = true, isKinematic, freezeRotation;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
             switch (mode)
@@ -137,7 +119,6 @@ namespace UnityEngine
         public float distance;
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public static class Physics
@@ -164,10 +145,8 @@ namespace UnityEngine
             return hits.OrderBy(h => h.distance).ToList();
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Cast(origin, 0f, direction, maxDistance, layerMask).Count > 0;
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => First(Cast(origin, 0f, direction, maxDistance, layerMask), out hitInfo);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Cast(origin, 0f, direction, maxDistance, layerMask).ToArray();
         public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => First(Cast(origin, radius, direction, maxDistance, layerMask), out hitInfo);
         public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Cast(origin, radius, direction, maxDistance, layerMask).ToArray();
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers) =>
