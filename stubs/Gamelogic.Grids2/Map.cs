@@ -6,7 +6,7 @@ using Gamelogic.Grids2.Internal;
 
 namespace Gamelogic.Grids2
 {
-    public enum HorizontalAlignment { Left, Right }
+    public enum HorizontalAlignment { Left, Center, Right }
 
     public enum VerticalAlignment { Top, Bottom }
 

@@ -254,7 +254,8 @@ namespace UnityEngine
             }
         }
         public static bool quitRequested { get; private set; }
-        public static void OpenURL(string url) { Debug.Log("[Application] OpenURL " + url); }
+        public static readonly List<string> openedURLs = new List<string>();
+        public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("[Application] OpenURL " + url); }
         public static void Quit() => quitRequested = true;
         /// <summary>No advertising id on this device: calls back at once with an error.</summary>
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)

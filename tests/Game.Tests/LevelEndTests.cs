@@ -135,11 +135,11 @@ namespace Game.Tests
             foreach (var slot in UnityEngine.Object.FindObjectsOfType<PowerUpUIController>()) slot.ActivatePowerUp();
             Engine.RunFrames(2);
             Assert.Equal("TileExplosivePowerUp", inventory[0].tile.id);
-            Input.SetMouse(new Vector3(540, 1100), true);
+            Input.SetMouse(new Vector3(540, 1100, 0), true);
             Engine.RunFrames(2);
-            Input.SetMouse(new Vector3(540, 1300), true);
+            Input.SetMouse(new Vector3(540, 1300, 0), true);
             Engine.RunFrames(2);
-            Input.SetMouse(new Vector3(540, 1300), false);
+            Input.SetMouse(new Vector3(540, 1300, 0), false);
             Assert.True(Engine.RunUntil(() => player.GetPlayerPowerUp(player.currentPlayerId, "ExplosivePowerUp").amount == 0, 600));
 
             WaitForMove();
