@@ -329,56 +329,10 @@ namespace TelleFen
         }
     }
 
-    /// <summary>
-    /// Activates or deactivates a board and its cells.
-    /// </summary>
-    public sealed class BoardActivateSystem : ReactiveSystem<GameEntity>
-    {
-        private readonly GameContext _context;
-
-        public BoardActivateSystem(Contexts contexts) : base(contexts.game)
-        {
-            _context = contexts.game;
-        }
-
-        protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
-        {
-            return context.CreateCollector(GameMatcher.BoardActivate.Added());
-        }
-
-        protected override bool Filter(GameEntity entity)
-        {
-            return entity.hasBoardActivate && !entity.isConsumed;
-        }
-
-        protected override void Execute(List<GameEntity> entities)
-        {
-            foreach (var command in entities)
-            {
-                var board = command.boardActivate.boardEntity;
-                if (board != null && board.hasBoard)
-                {
-                    var cells = new List<GameEntity>();
-                    foreach (var cell in _context.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.BoardId)))
-                    {
-                        if (cell.boardId.value == board.board.boardId)
-                        {
-                            cells.Add(cell);
-                        }
-                    }
-                    board.board.instance.Activate(board, command.boardActivate.activate, cells.ToArray());
-                }
-                command.isConsumed = true;
-                command.isDestroyed = true;
-            }
-        }
-    }
-
     public class BoardFeature : Feature
     {
         public BoardFeature(Contexts contexts, string name) : base(name)
         {
-            Add(new BoardActivateSystem(contexts));
         }
     }
 
