@@ -9,7 +9,7 @@ namespace Host
     public static class Board
     {
         /// <summary>Each row of the active board from the top: the row's screen y, then each cell's screen x and what it
-        /// holds (the tile id without "Tile", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling).</summary>
+        /// holds (the tile id without "Tile", a multicolour tile's colours, a directional tile's direction after ">", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling).</summary>
         public static void Show()
         {
             var game = Contexts.sharedInstance.game;
@@ -49,7 +49,8 @@ namespace Host
             return layers.Count > 0 ? $"{kind}[{string.Join(",", layers)}]" : kind;
         }
 
-        static string Tile(GameEntity tile) => tile == null || !tile.hasTile ? "-" : tile.tile.id.StartsWith("Tile") ? tile.tile.id.Substring(4) : tile.tile.id;
+        static string Tile(GameEntity tile) => tile == null || !tile.hasTile ? "-" : (tile.tile.id.StartsWith("Tile") ? tile.tile.id.Substring(4) : tile.tile.id)
+            + (tile.hasMulticolor ? "(" + string.Join("+", tile.multicolor.colors) + ")" : "") + (tile.hasTileDirectionalDirection ? ">" + tile.tileDirectionalDirection.currentDirection.id : "");
 
         static System.Collections.Generic.IEnumerable<T> And<T>(this System.Collections.Generic.IEnumerable<T> a, System.Collections.Generic.IEnumerable<T> b) =>
             (a ?? Enumerable.Empty<T>()).Concat(b ?? Enumerable.Empty<T>());

@@ -23,6 +23,7 @@ namespace Host
         public static void Register()
         {
             RegisterPrefabs();
+            TilePrefabs();
             UpdaterControllers();
             SceneManager.Register(0, "Splash", Splash);
             SceneManager.Register(2, "Metagame", () => Metagame());
@@ -163,6 +164,31 @@ namespace Host
             Resources.Register("Aims/AimDefault", aim);
             Resources.Register("Aims/AimSectionDefault", Prefab("AimSectionDefault", FindType("TelleFen.GameAimSegment")));
             Resources.Register("Aims/AimHelperDefault", Prefab("AimHelperDefault", FindType("TelleFen.UnityViewController")));
+        }
+
+        /// <summary>The view scripts a tile kind's prefab holds beside its GameTile, by the Tile rows' type.</summary>
+        static readonly Dictionary<string, string> tileKindScripts = new Dictionary<string, string>
+        {
+            ["MimeticV2"] = "TelleFen.MimeticGameTile", ["ChangeColor"] = "TelleFen.ChangeColorGameTile",
+        };
+
+        /// <summary>Each tile prefab's parts: its kind's view script, and the switch effect it plays when a change tile switches it
+        /// (a rebound of the view that swaps the tile halfway).</summary>
+        static void TilePrefabs()
+        {
+            var db = Resources.Load<TextAsset>("GameDB");
+            if (db == null) return;
+            var effect = Prefab("TileSwitchingEffect", FindType("TelleFen.TileSwitchingEffectController")).GetComponent(FindType("TelleFen.TileSwitchingEffectController"));
+            Set(effect, "switchRebound", new AnimationCurve(new Keyframe(0, 0, 0, 0), new Keyframe(0.5f, 1, 0, 0), new Keyframe(1, 0, 0, 0)));
+            foreach (var row in ((JObject)JObject.Parse(db.text)["Tile"]).Properties())
+            {
+                var prefab = Resources.Load<GameObject>((string)row.Value["resourcePath"]);
+                var tile = prefab != null ? prefab.GetComponent(FindType("TelleFen.GameTile")) : null;
+                if (tile == null) continue;
+                Set(tile, "showSwitchEffect", true);
+                Set(tile, "switchEffectController", effect);
+                if (tileKindScripts.TryGetValue((string)row.Value["type"], out var script)) Wire(prefab.AddComponent(FindType(script)), true, 0);
+            }
         }
 
         /// <summary>The updater asset's controller for each version (a prefab holding the script, which its JSON can't name): the

@@ -187,8 +187,8 @@ namespace TelleFen
     }
 
     /// <summary>
-    /// Fills a group-spawn cell with a random tile of the board's available tiles, coloured by
-    /// the group's multicolor configuration.
+    /// Fills a group-spawn cell with a random tile of the board's available tiles: a multicolour
+    /// one coloured by the group's multicolor configuration when it has one.
     /// </summary>
     public sealed class GroupSpawnSystem : ReactiveSystem<GameEntity>
     {
@@ -217,10 +217,11 @@ namespace TelleFen
                 string boardId = cell.boardId.value;
                 var spawn = cell.groupSpawn;
                 var multicolor = spawn.multicolorConfigData ?? BoardManagerImpl.instance.GetBoardSelectedMultiColorConfigsIdsFromGroup(boardId, spawn.data.groupId);
-                TileData tile = service.GetRandomTileData(null, null, null, service.GetBoardAvailableTilesIds(boardId, false));
+                var colors = multicolor != null && multicolor.Count > 0 ? service.GetTileColorConfiguration(multicolor) : null;
+                // A group with a colour mix spawns an available multicolour tile of that mix, any other group an available plain one.
+                TileData tile = service.GetRandomTileData(new List<TileType> { TileType.Any }, new List<TileColor> { colors != null ? TileColor.Multicolor : TileColor.Any }, null, service.GetBoardAvailableTilesIds(boardId, colors != null));
                 if (tile != null)
                 {
-                    var colors = multicolor != null && multicolor.Count > 0 ? service.GetTileColorConfiguration(multicolor) : null;
                     _context.CreateTileCreateByCellCommand(tile.id, cell, spawn.layerConfigId, boardId, colors);
                     cell.isEmpty = false;
                 }
