@@ -138,6 +138,7 @@ namespace Host
         {
             ["Cells"] = "TelleFen.GameCell", ["Tiles"] = "TelleFen.GameTile", ["Layers"] = "TelleFen.GameLayer", ["Shooters"] = "TelleFen.GameShooter",
             ["PowerUps"] = "TelleFen.GamePowerUp", ["Characters"] = "TelleFen.UnityViewController", ["Effects"] = "TelleFen.UnityViewController",
+            ["Stages"] = "TelleFen.UnityViewController",
         };
 
         /// <summary>Prefabs the game loads by path: the loading screen, and each path named in the game DB whose last part
@@ -172,8 +173,10 @@ namespace Host
             ["MimeticV2"] = "TelleFen.MimeticGameTile", ["ChangeColor"] = "TelleFen.ChangeColorGameTile",
         };
 
-        /// <summary>Each tile prefab's parts: its kind's view script, and the switch effect it plays when a change tile switches it
-        /// (a rebound of the view that swaps the tile halfway).</summary>
+        /// <summary>Each tile prefab's parts: a body with no gravity while on the board (the game turns it on when the tile falls),
+        /// its collider and contact detector, its physics controller, its kind's view script, and the switch effect it plays
+        /// when a change tile switches it (a rebound of the view that swaps the tile halfway). A stage's tile collector zone
+        /// holds a trigger across the stage's foot, below the shooter.</summary>
         static void TilePrefabs()
         {
             var db = Resources.Load<TextAsset>("GameDB");
@@ -185,9 +188,21 @@ namespace Host
                 var prefab = Resources.Load<GameObject>((string)row.Value["resourcePath"]);
                 var tile = prefab != null ? prefab.GetComponent(FindType("TelleFen.GameTile")) : null;
                 if (tile == null) continue;
+                prefab.AddComponent<Rigidbody>().useGravity = false;
+                prefab.AddComponent<SphereCollider>().radius = 0.45f;
+                prefab.AddComponent(FindType("TelleFen.CollisionDetector"));
+                Set(tile, "physicsController", prefab.AddComponent(FindType("TelleFen.UnityPhysicsController")));
                 Set(tile, "showSwitchEffect", true);
                 Set(tile, "switchEffectController", effect);
                 if (tileKindScripts.TryGetValue((string)row.Value["type"], out var script)) Wire(prefab.AddComponent(FindType(script)), true, 0);
+            }
+            foreach (var zone in ((JObject)JObject.Parse(db.text)["StageTileCollectorZone"] ?? new JObject()).Properties())
+            {
+                var box = Resources.Load<GameObject>((string)zone.Value["resourcePath"])?.AddComponent<BoxCollider>();
+                if (box == null) continue;
+                box.isTrigger = true;
+                box.center = new Vector3(0, -8, 0);
+                box.size = new Vector3(12, 1, 2);
             }
         }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TelleFen
 {
 	/// <summary>
-	/// Builds the stage entity of a level from its Stage row.
+	/// Builds the stage entity of a level from its Stage row, and its tile collector.
 	/// </summary>
 	public class StageManagerImpl : Priravex.Common.Manager
 	{
@@ -21,6 +21,33 @@ namespace TelleFen
 			GameEntity entity = Contexts.sharedInstance.game.CreateEntity();
 			entity.isStage = true;
 			entity.AddPosition(position);
+			// A tile collector outlives a restarted stage (GameController.canBeRestarted): one is made only when there is none.
+			if (Contexts.sharedInstance.game.GetGroup(GameMatcher.TileCollectorData).count == 0)
+			{
+				GetNewTileCollectorEntity(Singleton<LevelManagerImpl>.instance.GetCurrentLevelId(), position);
+			}
+			return entity;
+		}
+
+		/// <summary>
+		/// The level's tile collector: the collector zone its recipe's collector config names, with
+		/// the zone's collector data, viewed at the stage position. Null when there is none.
+		/// </summary>
+		public GameEntity GetNewTileCollectorEntity(string levelId, Vector3 position)
+		{
+			Priravex.BSM.RecipeTileCollectorConfigData config = Singleton<Priravex.BSM.RecipeManagerImpl>.instance.GetRecipeTileCollector(levelId);
+			TileCollectorZoneData zone = config != null ? Singleton<DataManagerImpl>.instance.GetTileCollectorZoneData(config.tileCollectorId) : null;
+			if (zone == null || zone.tileCollector == null)
+			{
+				return null;
+			}
+
+			TileCollectorData collector = zone.tileCollector;
+			GameEntity entity = Contexts.sharedInstance.game.CreateEntity();
+			entity.AddTileCollectorData(collector.defaultTileTypes, collector.defaultTileColors, collector.doublePointTileTypes, collector.doublePointTileColors,
+				collector.points, collector.isTileDestroyer, collector.animationData, zone.resourcePath, collector.id);
+			entity.AddPosition(position);
+			entity.AddAsset(zone.resourcePath);
 			return entity;
 		}
 	}

@@ -154,7 +154,8 @@ namespace TelleFen
     }
 
     /// <summary>
-    /// A detached tile becomes a stage element: it falls onto the stage and can collide.
+    /// A detached tile becomes a stage element: it falls onto the stage, free of what held its view
+    /// (a shot tile's view stays under the shooter, which hides at a win), and can collide.
     /// </summary>
     public sealed class TileStageInitializeSystem : ReactiveSystem<GameEntity>
     {
@@ -180,6 +181,14 @@ namespace TelleFen
                 var tile = e.tileDetach.entity;
                 tile.isStageElement = true;
                 tile.isCollidable = true;
+                if (tile.hasPhysics && tile.physics.instance != null)
+                {
+                    tile.physics.instance.ActivatePhysics(true);
+                }
+                if (tile.hasView && tile.view.instance != null)
+                {
+                    tile.view.instance.SetViewParent(null);
+                }
             }
         }
     }

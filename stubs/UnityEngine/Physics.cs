@@ -30,7 +30,7 @@ namespace UnityEngine
 
     public abstract class Collider : Component
     {
-        public bool enabled = true;
+        public bool enabled = true, isTrigger;
         /// <summary>Distance along the ray (origin o, unit direction d) to this shape grown by radius r, or null.</summary>
         internal abstract float? Cast(Vector3 o, Vector3 d, float r, out Vector3 normal);
         /// <summary>The point of the shape nearest to p.</summary>
@@ -164,6 +164,27 @@ namespace UnityEngine
                 rb.velocity *= Mathf.Clamp01(1f - rb.drag * dt);
                 rb.transform.position += rb.velocity * dt;
             }
+            Triggers();
+        }
+
+        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        /// <summary>Trigger messages, as Unity sends them: when a moving body's sphere starts to overlap a trigger collider,
+        /// OnTriggerEnter goes to the scripts of both objects, each given the other's collider.</summary>
+        static void Triggers()
+        {
+            touching.RemoveWhere(p => p.Item1.destroyed || p.Item2.destroyed);
+            var triggers = Colliders(AllLayers).Where(c => c.isTrigger).ToList();
+            foreach (var rb in Engine.objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).Where(r => !r.isKinematic && r.velocity != Vector3.zero).ToList())
+                foreach (var sphere in rb.gameObject.components.OfType<SphereCollider>().Where(c => c.enabled && !c.destroyed).ToList())
+                    foreach (var trigger in triggers.Where(t => t.gameObject != sphere.gameObject))
+                    {
+                        bool overlaps = (trigger.Closest(sphere.WorldCenter) - sphere.WorldCenter).magnitude <= sphere.WorldRadius;
+                        if (!overlaps) { touching.Remove((sphere, trigger)); continue; }
+                        if (!touching.Add((sphere, trigger))) continue;
+                        foreach (var b in sphere.gameObject.components.OfType<MonoBehaviour>().ToList()) Engine.CallByName(b, "OnTriggerEnter", new object[] { trigger }, true);
+                        foreach (var b in trigger.gameObject.components.OfType<MonoBehaviour>().ToList()) Engine.CallByName(b, "OnTriggerEnter", new object[] { sphere }, true);
+                    }
         }
     }
 }
