@@ -9,7 +9,7 @@ namespace Host
     public static class Board
     {
         /// <summary>Each row of the active board from the top: the row's screen y, then each cell's screen x and what it
-        /// holds (the tile id without "Tile", a multicolour tile's colours, a directional tile's direction after ">", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling).</summary>
+        /// holds (the tile id without "Tile", a multicolour tile's colours, a directional tile's direction after ">", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling); then the bubbles falling off the board, at their screen positions.</summary>
         public static void Show()
         {
             var game = Contexts.sharedInstance.game;
@@ -25,6 +25,9 @@ namespace Host
                 var line = string.Join("  ", row.OrderBy(c => c.boardPosition.value.x).Select(c => $"{Px(camera.WorldToScreenPoint(c.position.value).x)} {Kind(c)}"));
                 Console.WriteLine($"  row {row.Key}: {Px(first.y)} | {line}");
             }
+            var falling = game.GetGroup(GameMatcher.AllOf(GameMatcher.Tile, GameMatcher.StageElement, GameMatcher.View)).GetEntities().Where(t => !t.isDestroyed)
+                .Select(t => (t, at: camera.WorldToScreenPoint(((Component)t.view.instance).transform.position))).Select(f => $"{Tile(f.t)} ({Px(f.at.x)}, {Px(f.at.y)})").ToList();
+            if (falling.Count > 0) Console.WriteLine("falling: " + string.Join("  ", falling));
             var shooter = game.shooterEntity;
             if (shooter != null && shooter.hasShooterInventory)
             {
