@@ -48,6 +48,45 @@ namespace Game.Tests
             Assert.True(ScoreManagerImpl.instance.CurrentScore > 0);
         }
 
+        /// <summary>The three reds and the two bubbles that hung from them fall into the stage's collector, which scores each.</summary>
+        [Fact]
+        public void DroppedBubblesFallIntoTheStagesCollectorWhichScoresThem()
+        {
+            var collected = new System.Collections.Generic.List<string>();
+            float scoreAtFirst = -1;
+            game.GetGroup(GameMatcher.TileCollect).OnEntityAdded += (g, e, i, c) =>
+            {
+                if (scoreAtFirst < 0) scoreAtFirst = ScoreManagerImpl.instance.CurrentScore;
+                collected.Add(e.tileCollect.tileEntity.tile.id);
+            };
+            Shoot(3, 2);
+            Assert.True(Engine.RunUntil(() => game.GetGroup(GameMatcher.AllOf(GameMatcher.Tile, GameMatcher.StageElement)).count == 0, 300));
+            Assert.Equal(new[] { "TileGreen", "TileRed", "TileRed", "TileRed", "TileYellow" }, collected.OrderBy(t => t));
+            Assert.True(Engine.RunUntil(() => ScoreManagerImpl.instance.CurrentScore > scoreAtFirst, 60));
+        }
+
+        /// <summary>An empty cell of a spawn group takes one of the board's available tiles: a plain one, or for a group with a
+        /// colour mix the multicolour tile, with that mix's colours.</summary>
+        [Theory]
+        [InlineData(false, "TileBlue", "")]
+        [InlineData(true, "TileNormalMulticolor", "Red Blue")]
+        public void SpawnGroups(bool colourMix, string tile, string colours)
+        {
+            var settings = BoardManagerImpl.instance.GetCurrentBoardData(game.level.activeBoardEntity.board.boardId).spawnSettings;
+            var available = settings.availableTiles;
+            settings.availableTiles = new[] { "TileBlue", "TileNormalMulticolor" }.Select(id => new SpawnTileProbability { tileId = id, tileWeight = 1 }).ToList();
+            var mix = new TileMulticolorConfigData { id = "Mix" };
+            mix.configs.Add(new System.Collections.Generic.List<TileColor> { TileColor.Red });
+            mix.configs.Add(new System.Collections.Generic.List<TileColor> { TileColor.Blue });
+            Cell(0, 2).AddGroupSpawn(new GroupSpawnData { groupId = "Group" }, null, colourMix ? new System.Collections.Generic.List<TileMulticolorConfigData> { mix } : null);
+            Assert.True(Engine.RunUntil(() => Tile(0, 2) != null, 60));
+            settings.availableTiles = available;
+
+            var spawned = Cell(0, 2).attached.entity;
+            Assert.Equal(tile, spawned.tile.id);
+            Assert.Equal(colours, spawned.hasMulticolor ? string.Join(" ", spawned.multicolor.colors) : "");
+        }
+
         /// <summary>A bubble placed first, then a red shot; the cells emptied and the cells still holding their bubble.</summary>
         [Theory]
         [InlineData("TileRed", -1, 2, -1, 3, "", "-1,2 -1,3 2,1 3,1")]               // two reds do not match
