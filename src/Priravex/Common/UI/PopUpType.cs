@@ -108,7 +108,6 @@ namespace Priravex.Common.UI
         RecipeCompletedSaga = 90,
         UnlockProduct = 91,
         RewardCollectSimple = 92,
-        DailyChallengeMoreStreak = 93,
         VictoryReward = 94,
         StarsAdded = 95,
         Social = 96,
@@ -131,7 +130,6 @@ namespace Priravex.Common.UI
         EndRunResult = 113,
         EVENT_PROGRESS = 114,
         EVENT_PREVIEW = 115,
-        DailyChallengeUIController = 116,
         DailyChallenge = 117,
         ConfirmationWithCancelButton = 118,
         BuyInfiniteLivesPopUp = 119,
@@ -153,6 +151,8 @@ namespace Priravex.Common.UI
         LevelInfoSpecialOfferAndVideo = LevelInfoOfferAndVideo,
         LevelInfoSpecialOfferAndVideoDifficult = LevelInfoHardVideoAndOffer,
         SagaMapLevelInfo = SagaLevelInfo,
-        SagaMapLevelInfoSpecialOffer = SagaLevelInfoOfferAndVideo
+        SagaMapLevelInfoSpecialOffer = SagaLevelInfoOfferAndVideo,
+        DailyChallengeMoreStreak = EventLevelWin,
+        DailyChallengeUIController = EventCompleted
     }
 }
