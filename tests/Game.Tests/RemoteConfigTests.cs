@@ -54,7 +54,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheActiveServedEventStartsWithItsMapsFirstLevelInTheEventScene()
+        public void TheActiveServedEventStartsWithItsFirstLevelInTheEventScene()
         {
             RunSplash(null);
             var events = RemoteEventManagerImpl.instance;

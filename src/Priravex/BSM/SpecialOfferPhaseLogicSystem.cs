@@ -46,6 +46,7 @@ namespace Priravex.BSM
                     {
                         List<SpecialOfferData> offerShowed = new List<SpecialOfferData> { offer };
                         ((PopUpManagerImpl)PopUpManager.instance).ShowPopUp(61, offerShowed, false, false, dontCloseWhenNoNext: true);
+                        PlayerManager.instance.SetSpecialOfferToCurrentPlayer(offer.id, PlayerSpecialOfferState.Shown, true);
                         break;
                     }
 
