@@ -8,13 +8,8 @@ namespace TelleFen
     /// </summary>
     public class EnumTypeAttribute : Attribute
     {
-        public Type type;
-        public bool includeEmpty;
-
         public EnumTypeAttribute(Type type, bool includeEmpty = true)
         {
-            this.type = type;
-            this.includeEmpty = includeEmpty;
         }
     }
 }

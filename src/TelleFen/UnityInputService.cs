@@ -4,22 +4,18 @@ namespace TelleFen
 {
     /// <summary>
     /// Turns screen positions into world positions on the "Input" layer's colliders (or the
-    /// board plane z = 0 when nothing is hit), and keeps the kind of the last pointer gesture.
+    /// board plane z = 0 when nothing is hit).
     /// </summary>
     public class UnityInputService : IInputService
     {
         public bool Enabled { get; set; } = true;
 
-        public InputType lastInputType { get; private set; }
-
         public void OnTap()
         {
-            lastInputType = InputType.Tap;
         }
 
         public void OnDrag()
         {
-            lastInputType = InputType.Drag;
         }
 
         public Vector3 GetWorldPosition(Vector3 screenposition, int layers)

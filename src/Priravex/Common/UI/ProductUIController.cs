@@ -15,7 +15,6 @@ namespace Priravex.Common.UI
 
 		protected string _text;
 		protected ThumbnailData _thumbnail;
-		protected ProductData _product;
 		protected string _description;
 
 		/// <summary>
@@ -58,7 +57,6 @@ namespace Priravex.Common.UI
 		{
 			_text = text;
 			_thumbnail = thumbnail;
-			_product = product;
 			_description = description;
 		}
 	}

@@ -13,7 +13,6 @@ namespace Priravex.Common.UI
 		public ProductUIController offerTemplate;
 
 		protected List<SpecialOfferData> _offers;
-		protected Placement _placement;
 		protected List<ProductUIController> _cards = new List<ProductUIController>();
 
 		protected override void InitControllers()
@@ -57,7 +56,6 @@ namespace Priravex.Common.UI
 		public void SetData(List<SpecialOfferData> offers, Placement placement)
 		{
 			_offers = offers;
-			_placement = placement;
 		}
 	}
 }
