@@ -1,9 +1,9 @@
 namespace TelleFen
 {
-	/// <summary>
-	/// Static access point for BoardManagerImpl through the Singleton base.
-	/// </summary>
-	public class BoardManager : Singleton<BoardManagerImpl>
-	{
-	}
+    /// <summary>
+    /// Static access point for BoardManagerImpl through the Singleton base.
+    /// </summary>
+    public class BoardManager : Singleton<BoardManagerImpl>
+    {
+    }
 }

@@ -11,7 +11,7 @@ namespace TelleFen
     /// </summary>
     public sealed class InputStatePhaseLogicSystem : ReactiveSystem<GameStateEntity>
     {
-        private readonly GameStateContext _gameStateContext;
+        readonly GameStateContext _gameStateContext;
 
         public InputStatePhaseLogicSystem(Contexts contexts) : base(contexts.gameState)
         {
@@ -65,8 +65,8 @@ namespace TelleFen
     /// </summary>
     public sealed class LoseCheckPhaseLogicSystem : ReactiveSystem<GameStateEntity>
     {
-        private readonly GameStateContext _gameStateContext;
-        private readonly IGroup<GameEntity> _loseConditions;
+        readonly GameStateContext _gameStateContext;
+        readonly IGroup<GameEntity> _loseConditions;
 
         public LoseCheckPhaseLogicSystem(Contexts contexts) : base(contexts.gameState)
         {

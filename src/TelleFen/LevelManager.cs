@@ -1,9 +1,9 @@
 namespace TelleFen
 {
-	/// <summary>
-	/// Static access point for LevelManagerImpl through the Singleton base.
-	/// </summary>
-	public class LevelManager : Singleton<LevelManagerImpl>
-	{
-	}
+    /// <summary>
+    /// Static access point for LevelManagerImpl through the Singleton base.
+    /// </summary>
+    public class LevelManager : Singleton<LevelManagerImpl>
+    {
+    }
 }

@@ -1,9 +1,9 @@
 namespace Priravex.BSM
 {
-	public class DataManager : Singleton<DataManagerImpl>
-	{
-		public DataManager()
-		{
-		}
-	}
+    public class DataManager : Singleton<DataManagerImpl>
+    {
+        public DataManager()
+        {
+        }
+    }
 }

@@ -1,9 +1,9 @@
 namespace Priravex.BSM
 {
-	/// <summary>
-	/// Static access point for LocalizationManagerImpl through the Singleton base.
-	/// </summary>
-	public class LocalizationManager : Singleton<LocalizationManagerImpl>
-	{
-	}
+    /// <summary>
+    /// Static access point for LocalizationManagerImpl through the Singleton base.
+    /// </summary>
+    public class LocalizationManager : Singleton<LocalizationManagerImpl>
+    {
+    }
 }
