@@ -1,11 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
 using Priravex.BSM;
 using Priravex.Common.UI;
 using TelleFen;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -16,16 +13,7 @@ namespace Game.Tests
         [Fact]
         public void FirstLevelReachesWaitForMoveAndADragShotChangesTheBoard()
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "gameplay-" + Guid.NewGuid()));
-            Engine.Reset();
-            PlayerPrefs.SetInt("pref_user_first_time", 0);
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
-            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
+            Start.FromSplash("gameplay", 0, 3);
 
             var gameState = Contexts.sharedInstance.gameState;
             var game = Contexts.sharedInstance.game;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Priravex.BSM;
 using Priravex.Common.UI;
 using TelleFen;
@@ -15,16 +14,7 @@ namespace Game.Tests
         [Fact]
         public void PlayOnHomeOpensLevelInfoAndItsPlaySwitchesToGameplay()
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "levelinfo-" + Guid.NewGuid()));
-            Engine.Reset();
-            PlayerPrefs.SetInt("pref_user_first_time", 1);
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
-            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            Start.FromSplash("levelinfo", 1, 2);
             Engine.RunFrames(120);
 
             string levelId = PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelId();

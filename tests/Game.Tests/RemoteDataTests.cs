@@ -112,14 +112,8 @@ namespace Game.Tests
         [DynamoFact]
         public void ALoginSyncsThePlayerToUsersUnderTheFacebookIdAndSendsLaterSaves()
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid()));
-            Engine.Reset();
-            var data = new GameObject("Managers").AddComponent<DataManagerImpl>();
-            data.GameDBJson = Resources.Load<TextAsset>("GameDB");
-            data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
-            data.Init(true);
+            Start.Managers("login");
             var players = Singleton<PlayerManagerImpl>.instance;
-            players.Init(true);
             string userId = "fb-" + Guid.NewGuid().ToString("N");
             // The test's own call: a Facebook session kept on the device, so the login succeeds.
             Facebook.Unity.AccessToken.CurrentAccessToken = new Facebook.Unity.AccessToken("token-" + userId, userId);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Priravex.BSM;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
@@ -16,15 +15,7 @@ namespace Game.Tests
         [Fact]
         public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene()
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "saga-" + Guid.NewGuid()));
-            Engine.Reset();
-            PlayerPrefs.SetInt("pref_user_first_time", 1);
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
-            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            Start.FromSplash("saga", 1, 2);
             Engine.RunFrames(120);
 
             // The main map is past Level_0001; the recipe's saga (on the same map) has none of its levels won.

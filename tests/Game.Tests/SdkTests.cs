@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Priravex.BSM;
 using TelleFen;
@@ -16,13 +14,7 @@ namespace Game.Tests
         public void AnalyticsManagerRecordsLevelStartThroughDeltaDNA()
         {
             // The managers as the splash inits them, from the shipped data.
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "sdk-" + Guid.NewGuid()));
-            Engine.Reset();
-            var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
-            data.GameDBJson = Resources.Load<TextAsset>("GameDB");
-            data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
-            data.Init(true);
-            Singleton<PlayerManagerImpl>.instance.Init(true);
+            Start.Managers("sdk");
             Singleton<MetaMissionManagerImpl>.instance.Init(true);
             // The board service the gameplay scene registers (ServicesRegistration).
             global::Contexts.sharedInstance.game.ReplaceBoardService(new UnityBoardService(global::Contexts.sharedInstance));

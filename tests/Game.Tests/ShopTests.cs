@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Priravex.BSM;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -19,13 +18,7 @@ namespace Game.Tests
                 {
                     // The test's own call: Unity's fake store, which pays every purchase.
                     StandardPurchasingModule.Instance().useFakeStoreAlways = paid;
-                    Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "shop-" + Guid.NewGuid()));
-                    Engine.Reset();
-                    var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
-                    data.GameDBJson = Resources.Load<TextAsset>("GameDB");
-                    data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
-                    data.Init(true);
-                    Singleton<PlayerManagerImpl>.instance.Init(true);
+                    Start.Managers("shop");
                     Singleton<StoreManagerImpl>.instance.Init(true);
                     Singleton<ShopManagerImpl>.instance.Init(true);
                     string failure = null;
