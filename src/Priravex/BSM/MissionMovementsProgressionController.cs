@@ -7,27 +7,15 @@ namespace Priravex.BSM
     /// <summary>
     /// Counts the moves used in each completed level for movement and turn missions.
     /// </summary>
-    public class MissionMovementsProgressionController : MissionProgressionController
+    public class MissionMovementsProgressionController : MissionLevelAddedProgressionController
     {
         public string missionTypeId = MissionCategorySchema.KeyMovements;
         public string turnsTypeId = MissionCategorySchema.KeyTurns;
 
-        protected override void BindEvents()
-        {
-            base.BindEvents();
-            PlayerManagerImpl.OnLevelAdded += HandleOnLevelAdded;
-        }
-
-        protected override void UnBindEvents()
-        {
-            base.UnBindEvents();
-            PlayerManagerImpl.OnLevelAdded -= HandleOnLevelAdded;
-        }
-
         /// <summary>
         /// The moves are read from the stats of the level just played.
         /// </summary>
-        protected void HandleOnLevelAdded(int levels, string levelId, float score)
+        protected override void HandleOnLevelAdded(int levels, string levelId, float score)
         {
             var gameState = Contexts.sharedInstance.gameState;
             int usedMoves = gameState.hasStats ? gameState.stats.usedMoves : 0;

@@ -7,24 +7,12 @@ namespace Priravex.BSM
     /// <summary>
     /// Adds the score of each completed level to points missions, and raises reach-points missions to the best score of a level.
     /// </summary>
-    public class MissionPointsProgressionController : MissionProgressionController
+    public class MissionPointsProgressionController : MissionLevelAddedProgressionController
     {
         public string missionTypeId = MissionCategorySchema.KeyPoints;
         public string reachPointsTypeId = MissionCategorySchema.KeyReachPoints;
 
-        protected override void BindEvents()
-        {
-            base.BindEvents();
-            PlayerManagerImpl.OnLevelAdded += HandleOnLevelAdded;
-        }
-
-        protected override void UnBindEvents()
-        {
-            base.UnBindEvents();
-            PlayerManagerImpl.OnLevelAdded -= HandleOnLevelAdded;
-        }
-
-        protected void HandleOnLevelAdded(int levels, string levelId, float score)
+        protected override void HandleOnLevelAdded(int levels, string levelId, float score)
         {
             AddProgressionOfType(missionTypeId, score);
             ReachProgressionOfType(reachPointsTypeId, score);

@@ -95,4 +95,24 @@ namespace Priravex.BSM
             }
         }
     }
+
+    /// <summary>
+    /// A progression counted on each level the player completes (PlayerManagerImpl.OnLevelAdded).
+    /// </summary>
+    public abstract class MissionLevelAddedProgressionController : MissionProgressionController
+    {
+        protected override void BindEvents()
+        {
+            base.BindEvents();
+            PlayerManagerImpl.OnLevelAdded += HandleOnLevelAdded;
+        }
+
+        protected override void UnBindEvents()
+        {
+            base.UnBindEvents();
+            PlayerManagerImpl.OnLevelAdded -= HandleOnLevelAdded;
+        }
+
+        protected abstract void HandleOnLevelAdded(int levels, string levelId, float score);
+    }
 }

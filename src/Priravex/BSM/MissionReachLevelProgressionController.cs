@@ -7,23 +7,11 @@ namespace Priravex.BSM
     /// <summary>
     /// Raises reach-level missions to the index of the player's current level.
     /// </summary>
-    public class MissionReachLevelProgressionController : MissionProgressionController
+    public class MissionReachLevelProgressionController : MissionLevelAddedProgressionController
     {
         public string missionTypeId = MissionCategorySchema.KeyReachLevel;
 
-        protected override void BindEvents()
-        {
-            base.BindEvents();
-            PlayerManagerImpl.OnLevelAdded += HandleOnLevelAdded;
-        }
-
-        protected override void UnBindEvents()
-        {
-            base.UnBindEvents();
-            PlayerManagerImpl.OnLevelAdded -= HandleOnLevelAdded;
-        }
-
-        protected void HandleOnLevelAdded(int levels, string levelId, float score)
+        protected override void HandleOnLevelAdded(int levels, string levelId, float score)
         {
             ReachProgressionOfType(missionTypeId, PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelIndex());
         }

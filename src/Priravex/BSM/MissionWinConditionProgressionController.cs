@@ -7,23 +7,11 @@ namespace Priravex.BSM
     /// <summary>
     /// Counts completed levels for win condition missions: a mission whose tier names a token type counts only levels having a win condition of that id.
     /// </summary>
-    public class MissionWinConditionProgressionController : MissionProgressionController
+    public class MissionWinConditionProgressionController : MissionLevelAddedProgressionController
     {
         public string missionTypeId = MissionCategorySchema.KeyWinCondition;
 
-        protected override void BindEvents()
-        {
-            base.BindEvents();
-            PlayerManagerImpl.OnLevelAdded += HandleOnLevelAdded;
-        }
-
-        protected override void UnBindEvents()
-        {
-            base.UnBindEvents();
-            PlayerManagerImpl.OnLevelAdded -= HandleOnLevelAdded;
-        }
-
-        protected void HandleOnLevelAdded(int levels, string levelId, float score)
+        protected override void HandleOnLevelAdded(int levels, string levelId, float score)
         {
             var level = BSF.LevelManagerImpl.instance.GetCurrentLevelJson();
             if (level == null || level.levelConfig == null || level.levelConfig.winConditions == null)
