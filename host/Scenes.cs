@@ -23,6 +23,7 @@ namespace Host
         public static void Register()
         {
             RegisterPrefabs();
+            UpdaterControllers();
             SceneManager.Register(0, "Splash", Splash);
             SceneManager.Register(2, "Metagame", () => Metagame());
             SceneManager.Register(3, "Gameplay", () => Gameplay("Priravex.BSM.GameplayGameMode|TelleFen.GameplayGameMode", "TelleFen.GameController", "Priravex.Common.UI.HUDUIController"));
@@ -91,18 +92,26 @@ namespace Host
             Set(mode, "gameController", Add(controller, gameController));
             var hudController = Add(Obj("HUD"), hud);
             if (mode != null && Member(mode.GetType(), "HUDUIController") != null) Set(mode, "HUDUIController", hudController);
-            Add(MainCamera(), "TelleFen.GameCamera");
-            foreach (var (side, x, y, w, h) in new[] { ("Left", -4f, -1f, 1f, 16f), ("Right", 3f, -1f, 1f, 16f), ("Top", -0.5f, 6f, 8f, 1f), ("Bottom", -0.5f, -8f, 8f, 1f) })
+            // The gameplay camera looks at the board in perspective; the game frames it (CameraAdjust).
+            var camera = MainCamera();
+            camera.GetComponent<Camera>().orthographic = false;
+            Add(camera, "TelleFen.GameCamera");
+            // The walls; the game moves the side ones one cell out from row 0's end cells (BoundInitializeSystem). Row 0 starts
+            // half a cell left of the odd rows, so the right wall's collider lies outside its point: both inner faces stand at
+            // the board's edges. The top wall's face is the ceiling row's top.
+            foreach (var (side, x, y, w, h, cx) in new[] { ("Left", -4f, -1f, 1f, 16f, 0f), ("Right", 3f, -1f, 1f, 16f, 0.5f), ("Top", 0f, 6f, 8f, 1f, 0f), ("Bottom", 0f, -8f, 8f, 1f, 0f) })
             {
                 var wall = Obj(side + "Bound");
                 wall.layer = LayerMask.NameToLayer("Board");
                 wall.transform.position = new Vector3(x, y, 0);
-                wall.AddComponent<BoxCollider>().size = new Vector3(w, h, 2);
+                var box = wall.AddComponent<BoxCollider>();
+                box.size = new Vector3(w, h, 2);
+                box.center = new Vector3(cx, 0, 0);
                 var bound = Add(wall, "TelleFen.GameBound");
                 Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
             }
             WireScene();
-            // The score bar's three star slots, and its star effect's flight: straight to the slot in a second.
+            // The score bar's three star slots (its star effect's flight is held below).
             foreach (Component bar in Object.FindObjectsOfType(FindType("Priravex.Common.UI.StarsUIController")))
             {
                 Set(bar, "stars", Enumerable.Range(1, 3).Select(i => Obj("Star" + i)).Select(star =>
@@ -111,12 +120,6 @@ namespace Host
                     Wire(star.AddComponent(FindType("Priravex.Common.UI.StarUIController")), false, 1);
                     return star.AddComponent<RectTransform>();
                 }).ToList());
-                var effect = bar.GetType().GetField("singleStarEffectPrefab").GetValue(bar);
-                var config = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+MovementConfig"));
-                var curve = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+CurveData"));
-                curve.GetType().GetField("curve").SetValue(curve, AnimationCurve.Linear(0, 0, 1, 1));
-                config.GetType().GetField("movementCurve").SetValue(config, curve);
-                ((IList)effect?.GetType().GetField("movementConfigurations").GetValue(effect))?.Add(config);
             }
         }
 
@@ -162,6 +165,38 @@ namespace Host
             Resources.Register("Aims/AimHelperDefault", Prefab("AimHelperDefault", FindType("TelleFen.UnityViewController")));
         }
 
+        /// <summary>The updater asset's controller for each version (a prefab holding the script, which its JSON can't name): the
+        /// newest migration, V040UpdaterController, which also restores the sagas (the control version's CheckLevels).</summary>
+        static void UpdaterControllers()
+        {
+            var script = FindType("Priravex.BSM.V040UpdaterController");
+            var controller = Prefab("V040Updater", script).GetComponent(script);
+            var asset = Resources.Load("Updater/VersionUpdater", FindType("VersionUpdaterData"));
+            foreach (var entry in (IList)asset?.GetType().GetField("data").GetValue(asset) ?? Array.Empty<object>())
+                entry.GetType().GetField("updaterController").SetValue(entry, controller);
+        }
+
+        // ---- booster slots ----
+
+        /// <summary>A prefab's pre-level booster pickers hold one slot each for the boosters the game DB lists, each slot
+        /// with its booster's id, as the prefab was set up.</summary>
+        static void BoosterSlots(GameObject prefab)
+        {
+            var listType = FindType("Priravex.Common.UI.BoosterListUIController");
+            var db = Resources.Load<TextAsset>("GameDB");
+            if (listType == null || db == null) return;
+            foreach (var list in prefab.GetComponentsInChildren<Component>(true).Where(listType.IsInstanceOfType))
+                foreach (var booster in ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(db.text)["Booster"]).Properties())
+                {
+                    var child = Resources.NewPrefab(booster.Name);
+                    child.transform.SetParent(list.transform, false);
+                    var slot = child.AddComponent(FindType("Priravex.Common.UI.BoosterUIController"));
+                    Wire(slot, true, 1);
+                    Set(slot, "boosterId", booster.Name);
+                    ((IList)listType.GetField("boosters").GetValue(list)).Add(slot);
+                }
+        }
+
         // ---- building blocks ----
 
         static readonly List<Component> built = new List<Component>();
@@ -200,6 +235,7 @@ namespace Host
             if (script == null) return null;
             var go = Resources.NewPrefab(name, script);
             Wire(go.GetComponent(script), true, 0);
+            BoosterSlots(go);
             return go;
         }
 
@@ -285,6 +321,9 @@ namespace Host
             ["MetaMapUIController"] = new (string, object)[] { ("basePivots", Parts(4)) },
             ["MetaPlaceUIController"] = new (string, object)[] { ("lockedKeyText", "LABELTEXT_UNLOCK_AT") },
             ["MetaRecipeUIController"] = new (string, object)[] { ("lockedTextKey", "LABELTEXT_UNLOCK_AT"), ("freeTextKey", "LABELTEXT_FREE") },
+            // The flights of the score bar's star and of the missions pop-up's points: straight to the target in a second.
+            ["GameplayStarEffectController"] = new (string, object)[] { ("movementConfigurations", (Make)Flight) },
+            ["MissionPointAddedEffectController"] = new (string, object)[] { ("movementConfigurations", (Make)Flight) },
             // The forced-update pop-up's texts, as the splash scene writes them (the device language here is English).
             ["ForceUpdatePopUpController"] = new (string, object)[] { ("englishTitle", "New version"),
                 ("englishText", "A new version of the game is available. Update it to keep playing."), ("englishButtonText", "Update") },
@@ -330,6 +369,18 @@ namespace Host
             part.transform.SetParent((Transform)c.GetType().GetField(parent).GetValue(c), false);
             return part;
         };
+
+        /// <summary>An effect's one movement: along its path by a linear curve, from 0 to 1 in a second.</summary>
+        static object Flight(FieldInfo f, Component effect, bool asset)
+        {
+            var config = Activator.CreateInstance(f.FieldType.GetGenericArguments()[0]);
+            var curve = Activator.CreateInstance(FindType("Priravex.BSM.CurveMotionEffectController+CurveData"));
+            curve.GetType().GetField("curve").SetValue(curve, AnimationCurve.Linear(0, 0, 1, 1));
+            config.GetType().GetField("movementCurve").SetValue(config, curve);
+            var list = (IList)Activator.CreateInstance(f.FieldType);
+            list.Add(config);
+            return list;
+        }
 
         /// <summary>A row for each language the LocalizationKey rows are written in ("Language_es"), with its id and labelled with it.</summary>
         static object LanguageRows(FieldInfo f, Component list, bool asset)

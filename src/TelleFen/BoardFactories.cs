@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Gamelogic.Grids2;
 using Priravex.Common;
 using UnityEngine;
 
@@ -22,7 +23,11 @@ namespace TelleFen
             go.transform.SetParent(transform, false);
             go.layer = LayerMask.NameToLayer("Board");
             go.AddComponent<UnityViewController>();
-            return go.AddComponent<GameBoard>();
+            // The board hangs centred from the top of the screen, above the shooter.
+            var board = go.AddComponent<GameBoard>();
+            board.horizontalAlignment = HorizontalAlignment.Center;
+            board.horizontalAnchorPivot = HorizontalAlignment.Center;
+            return board;
         }
 
         public GameEntity CreateGameEntity(BoardData data, GameObject go = null)
@@ -103,6 +108,8 @@ namespace TelleFen
             entity.isCell = true;
             entity.isEmpty = cellConfig != null ? cellConfig.isEmpty : cellData.isEmpty;
             entity.isCeil = position.y == 0;
+            // The row under the ceiling holds the board up, and so does a cell with a hook layer.
+            entity.isHook = position.y <= 1 || hasHookLayer(cellConfig);
             entity.isNonAttachable = cellData.id == "CellNonAttachable";
             entity.AddBoardPosition(position);
             entity.AddBoardId(boardId);
@@ -116,11 +123,17 @@ namespace TelleFen
             }
             return entity;
         }
+
+        static bool hasHookLayer(CellConfigData config)
+        {
+            var layers = config != null && !string.IsNullOrEmpty(config.layerConfigId) ? DataManagerImpl.instance.GetCellLayerConfigData(config.layerConfigId) : null;
+            return layers != null && layers.layersIds.Exists(id => DataManagerImpl.instance.GetLayerData(id)?.type == LayerType.Hook);
+        }
     }
 
     /// <summary>
     /// Creates layer objects from the layer prefabs and the layer entities, flagged by layer type
-    /// (a hook holds the cell, the others sit on the tile).
+    /// (a hook holds the cell and a hidden layer covers it, the others sit on the tile).
     /// </summary>
     public class LayerFactory : Factory<GameLayer, LayerData>
     {
@@ -160,7 +173,7 @@ namespace TelleFen
             entity.isHookLayer = layerData.type == LayerType.Hook;
             entity.isMovesCountDownLayer = layerData.type == LayerType.MovesCountDown;
             entity.isGolemLayer = layerData.type == LayerType.Golem;
-            entity.isCellLayer = layerData.type == LayerType.Hook;
+            entity.isCellLayer = layerData.type == LayerType.Hook || layerData.type == LayerType.Hidden;
             entity.isTileLayer = !entity.isCellLayer;
             if (layerData.health > 0)
             {

@@ -53,8 +53,8 @@ namespace TelleFen
         }
 
         /// <summary>
-        /// Links tile and cell both ways and puts the tile on the board; the tile stops being a
-        /// shooter tile.
+        /// Links tile and cell both ways and puts the tile on the board at the cell's board position
+        /// and place; the tile stops being a shooter tile.
         /// </summary>
         public static void AttachTileTo(this GameEntity tile, GameEntity cell, bool detachPreviousTile)
         {
@@ -70,6 +70,11 @@ namespace TelleFen
 
             tile.AttachTo(cell);
             cell.AttachTo(tile);
+            tile.ReplaceBoardPosition(cell.boardPosition.value);
+            if (cell.hasPosition)
+            {
+                tile.ChangePosition(cell.position.value);
+            }
             cell.isEmpty = false;
             tile.isShooterTile = false;
             tile.isBoardElement = true;
@@ -77,7 +82,7 @@ namespace TelleFen
 
         /// <summary>
         /// Unlinks the entity from what it is attached to; a cell left without its tile becomes
-        /// empty.
+        /// empty, and a tile leaves the board (no board position).
         /// </summary>
         public static void Detach(this GameEntity entity)
         {
@@ -93,6 +98,10 @@ namespace TelleFen
                     }
                 }
                 entity.RemoveAttached();
+            }
+            if (entity.hasTile && entity.hasBoardPosition)
+            {
+                entity.RemoveBoardPosition();
             }
             entity.isBoardElement = false;
         }
@@ -111,11 +120,12 @@ namespace TelleFen
         }
 
         /// <summary>
-        /// Uses Add, so an entity that already has a target throws.
+        /// A new target replaces the one the entity is heading for: a shot's next waypoint is given
+        /// by both the shooter's path check and the tile's path following.
         /// </summary>
         public static void AddTargetPosition(this GameEntity entity, Vector3 targetPosition, float detectorOffset)
         {
-            entity.AddTarget(targetPosition, detectorOffset);
+            entity.ReplaceTarget(targetPosition, detectorOffset);
         }
 
         /// <summary>

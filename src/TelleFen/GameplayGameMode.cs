@@ -114,11 +114,13 @@ namespace TelleFen
 			Singleton<ShooterManagerImpl>.instance.Init(true);
 
 			Singleton<GameConfigManagerImpl>.instance.Init(true);
+			Singleton<ScoreManagerImpl>.instance.Init(true);
 
 			Singleton<EffectManagerImpl>.instance.Init(false);
 
 			Singleton<AnalyticsManagerImpl>.instance.Init(false);
 			Singleton<PopUpManagerImpl>.instance.Init(false);
+			Singleton<StoreManagerImpl>.instance.Init(false);
 			Singleton<MetaMissionManagerImpl>.instance.Init(false);
 			Singleton<MissionManagerImpl>.instance.Init(true);
 
@@ -186,6 +188,7 @@ namespace TelleFen
 
 		public virtual void Win()
 		{
+			Singleton<AnalyticsManagerImpl>.instance.TrackGameWin();
 			WinActions();
 			if (HUDUIController != null)
 			{

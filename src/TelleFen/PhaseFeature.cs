@@ -49,7 +49,7 @@ namespace TelleFen
 
     /// <summary>
     /// The phases of a match after set-up: goals, tutorial, story, boosters, shooter, input and HUD, the wait
-    /// for a move, special tiles, win checks, party time and the end of the game mode.
+    /// for a move and the move, special tiles, win checks, the continue offer after a loss, party time and the end of the game mode.
     /// </summary>
     public class CorePhaseFeature : Feature
     {
@@ -80,12 +80,15 @@ namespace TelleFen
             Add(new RefreshShooterPhaseFinishedLogicSystem(contexts));
             Add(new InputStatePhaseLogicSystem(contexts));
             Add(new WaitForMovePhaseLogicSystem(contexts));
+            Add(new MovePhaseLogicSystem(contexts));
             Add(new SpecialActionsPhaseLogicSystem(contexts));
             Add(new WaitStageTilesPhaseLogicSystem(contexts));
             Add(new WinCheckPhaseLogicSystem(contexts));
             Add(new LoseCheckPhaseLogicSystem(contexts));
             Add(new WinPhaseLogicSystem(contexts));
             Add(new LosePhaseLogicSystem(contexts));
+            Add(new ContinueLosePhaseLogicSystem(contexts));
+            Add(new ContinueLoseFinishedPhaseLogicSystem(contexts));
             Add(new YouDidItPhaseLogicSystem(contexts));
             Add(new YouDidItFinishedPhaseLogicSystem(contexts));
             Add(new PartyTimePhaseLogicSystem(contexts));

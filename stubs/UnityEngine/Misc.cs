@@ -191,8 +191,18 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = p.Writable = true;
+                if (p.PropertyType == typeof(string)) p.ValueProvider = new NullStringAsEmpty(p.ValueProvider);
                 return p;
             }
+        }
+
+        /// <summary>Unity writes no null string: a null string field is written as "".</summary>
+        class NullStringAsEmpty : IValueProvider
+        {
+            readonly IValueProvider field;
+            public NullStringAsEmpty(IValueProvider field) => this.field = field;
+            public object GetValue(object target) => field.GetValue(target) ?? "";
+            public void SetValue(object target, object value) => field.SetValue(target, value);
         }
 
         static readonly JsonSerializerSettings settings = new JsonSerializerSettings
@@ -244,7 +254,8 @@ namespace UnityEngine
             }
         }
         public static bool quitRequested { get; private set; }
-        public static void OpenURL(string url) { Debug.Log("[Application] OpenURL " + url); }
+        public static readonly List<string> openedURLs = new List<string>();
+        public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("[Application] OpenURL " + url); }
         public static void Quit() => quitRequested = true;
         /// <summary>No advertising id on this device: calls back at once with an error.</summary>
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)

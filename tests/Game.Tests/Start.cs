@@ -22,6 +22,7 @@ namespace Game.Tests
         public static void FromSplash(string name, int userFirstTime, int scene)
         {
             FreshInstall(name);
+            Contexts.sharedInstance.Reset();
             PlayerPrefs.SetInt("pref_user_first_time", userFirstTime);
             Application.version = "2.0.1";
             Host.Scenes.Register();
