@@ -17,7 +17,8 @@ namespace Game.Tests
 
         public GameplayTests()
         {
-            Start.FromSplash("gameplay", 0, 3);
+            Start.Splash("gameplay", 0);
+            Start.Play(3);
             game = Contexts.sharedInstance.game;
             Assert.True(Engine.RunUntil(WaitingForMove, 3000));
         }

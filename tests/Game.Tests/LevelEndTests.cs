@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Priravex.BSM;
 using Priravex.Common.UI;
@@ -29,18 +28,11 @@ namespace Game.Tests
         /// <summary>A fresh player from the splash: a first-time player goes straight into Level_0001, any other home.</summary>
         void Start(bool firstTime)
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "levelend-" + Guid.NewGuid()));
             Dispose();
-            Engine.Reset();
-            PlayerPrefs.SetInt("pref_user_first_time", firstTime ? 0 : 1);
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+            Game.Tests.Start.Splash("levelend", firstTime ? 0 : 1);
             // The score an earlier level would leave behind.
             ScoreManagerImpl.instance.AddScore(500);
-            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == (firstTime ? 3 : 2), 3000));
+            Game.Tests.Start.Play(firstTime ? 3 : 2);
         }
 
         static void WaitForMove() => Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));

@@ -14,7 +14,8 @@ namespace Game.Tests
         [Fact]
         public void PlayOnHomeOpensLevelInfoAndItsPlaySwitchesToGameplay()
         {
-            Start.FromSplash("levelinfo", 1, 2);
+            Start.Splash("levelinfo", 1);
+            Start.Play(2);
             Engine.RunFrames(120);
 
             string levelId = PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelId();

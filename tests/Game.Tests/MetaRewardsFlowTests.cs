@@ -1,10 +1,7 @@
-using System;
-using System.IO;
 using System.Linq;
 using Priravex.BSM;
 using Priravex.Common.UI;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -17,17 +14,10 @@ namespace Game.Tests
         /// <summary>Splash to home for a returning player who has won the given levels with three stars each.</summary>
         static void HomeAfterWinning(params string[] levelIds)
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "metarewards-" + Guid.NewGuid()));
-            Engine.Reset();
-            PlayerPrefs.SetInt("pref_user_first_time", 1);
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+            Start.Splash("metarewards", 1);
             foreach (var levelId in levelIds)
                 PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer(levelId, 500, 3, true);
-            Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            Start.Play(2);
             Engine.RunFrames(300);
         }
 

@@ -15,7 +15,8 @@ namespace Game.Tests
         [Fact]
         public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene()
         {
-            Start.FromSplash("saga", 1, 2);
+            Start.Splash("saga", 1);
+            Start.Play(2);
             Engine.RunFrames(120);
 
             // The recipe's saga is open (as its level mission opens it) with none of its levels won.

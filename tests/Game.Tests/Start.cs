@@ -18,8 +18,8 @@ namespace Game.Tests
             Engine.Reset();
         }
 
-        /// <summary>The player's way in: the splash, then the welcome pop-up's Play, until that scene is loaded.</summary>
-        public static void FromSplash(string name, int userFirstTime, int scene)
+        /// <summary>A fresh install's splash, until it has finished.</summary>
+        public static void Splash(string name, int userFirstTime)
         {
             FreshInstall(name);
             Contexts.sharedInstance.Reset();
@@ -28,6 +28,11 @@ namespace Game.Tests
             Host.Scenes.Register();
             SceneManager.LoadScene(0);
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+        }
+
+        /// <summary>The welcome pop-up's Play, until that scene is loaded.</summary>
+        public static void Play(int scene)
+        {
             UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == scene, 3000));
         }
