@@ -1,11 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using Priravex.BSM;
 using Priravex.Common.UI;
 using TelleFen;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -19,16 +17,8 @@ namespace Game.Tests
 
         public GameplayTests()
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "gameplay-" + Guid.NewGuid()));
-            Engine.Reset();
-            Contexts.sharedInstance.Reset();
-            PlayerPrefs.SetInt("pref_user_first_time", 0);
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
-            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
+            Start.Splash("gameplay", 0);
+            Start.Play(3);
             game = Contexts.sharedInstance.game;
             Assert.True(Engine.RunUntil(WaitingForMove, 3000));
         }
