@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Priravex.BSM;
+using Priravex.BSM.UI;
+using Priravex.Common.UI;
 using RemoteFiles;
 using TelleFen;
 using UnityEngine;
@@ -54,20 +56,43 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheActiveServedEventStartsWithItsFirstLevelInTheEventScene()
+        public void TheActiveServedEventsStreakOfThreeLevelsIsPlayedInTheEventSceneToItsEnd()
         {
             RunSplash(null);
             var events = RemoteEventManagerImpl.instance;
             var pasta = Assert.Single(events.GetActiveEvents());
             Assert.Equal("EventPastaWeek", pasta.id);
 
+            // Home, where the event's screen resets it and its level info pop-up plays its next level.
+            PlayerPrefs.SetInt("pref_user_first_time", 1);
+            Start.Play(2);
             events.ResetEvent(pasta);
             Assert.Equal(0, PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).currentStreakLevels);
-            SceneManager.LoadScene(7);
+            var first = BlackboardImpl.instance.transientData.events.currentLevel = events.GetEventNextLevelId(pasta);
+            MetaGameManagerImpl.instance.CurrentMetaGameGameMode.GoToEventGameplay(first);
             var gameState = Contexts.sharedInstance.gameState;
-            Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
-            Assert.Equal("Level_0001", LevelManagerImpl.instance.GetCurrentLevelId());
-            Assert.Same(pasta, BlackboardImpl.instance.transientData.events.currentEvent);
+            var game = Contexts.sharedInstance.game;
+            T Shown<T>(PopUpType type) where T : UIPopUpController
+            {
+                T popUp = null;
+                Assert.True(Engine.RunUntil(() => (popUp = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(p => p.IsShowed && p.popUpType == type)) != null, 1200));
+                return popUp;
+            }
+            foreach (var level in new[] { "Level_0001", "Level_0002", "Level_0003" })
+            {
+                Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
+                Assert.Equal(level, LevelManagerImpl.instance.GetCurrentLevelId());
+                Assert.Same(pasta, BlackboardImpl.instance.transientData.events.currentEvent);
+                foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
+                    game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
+                Shown<MessageUIPopUpController>(PopUpType.YouDidIt).Close();
+                if (level != "Level_0003")
+                    Shown<EventLevelWinUIPopUpController>(PopUpType.EventLevelWin).PlayLevel();
+            }
+            float coins = PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins;
+            Shown<EventCompletedUIPopUpController>(PopUpType.EventCompleted).Continue();
+            Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).completed);
+            Assert.Equal(coins + 100, PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
             // Leaving the scene ends the match, which resets the game's shared contexts for the next test.
             UnityEngine.Object.DestroyImmediate(UnityEngine.Object.FindObjectOfType<EventGameController>().gameObject); Contexts.sharedInstance = new Contexts();
         }
