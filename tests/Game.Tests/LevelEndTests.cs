@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Priravex.BSM;
+using Priravex.BSM.UI;
 using Priravex.Common.UI;
 using TelleFen;
 using UnityEngine;
@@ -25,22 +27,49 @@ namespace Game.Tests
 
         static GameStateContext gameState => global::Contexts.sharedInstance.gameState;
         static GameContext game => global::Contexts.sharedInstance.game;
+        static PlayerManagerImpl player => PlayerManagerImpl.instance;
 
-        /// <summary>A fresh player from the splash: a first-time player goes straight into Level_0001, any other home.</summary>
-        void Start(bool firstTime)
+        /// <summary>A device from the splash on: a first-time player goes straight into Level_0001, any other home. With
+        /// savedPlayer, the device was started before and holds the player the game saved then, as that edit changed it
+        /// (levels won, coins).</summary>
+        void Start(bool firstTime, Action<JObject> savedPlayer = null)
         {
             Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "levelend-" + Guid.NewGuid()));
-            Dispose();
-            Engine.Reset();
             PlayerPrefs.SetInt("pref_user_first_time", firstTime ? 0 : 1);
             Application.version = "2.0.1";
-            Host.Scenes.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
-            // The score an earlier level would leave behind.
-            ScoreManagerImpl.instance.AddScore(500);
+            Splash();
+            if (savedPlayer != null)
+            {
+                var data = JObject.Parse(PlayerPrefs.GetString("PlayerLocal_data"));
+                savedPlayer(data);
+                PlayerPrefs.SetString("PlayerLocal_data", data.ToString());
+                Splash();
+            }
             UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == (firstTime ? 3 : 2), 3000));
+        }
+
+        void Splash()
+        {
+            Dispose();
+            Engine.Reset();
+            Host.Scenes.Register();
+            Host.Network.Register();
+            SceneManager.LoadScene(0);
+            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+        }
+
+        /// <summary>The home screen's Play once it is up (four seconds), then the level info's: the player's current level
+        /// starts.</summary>
+        static void PlayFromHome(Action<LevelInfoUIPopUpController> pick = null)
+        {
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<HomeUIController>().Play();
+            var levelInfo = Shown<LevelInfoUIPopUpController>();
+            pick?.Invoke(levelInfo);
+            levelInfo.PlayLevel();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
+            WaitForMove();
         }
 
         static void WaitForMove() => Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
@@ -52,98 +81,139 @@ namespace Game.Tests
             return popUp;
         }
 
-        /// <summary>The moves run out and the move ends (as a settled shot ends it): the turn's lose check finds the level lost.</summary>
-        static void RunOutOfMoves()
+        /// <summary>A shot as the player makes it: pressed above the shooter, dragged to a point of the screen (pixels, as
+        /// the board's cells lie there), let go; then two seconds.</summary>
+        static void Shoot(float x, float y)
         {
             WaitForMove();
-            gameState.RemoveMove(gameState.moves.count);
+            Input.SetMouse(new Vector3(578, 600, 0), true);
             Engine.RunFrames(2);
-            gameState.CreatePhaseFinishCommand(gameState.currentPhase.entity);
+            Input.SetMouse(new Vector3(x, y, 0), true);
+            Engine.RunFrames(2);
+            Input.SetMouse(new Vector3(x, y, 0), false);
+            Engine.RunFrames(120);
+        }
+
+        /// <summary>Level_0001 (row 1 Blue Blue Red Red Yellow, a red shooter): a red beside the two blues, then one beside
+        /// the two reds: three reds match, the level is won.</summary>
+        static void WinLevel1()
+        {
+            Shoot(403, 1545);
+            Shoot(814, 1545);
+        }
+
+        /// <summary>Level_0001's five moves, each red landing away from the two reds: no match, the moves run out.</summary>
+        static void LoseLevel1()
+        {
+            foreach (var (x, y) in new[] { (403, 1545), (746, 1427), (266, 1545), (814, 1308), (540, 1308) })
+                Shoot(x, y);
         }
 
         [Fact]
-        public void WonLevelShowsYouDidItTracksTheWinAndSavesTheStarsItsScoreEarns()
+        public void WonLevelShowsYouDidItTracksTheWinSavesTheStarsItsScoreEarnsAndTheNextLevelStartsAtZero()
         {
             Start(true);
-            WaitForMove();
-            Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
             int events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
 
-            foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
-                game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
-
-            Shown<MessageUIPopUpController>(PopUpType.YouDidIt).Close();
-            Shown<WinLevelUIPopUpController>();
+            WinLevel1();
+            Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
+            var result = Shown<WinLevelUIPopUpController>();
             Assert.Contains(DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events), e => e.Name == "missionCompleted");
-            var player = PlayerManagerImpl.instance;
             var level = player.GetPlayerLevelData(player.currentPlayerId, "Level_0001");
             Assert.True(level.isCompleted);
             float score = ScoreManagerImpl.instance.CurrentScore;
+            Assert.True(score > 0);
             Assert.Equal(new[] { 100, 200, 300 }.Count(threshold => score >= threshold), level.stars);
             Assert.Equal("Level_0002", player.GetCurrentPlayerCurrentLevelId());
+
+            result.Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            PlayFromHome();
+            Assert.Equal("Level_0002", LevelManagerImpl.instance.GetCurrentLevelId());
+            Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
         }
 
         [Fact]
-        public void LevelLostOnMovesOffersMovesForCoinsAndLosesALifeWhenDeclined()
+        public void LevelLostOnMovesOffersMovesForCoinsAndPlayGoesOnWithThem()
         {
             Start(true);
-            var player = PlayerManagerImpl.instance;
             float coins = player.GetCurrentPlayerEconomy().softCoins;
-            int lives = player.GetCurrentPlayerState().lives;
 
-            RunOutOfMoves();
+            LoseLevel1();
             Shown<ContinueLoseUIPopUpController>().Retry();
             Assert.Equal(coins - 100, player.GetCurrentPlayerEconomy().softCoins);
             WaitForMove();
             Assert.Equal(5, gameState.moves.count);
             Assert.True(Engine.RunUntil(() => game.shooterEntity.shooterInventory.inventory.Count > 0, 120));
 
-            // Out of moves again with too few coins: nothing is bought, the store says so; declined, the level is lost.
-            RunOutOfMoves();
+            // A red beside the two reds and the red under them: they match, the level is won.
+            Shoot(814, 1545);
+            Shown<WinLevelUIPopUpController>();
+        }
+
+        [Fact]
+        public void ContinueOfferWithTooFewCoinsBuysNothingAndDeclinedTheLevelIsLostWithALife()
+        {
+            Start(true, saved => saved["economy"]["softCoins"] = 50);
+            int lives = player.GetCurrentPlayerState().lives;
+
+            LoseLevel1();
             var offer = Shown<ContinueLoseUIPopUpController>();
-            player.AddMoneyToCurrentPlayer(50 - player.GetCurrentPlayerEconomy().softCoins);
             offer.Retry();
-            Engine.RunFrames(30);
+            Shown<NotEnoughCoinsUIPopUpController>().Close();
             Assert.Equal(50, player.GetCurrentPlayerEconomy().softCoins);
             Assert.Equal(0, gameState.moves.count);
             offer.Continue();
-            Shown<NotEnoughCoinsUIPopUpController>().Close();
             Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
             Assert.Equal(lives - 1, player.GetCurrentPlayerState().lives);
         }
 
         [Fact]
-        public void BoosterPickedBeforeALevelIsAppliedAndSpent_HudPowerUpFiresOnceThenNoneIsLeft()
+        public void EventLevelLostOnMovesOffersARestartForCoins()
         {
-            Start(false);
-            Engine.RunFrames(120);
-            var player = PlayerManagerImpl.instance;
-            player.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
-            // The game's own rule opens them at 12 and 8 won levels (the control updater): this player has them open.
-            player.UnclockCurrentPlayerBooster("BoosterAdd5Moves");
-            player.UnlockCurrentPlayerPowerUp("ExplosivePowerUp");
-            UnityEngine.Object.FindObjectOfType<HomeUIController>().Play();
-            var levelInfo = Shown<LevelInfoUIPopUpController>();
-            UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "BoosterAdd5Moves").Select();
-            levelInfo.PlayLevel();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
-            WaitForMove();
+            // The event opens to a player who has won a level.
+            Start(true);
+            WinLevel1();
+            Shown<WinLevelUIPopUpController>().Continue();
+            float coins = player.GetCurrentPlayerEconomy().softCoins;
+            Shown<EventActiveUIPopUpController>().Close();
+            Shown<EventScreenUIController>().Play();
+            Shown<EventLevelInfoUIPopUpController>().PlayLevel();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 7, 3000));
 
-            // Level_0002 gives 2 moves and grants neither the booster nor the power-up.
-            Assert.Equal("Level_0002", LevelManagerImpl.instance.GetCurrentLevelId());
-            Assert.Equal(2 + 5, gameState.moves.count);
+            LoseLevel1();
+            Shown<EventContinueLoseUIPopUpController>().buyButtonUIController.Purchase();
+            Assert.Equal(coins - 100, player.GetCurrentPlayerEconomy().softCoins);
+            Assert.True(Engine.RunUntil(() => gameState.hasMoves && gameState.moves.count == 5, 600));
+        }
+
+        [Fact]
+        public void BoosterPickedBeforeALevelIsShownAppliedAndSpent_HudPowerUpFiresOnceThenNoneIsLeft()
+        {
+            // A player who has won 13 levels, saved before the app stamped its version: at start the updater's control
+            // check rebuilds the player from them, and its rule opens the moves booster at 12 won levels and the
+            // explosive power-up at 8 (a new player has both locked). Level_0014 gives neither for free.
+            Start(false, saved =>
+            {
+                saved["gameVersion"] = "";
+                saved["levels"] = new JArray(Enumerable.Range(1, 13).Select(n => new JObject
+                {
+                    ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+                }));
+            });
+            PlayFromHome(levelInfo => UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "BoosterAdd5Moves").Select());
+
+            Assert.Equal("Level_0014", LevelManagerImpl.instance.GetCurrentLevelId());
+            Shown<UIPopUpController>(PopUpType.BoosterMovesShow);
+            Assert.True(Engine.RunUntil(() => gameState.moves.count == 5 + 5, 120));
             Assert.Equal(0, player.GetPlayerBooster(player.currentPlayerId, "BoosterAdd5Moves").amount);
 
             var inventory = game.shooterEntity.shooterInventory.inventory;
             foreach (var slot in UnityEngine.Object.FindObjectsOfType<PowerUpUIController>()) slot.ActivatePowerUp();
             Engine.RunFrames(2);
             Assert.Equal("TileExplosivePowerUp", inventory[0].tile.id);
-            Input.SetMouse(new Vector3(540, 1100, 0), true);
-            Engine.RunFrames(2);
-            Input.SetMouse(new Vector3(540, 1300, 0), true);
-            Engine.RunFrames(2);
-            Input.SetMouse(new Vector3(540, 1300, 0), false);
-            Assert.True(Engine.RunUntil(() => player.GetPlayerPowerUp(player.currentPlayerId, "ExplosivePowerUp").amount == 0, 600));
+            Shoot(540, 1545);
+            Assert.Equal(0, player.GetPlayerPowerUp(player.currentPlayerId, "ExplosivePowerUp").amount);
 
             WaitForMove();
             foreach (var slot in UnityEngine.Object.FindObjectsOfType<PowerUpUIController>()) slot.ActivatePowerUp();
