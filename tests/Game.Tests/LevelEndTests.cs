@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Priravex.BSM;
@@ -29,34 +28,21 @@ namespace Game.Tests
         static GameContext game => global::Contexts.sharedInstance.game;
         static PlayerManagerImpl player => PlayerManagerImpl.instance;
 
-        /// <summary>A device from the splash on: a first-time player goes straight into Level_0001, any other home. With
-        /// savedPlayer, the device was started before and holds the player the game saved then, as that edit changed it
-        /// (levels won, coins).</summary>
+        /// <summary>A device online from the splash on: a first-time player goes straight into Level_0001, any other home.
+        /// With savedPlayer, the device was started before and holds the player the game saved then, as that edit changed
+        /// it (levels won, coins).</summary>
         void Start(bool firstTime, Action<JObject> savedPlayer = null)
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "levelend-" + Guid.NewGuid()));
-            PlayerPrefs.SetInt("pref_user_first_time", firstTime ? 0 : 1);
-            Application.version = "2.0.1";
-            Splash();
+            Dispose();
+            Game.Tests.Start.Splash("levelend", firstTime ? 0 : 1, true);
             if (savedPlayer != null)
             {
                 var data = JObject.Parse(PlayerPrefs.GetString("PlayerLocal_data"));
                 savedPlayer(data);
                 PlayerPrefs.SetString("PlayerLocal_data", data.ToString());
-                Splash();
+                Game.Tests.Start.Again(true);
             }
-            UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
-            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == (firstTime ? 3 : 2), 3000));
-        }
-
-        void Splash()
-        {
-            Dispose();
-            Engine.Reset();
-            Host.Scenes.Register();
-            Host.Network.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+            Game.Tests.Start.Play(firstTime ? 3 : 2);
         }
 
         /// <summary>The home screen's Play once it is up (four seconds), then the level info's: the player's current level
