@@ -18,14 +18,23 @@ namespace Game.Tests
             Engine.Reset();
         }
 
-        /// <summary>A fresh install's splash, until it has finished.</summary>
-        public static void Splash(string name, int userFirstTime)
+        /// <summary>A fresh install's splash, until it has finished; online, the device reaches the servers the program
+        /// registers (the served config with its events, Neuron).</summary>
+        public static void Splash(string name, int userFirstTime, bool online = false)
         {
             FreshInstall(name);
-            Contexts.sharedInstance.Reset();
             PlayerPrefs.SetInt("pref_user_first_time", userFirstTime);
             Application.version = "2.0.1";
+            Again(online);
+        }
+
+        /// <summary>The same install started again: the splash, until it has finished.</summary>
+        public static void Again(bool online = false)
+        {
+            Engine.Reset();
+            Contexts.sharedInstance.Reset();
             Host.Scenes.Register();
+            if (online) Host.Network.Register();
             SceneManager.LoadScene(0);
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
         }
