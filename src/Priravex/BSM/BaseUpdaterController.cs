@@ -401,8 +401,8 @@ namespace Priravex.BSM
 
         /// <summary>
         /// Rebuilds completed levels against the default map. It keeps as many map levels, taken in
-        /// map order, as the player had entries, fills gaps with 3-star completed entries, and
-        /// drops ids not on the map.
+        /// map order, as the player had entries on that map, fills gaps with 3-star completed
+        /// entries, and drops ids not on the map.
         /// </summary>
         public virtual void CheckLevels(PlayerData pData = null, bool saveOnFinish = false, bool syncRemote = true)
         {
@@ -414,7 +414,6 @@ namespace Priravex.BSM
                 // check at the end.
                 currentPlayerData.levels.Sort(PlayerLevelData.CreateComparerByLevelIndex());
 
-                int levelsCount = currentPlayerData.levels.Count;
                 List<string> playerLevelIds = new List<string>();
                 foreach (PlayerLevelData pl in currentPlayerData.levels)
                 {
@@ -425,6 +424,8 @@ namespace Priravex.BSM
                 }
 
                 List<MapLevelData> mapLevels = Singleton<MapManagerImpl>.instance.GetAllMapLevels(MAP_DEFAULT_ID);
+                // Only entries on the map count: a saga level the level win recorded is dropped below.
+                int levelsCount = mapLevels != null ? mapLevels.FindAll(ml => ml != null && playerLevelIds.Contains(ml.levelId)).Count : 0;
 
                 List<string> allMapsLevelIds = new List<string>();
                 if (mapLevels != null && mapLevels.Count > 0)
@@ -436,7 +437,7 @@ namespace Priravex.BSM
                         {
                             allMapsLevelIds.Add(ml.levelId);
                             // This is always true within the loop; iteration stops once the number
-                            // of map levels reached equals the player's original entry count.
+                            // of map levels reached equals the player's entry count on the map.
                             bool isPlayerLevelCompleted = currentPlayerCompletedLevels < levelsCount;
                             if (isPlayerLevelCompleted)
                             {
