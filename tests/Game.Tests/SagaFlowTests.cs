@@ -13,14 +13,15 @@ namespace Game.Tests
     public class SagaFlowTests
     {
         [Fact]
-        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene()
+        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene_AWinCountsOnTheRecipesMapOnly()
         {
             Start.Splash("saga", 1);
             Start.Play(2);
             Engine.RunFrames(120);
 
-            // The recipe's saga is open (as its level mission opens it) with none of its levels won.
+            // A player on Level_0002; the recipe's saga is open (as its level mission opens it) with none of its levels won.
             var players = PlayerManagerImpl.instance;
+            players.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
             players.SetCurrentPlayerRecipeAvailable("Spaghetti");
             players.AddExtraMapLevelToPlayer(players.currentPlayerId, "MapSpaghetti", "Level_0101", false, false);
             MetaGameManagerImpl.instance.CurrentMetaGameGameMode.ShowSagaMapPanel(RecipeManagerImpl.instance.GetRecipeData("Spaghetti"));
@@ -36,6 +37,20 @@ namespace Game.Tests
             levelInfo.PlayLevel();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 4, 3000));
             Assert.Equal("Level_0101", LevelManagerImpl.instance.GetCurrentLevelId());
+
+            // Won: the level counts on the recipe's map, which shows again; the main map stays on Level_0002.
+            var gameState = global::Contexts.sharedInstance.gameState;
+            var game = global::Contexts.sharedInstance.game;
+            Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
+            foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
+                game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
+            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<MetaMapUIController>() is MetaMapUIController m && m.IsShowed, 1200));
+            Assert.True(players.GetCurrentPlayerExtraMapLevelData("Level_0101", "MapSpaghetti").isCompleted);
+            Assert.Equal("Level_0002", players.GetCurrentPlayerCurrentLevelId());
+            Assert.Equal(new[] { "Level_0001" }, players.GetCurrentPlayerLevels().ConvertAll(l => l.levelId));
+            var running = UnityEngine.Object.FindObjectOfType<GameController>();
+            running.FinishGame();
+            running.CleanAll();
         }
     }
 }
