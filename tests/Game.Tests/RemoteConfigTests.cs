@@ -55,10 +55,24 @@ namespace Game.Tests
             Assert.Equal("WinConditionMatchGreen", LevelManagerImpl.instance.GetLevelWinConditions("Level_0002")[0].id);
         }
 
+        /// <summary>A copy of the served files whose active event runs from yesterday for 30 days (the shipped dates are fixed).</summary>
+        static string ServedActiveToday()
+        {
+            string dir = Directory.CreateTempSubdirectory("remote-files-").FullName;
+            foreach (var file in Directory.GetFiles(RemoteFileServer.Root, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, Path.GetRelativePath(RemoteFileServer.Root, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.WriteAllText(to, File.ReadAllText(file).Replace("2026-12-01 00:00:00", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"))
+                    .Replace("2027-12-31 00:00:00", DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss")));
+            }
+            return dir;
+        }
+
         [Fact]
         public void TheActiveServedEventsStreakOfThreeLevelsIsPlayedInTheEventSceneToItsEnd()
         {
-            RunSplash(null);
+            RunSplash(ServedActiveToday());
             var events = RemoteEventManagerImpl.instance;
             var pasta = Assert.Single(events.GetActiveEvents());
             Assert.Equal("EventPastaWeek", pasta.id);
@@ -95,6 +109,7 @@ namespace Game.Tests
             Assert.Equal(coins + 100, PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
             // Leaving the scene ends the match, which resets the game's shared contexts for the next test.
             UnityEngine.Object.DestroyImmediate(UnityEngine.Object.FindObjectOfType<EventGameController>().gameObject); Contexts.sharedInstance = new Contexts();
+            Environment.SetEnvironmentVariable("REMOTE_FILES_DIR", null);
         }
     }
 }
