@@ -388,3 +388,21 @@ namespace Priravex.BSM
 		}
 	}
 }
+
+namespace Priravex.BSM
+{
+	public abstract class DataController<T, K> : TelleFen.DataController<T, K> where T : class, new () where K : RowBase
+	{
+		protected DataController()
+        {
+
+        }
+	}
+
+	public class DataManager : Singleton<DataManagerImpl>
+	{
+		public DataManager()
+		{
+		}
+	}
+}

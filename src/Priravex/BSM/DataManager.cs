@@ -1,9 +1,0 @@
-namespace Priravex.BSM
-{
-    public class DataManager : Singleton<DataManagerImpl>
-    {
-        public DataManager()
-        {
-        }
-    }
-}
