@@ -111,6 +111,10 @@ namespace Host
                 var bound = Add(wall, "TelleFen.GameBound");
                 Set(bound, "side", Enum.Parse(bound.GetType().GetNestedType("Side"), side));
             }
+            // The touch plane: the physics service's ScreenToWorldPoint takes the pointer's point on the "Input" layer.
+            var input = Obj("InputPlane");
+            input.layer = LayerMask.NameToLayer("Input");
+            input.AddComponent<BoxCollider>().size = new Vector3(100, 100, 0.01f);
             WireScene();
             // The score bar's three star slots (its star effect's flight is held below).
             foreach (Component bar in Object.FindObjectsOfType(FindType("Priravex.Common.UI.StarsUIController")))

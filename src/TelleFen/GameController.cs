@@ -1000,7 +1000,7 @@ namespace TelleFen
             // is passed in as null.
             if (_services == null)
             {
-                _services = new Services(new UnityViewService(), null, GetComponent<UnityTimeService>(), new UnityInputService(), new UnityCameraService(), new UnityPhysicsService(), new UnitySoundService(), new UnityBoardService(contexts), new UnityEffectService(contexts), new UnityScoreService(), new UnityTurnService(contexts), new UnityLevelService(contexts), new UnityPhaseService(contexts), new UnityPowerUpService(contexts), new UnityShooterService(contexts), new Priravex.BSM.UnityAnalyticsService(contexts), new UnityCharacterService(contexts), new UnityMatchesFinderService(contexts));
+                _services = new Services(new UnityViewService(), null, GetComponent<UnityTimeService>(), null, new UnityCameraService(), new UnityPhysicsService(), new UnitySoundService(), new UnityBoardService(contexts), new UnityEffectService(contexts), new UnityScoreService(), new UnityTurnService(contexts), new UnityLevelService(contexts), new UnityPhaseService(contexts), new UnityPowerUpService(contexts), new UnityShooterService(contexts), new Priravex.BSM.UnityAnalyticsService(contexts), new UnityCharacterService(contexts), new UnityMatchesFinderService(contexts));
             }
         }
 

@@ -6,8 +6,9 @@ namespace TelleFen
 {
     /// <summary>
     /// Reads the engine's pointer (first touch, else the left mouse button) and creates input
-    /// entities in world space: AimInput while pressed and moving, then on release a ShootInput
-    /// after a drag or a TapInput when the pointer stayed within the tap distance.
+    /// entities in world space (the physics service's point on the "Input" layer): AimInput while
+    /// pressed and moving, then on release a ShootInput after a drag or a TapInput when the
+    /// pointer stayed within the tap distance.
     /// </summary>
     public sealed class PointerInputSystem : IExecuteSystem
     {
@@ -16,7 +17,6 @@ namespace TelleFen
         private readonly InputContext _inputContext;
         private readonly GameContext _gameContext;
         private readonly GameStateContext _gameStateContext;
-        private readonly IGroup<GameEntity> _inputServices;
 
         private bool _pressed;
         private bool _dragging;
@@ -28,7 +28,6 @@ namespace TelleFen
             _inputContext = contexts.input;
             _gameContext = contexts.game;
             _gameStateContext = contexts.gameState;
-            _inputServices = contexts.game.GetGroup(GameMatcher.InputService);
         }
 
         public void Execute()
@@ -76,15 +75,12 @@ namespace TelleFen
             if (_pressed && up)
             {
                 _pressed = false;
-                var service = getService();
                 if (_dragging)
                 {
-                    service?.OnDrag();
                     _inputContext.CreateEntity().AddShootInput(toWorld(screenPosition), timeStamp());
                 }
                 else
                 {
-                    service?.OnTap();
                     _inputContext.CreateEntity().AddTapInput(toWorld(screenPosition), timeStamp());
                 }
             }
@@ -92,23 +88,12 @@ namespace TelleFen
 
         bool isEnabled()
         {
-            var service = getService();
-            if (service == null || !service.Enabled)
-            {
-                return false;
-            }
             return (!_gameStateContext.hasInputState || _gameStateContext.inputState.enabled) && _gameContext.hasShooter;
         }
 
         Vector3 toWorld(Vector3 screenPosition)
         {
-            return getService().GetWorldPosition(screenPosition, LayerMask.GetMask("Input"));
-        }
-
-        IInputService getService()
-        {
-            var entity = _inputServices.GetSingleEntity();
-            return entity != null ? entity.inputService.instance : null;
+            return _gameContext.physicService.instance.ScreenToWorldPoint(screenPosition);
         }
 
         static long timeStamp()
