@@ -20,7 +20,7 @@ namespace Priravex.Common
 
         /// <summary>
         /// Runs InitActions only once unless forceInit is true. The flag is set first, so a nested
-        /// Init does not run it again.
+        /// Init does not run it again. The log call binds to the empty Priravex.Debug.
         /// </summary>
         public virtual void Init(bool forceInit = false)
         {
