@@ -10,8 +10,7 @@ namespace Priravex.BSM
 	/// </summary>
 	public class ContinueManagerImpl : Manager
 	{
-		public static ContinueManagerImpl instance { get { return Singleton<ContinueManagerImpl>.instance; } }
-		public static ContinueManagerImpl Instance { get { return instance; } }
+		public static ContinueManagerImpl Instance { get { return Singleton<ContinueManagerImpl>.instance; } }
 
 		protected int currentTier;
 
