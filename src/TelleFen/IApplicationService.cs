@@ -1,7 +1,7 @@
 namespace TelleFen
 {
     /// <summary>
-    /// Application-level service slot; the gameplay registers it (null when the host gives none).
+    /// Application-level service slot; the gameplay registers what GameController gives, which is none (null).
     /// </summary>
     public interface IApplicationService
     {
