@@ -60,7 +60,7 @@ namespace Priravex.Common.UI
 			// Active before it shows, as an instantiated pop-up prefab is: a show may start its
 			// coroutines before it animates in (ConfirmGameplayUIPopUpController pauses the game).
 			popUp.gameObject.SetActive(true);
-			popUp.Show(data, forceInit);
+			popUp.Show(data, forceInit || data != null);
 			if (OnPopUpShowed != null)
 			{
 				OnPopUpShowed(popUp);
