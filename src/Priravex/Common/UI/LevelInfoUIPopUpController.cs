@@ -183,6 +183,7 @@ namespace Priravex.Common.UI
 			{
 				_isRestarting = false;
 
+				GameManagerImpl.instance.CurrentGameplayGameMode.gameController.Clean();
 				GameManagerImpl.instance.CurrentGameplayGameMode.Restart();
 			}
 			else if( _isChangingScene && !visible )
