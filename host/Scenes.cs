@@ -358,6 +358,8 @@ namespace Host
             // The daily challenge's and the events' level marks, one per level of a streak (3 in the data), each with its index.
             ["DailyChallengeLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
             ["EventLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
+            // The missions pop-up's mission cards, one per active mission (MissionConfig's maxActiveMissions: 3).
+            ["MissionUIPopUpController"] = new (string, object)[] { ("cachedMissions", Parts(3)) },
             // The recipe map's level spots (four levels a map), and the texts of the recipe book's locked places and recipes and of a free recipe.
             ["MetaMapUIController"] = new (string, object)[] { ("basePivots", Parts(4)) },
             ["MetaPlaceUIController"] = new (string, object)[] { ("lockedKeyText", "LABELTEXT_UNLOCK_AT") },
