@@ -138,7 +138,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ContinueOfferWithTooFewCoinsBuysNothingAndDeclinedTheLevelIsLostWithALife()
+        public void ContinueOfferWithTooFewCoinsBuysNothingAndDeclinedTheLevelIsLostWithALifeThenPlaysAgain()
         {
             Start(true, saved => saved["economy"]["softCoins"] = 50);
             int lives = player.GetCurrentPlayerState().lives;
@@ -150,8 +150,13 @@ namespace Game.Tests
             Assert.Equal(50, player.GetCurrentPlayerEconomy().softCoins);
             Assert.Equal(0, gameState.moves.count);
             offer.Continue();
-            Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
+            var lost = Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
             Assert.Equal(lives - 1, player.GetCurrentPlayerState().lives);
+
+            // Played again from the lost level's pop-up: the level starts over with its moves.
+            lost.PlayLevel();
+            WaitForMove();
+            Assert.Equal(5, gameState.moves.count);
         }
 
         [Fact]
