@@ -15,10 +15,12 @@ namespace Game.Tests
             var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
             data.GameDBJson = new TextAsset(@"{ ""PopUp"": {
                 ""Settings"": { ""popUpType"": ""Settings"", ""resourcePath"": ""UI/Settings"" },
-                ""Store"": { ""popUpType"": ""Store"", ""resourcePath"": ""UI/Store"" } } }");
+                ""Store"": { ""popUpType"": ""Store"", ""resourcePath"": ""UI/Store"" },
+                ""Confirm"": { ""popUpType"": ""GameplayConfirmation"", ""resourcePath"": ""UI/Confirm"" } } }");
             data.LogicDBJson = new TextAsset("{}");
             foreach (var name in new[] { "Settings", "Store" })
                 Resources.Register("UI/" + name, Resources.NewPrefab(name, typeof(UIPopUpControllerTemplate)));
+            Resources.Register("UI/Confirm", Resources.NewPrefab("Confirm", typeof(Noted)));
             data.Init(true);
             var manager = PopUpManagerImpl.instance;
             manager.Init(true);
@@ -38,6 +40,19 @@ namespace Game.Tests
             Assert.Equal(new[] { PopUpType.Store }, Shown());
             Close(PopUpType.Store);
             Assert.True(manager.isQueueEmpty());
+
+            // Opened again with other data (the pause pop-up's quit after its restart), it shows that data.
+            manager.ShowPopUp(PopUpType.GameplayConfirmation, "restart");
+            Close(PopUpType.GameplayConfirmation);
+            manager.ShowPopUp(PopUpType.GameplayConfirmation, "quit");
+            Assert.Equal("quit", Object.FindObjectOfType<Noted>().data);
+        }
+
+        /// <summary>A pop-up that keeps the data it is shown with.</summary>
+        class Noted : UIPopUpController
+        {
+            public object data;
+            protected override void setData(object data) => this.data = data;
         }
     }
 }
