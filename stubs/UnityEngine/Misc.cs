@@ -318,7 +318,6 @@ namespace UnityEngine
         internal static void Reset() { Array.Clear(held, 0, 3); EndFrame(); mousePosition = Vector3.zero; }
     }
 
-    /// <summary>Offline: every request fails at once (isDone true, error set, no data).</summary>
     /// <summary>A GET handed on to UnityWebRequest, as Unity's own WWW does: its servers table answers, other URLs fail offline.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
@@ -359,7 +358,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
     }
     public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
@@ -370,26 +369,20 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    /// <summary>Runtime listeners (AddListener) run on Invoke; they are not copied by Instantiate, as in Unity.</summary>
+    /// <summary>No scene sets an event's calls and nothing raises one with arguments: Invoke calls nothing, listeners are dropped.</summary>
     [Serializable]
     public class UnityEvent
     {
-        [NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
-        List<UnityAction> L => listeners ??= new List<UnityAction>();
-        public void Invoke() { foreach (var l in L.ToArray()) l(); }
+        public void Invoke() { }
     }
 
     [Serializable]
     public class UnityEvent<T0>
     {
-        [NonSerialized] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-        List<UnityAction<T0>> L => listeners ??= new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => L.Add(call);
+        public void AddListener(UnityAction<T0> call) { }
     }
 }
 
 // Imported by src but unused: one placeholder type each so the namespaces resolve.
 namespace UnityEngine.Serialization { public sealed class FormerlySerializedAsAttribute : Attribute { } }
 namespace UnityEngine.Assertions { public static class Assert { } }
-namespace UnityEngine.Timeline { public class TimelineAsset : ScriptableObject { } }
-namespace UnityEngine.Experimental.PlayerLoop { public struct Initialization { } }

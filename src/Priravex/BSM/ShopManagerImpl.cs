@@ -85,11 +85,6 @@ namespace Priravex.BSM
 			_storeController = controller;
 		}
 
-		public void OnInitializeFailed(InitializationFailureReason error)
-		{
-			Debug.LogWarning("[" + GetType().Name + "] Store unavailable: " + error);
-		}
-
 		public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
 		{
 			Product product = e.purchasedProduct;
