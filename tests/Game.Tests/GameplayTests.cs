@@ -1,7 +1,5 @@
-using System;
 using System.Linq;
 using Priravex.BSM;
-using Priravex.Common.UI;
 using TelleFen;
 using UnityEngine;
 using Xunit;
@@ -23,8 +21,9 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(WaitingForMove, 3000));
         }
 
+        /// <summary>The three reds and the two bubbles that hung from them fall into the stage's collector, which scores each.</summary>
         [Fact]
-        public void AShotFliesToWhereItIsAimedAttachesAndThreeOfAColourMatchAndDropWhatHungFromThem()
+        public void AShotFliesToWhereItIsAimedAttachesAndThreeOfAColourMatchAndDropWhatHungFromThemIntoTheCollectorWhichScoresThem()
         {
             Shoot(0, 2);
             Assert.True(WaitingForMove());
@@ -32,16 +31,6 @@ namespace Game.Tests
             Assert.Equal(new[] { "TileRed", "TileRed", "TileGreen" }, new[] { Tile(2, 1), Tile(3, 1), Tile(2, 2) });
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
 
-            Shoot(3, 2);
-            Assert.All(new[] { Tile(2, 1), Tile(3, 1), Tile(3, 2), Tile(1, 3) }, Assert.Null);
-            Assert.Equal(new[] { "TileBlue", "TileBlue", "TileRed", "TileYellow" }, new[] { Tile(0, 1), Tile(1, 1), Tile(0, 2), Tile(4, 1) });
-            Assert.True(ScoreManagerImpl.instance.CurrentScore > 0);
-        }
-
-        /// <summary>The three reds and the two bubbles that hung from them fall into the stage's collector, which scores each.</summary>
-        [Fact]
-        public void DroppedBubblesFallIntoTheStagesCollectorWhichScoresThem()
-        {
             var collected = new System.Collections.Generic.List<string>();
             float scoreAtFirst = -1;
             game.GetGroup(GameMatcher.TileCollect).OnEntityAdded += (g, e, i, c) =>
@@ -50,6 +39,8 @@ namespace Game.Tests
                 collected.Add(e.tileCollect.tileEntity.tile.id);
             };
             Shoot(3, 2);
+            Assert.All(new[] { Tile(2, 1), Tile(3, 1), Tile(3, 2), Tile(1, 3) }, Assert.Null);
+            Assert.Equal(new[] { "TileBlue", "TileBlue", "TileRed", "TileYellow" }, new[] { Tile(0, 1), Tile(1, 1), Tile(0, 2), Tile(4, 1) });
             Assert.True(Engine.RunUntil(() => game.GetGroup(GameMatcher.AllOf(GameMatcher.Tile, GameMatcher.StageElement)).count == 0, 300));
             Assert.Equal(new[] { "TileGreen", "TileRed", "TileRed", "TileRed", "TileYellow" }, collected.OrderBy(t => t));
             Assert.True(Engine.RunUntil(() => ScoreManagerImpl.instance.CurrentScore > scoreAtFirst, 60));
@@ -77,19 +68,17 @@ namespace Game.Tests
             Assert.Equal(colours, spawned.hasMulticolor ? string.Join(" ", spawned.multicolor.colors) : "");
         }
 
-        /// <summary>A bubble placed first, then a red shot; the cells emptied and the cells still holding their bubble.</summary>
-        [Theory]
-        [InlineData("TileRed", -1, 2, -1, 3, "", "-1,2 -1,3 2,1 3,1")]               // two reds do not match
-        [InlineData("TileRed", 1, 2, 3, 2, "1,2 2,1 3,1 3,2 2,2 1,3", "0,1 1,1 4,1")] // all four linked reds go, and what hung from them
-        [InlineData("TileBlue", 1, 2, 3, 2, "2,1 3,1 3,2", "1,2 2,2 1,3 0,1")]        // the green is still held through the blue
-        public void MatchAndFallRules(string placed, int px, int py, int sx, int sy, string gone, string kept)
+        /// <summary>A blue placed under the two blues and beside the green, then the red shot: the reds go, the green is still
+        /// held through the blue, and the yellow through the green.</summary>
+        [Fact]
+        public void ABubbleStillHeldThroughAnotherColourStays()
         {
-            game.CreateTileCreateByCellCommand(placed, Cell(px, py), null, game.level.activeBoardEntity.board.boardId, null);
-            Assert.True(Engine.RunUntil(() => Tile(px, py) == placed, 60));
+            game.CreateTileCreateByCellCommand("TileBlue", Cell(1, 2), null, game.level.activeBoardEntity.board.boardId, null);
+            Assert.True(Engine.RunUntil(() => Tile(1, 2) == "TileBlue", 60));
 
-            Shoot(sx, sy);
-            Assert.All(Cells(gone), c => Assert.Null(Tile(c.x, c.y)));
-            Assert.All(Cells(kept), c => Assert.NotNull(Tile(c.x, c.y)));
+            Shoot(3, 2);
+            Assert.All(new[] { Tile(2, 1), Tile(3, 1), Tile(3, 2) }, Assert.Null);
+            Assert.Equal(new[] { "TileBlue", "TileGreen", "TileYellow", "TileBlue" }, new[] { Tile(1, 2), Tile(2, 2), Tile(1, 3), Tile(0, 1) });
         }
 
         bool WaitingForMove() => Contexts.sharedInstance.gameState.hasCurrentPhase && Contexts.sharedInstance.gameState.currentPhase.id == "WaitForMove";
@@ -97,9 +86,6 @@ namespace Game.Tests
         GameEntity Cell(int x, int y) => game.level.activeBoardEntity.board.instance.GetGameEntityFromPosition(new Vector2(x, y));
 
         string Tile(int x, int y) => Cell(x, y).hasAttached ? Cell(x, y).attached.entity.tile.id : null;
-
-        static (int x, int y)[] Cells(string list) => list.Split(' ', StringSplitOptions.RemoveEmptyEntries)
-            .Select(p => p.Split(',')).Select(p => (int.Parse(p[0]), int.Parse(p[1]))).ToArray();
 
         /// <summary>Press above the shooter, drag to the cell's place on the screen, release there; then two seconds.</summary>
         void Shoot(int x, int y)

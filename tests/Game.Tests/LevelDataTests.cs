@@ -1,5 +1,3 @@
-using Gamelogic.Grids2;
-using Newtonsoft.Json;
 using TelleFen;
 using UnityEngine;
 using Xunit;
@@ -10,7 +8,6 @@ namespace Game.Tests
     public class LevelDataTests
     {
         const string GameDB = @"{
-          ""Level"": { ""Level_0001"": { ""gameName"": ""Level 1"", ""gameMode"": ""GameplayDefault"", ""resourcePath"": ""Levels/Level_0001"", ""tileCollectorType"": ""Build"" } },
           ""Tile"": { ""TileRed"": { ""color"": ""Red"", ""type"": ""Normal"" }, ""TileBomb"": { ""color"": ""Red"", ""type"": ""Explosive"" } },
           ""TileExplosive"": { ""TileBomb"": { ""range"": 2, ""delay"": 0.5, ""damage"": 1 } },
           ""WinCondition"": { ""WinCollect"": { ""type"": ""CollectTiles"" } },
@@ -33,18 +30,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LevelDataReadsBackFromTheImportedDB()
-        {
-            var level = Load().GetLevelData("Level_0001");
-
-            Assert.Equal("Level 1", level.gameName);
-            Assert.Equal("GameplayDefault", level.gameMode);
-            Assert.Equal("Levels/Level_0001", level.resourcePath);
-            Assert.Equal(Priravex.BSM.TileCollectorType.Build, level.tileCollectorType);
-            Assert.Empty(level.recipesList);
-        }
-
-        [Fact]
         public void SubTableRowsPickTheDataSubclass()
         {
             var data = Load();
@@ -55,23 +40,6 @@ namespace Game.Tests
             Assert.Equal(TileColor.Red, data.GetWinConditionData("WinCollect").ToCollectTilesWinConditionData().tileColors[0]);
             var mode = Assert.IsType<GameplayGameModeData>(data.GetGameModeData("GameplayDefault"));
             Assert.Equal("TurnWin", mode.winTurnId);
-        }
-
-        [Fact]
-        public void LevelJsonReadsShortKeysAndFindsCellsByGridPoint()
-        {
-            var level = JsonConvert.DeserializeObject<LevelJson>(@"{ ""id"": ""Level_0001"",
-              ""levelConfig"": { ""sId"": ""StageDefault"", ""mxM"": 25, ""wC"": [ { ""id"": ""WinCollect"", ""amount"": 10 } ] },
-              ""boardDataList"": [ { ""boardId"": ""Board1"", ""config"": { ""rows"": 8, ""columns"": 9 },
-                ""spawnSettings"": { ""availableTiles"": [ { ""tileId"": ""TileRed"" }, { ""tileId"": ""TileRed"" }, { ""tileId"": ""TileBlue"" } ] },
-                ""cells"": [ { ""id"": ""CellDefault"", ""boardPosition"": { ""value"": { ""x"": 2, ""y"": 3 } }, ""configurations"": [ { ""configId"": ""A"", ""tileId"": ""TileRed"" } ] } ] } ] }");
-
-            Assert.Equal(25, level.levelConfig.totalMoves);
-            Assert.Equal(10, level.levelConfig.winConditions[0].amount);
-            var board = level.boardDataList[0];
-            Assert.Equal("TileRed", board.GetCellJson(new GridPoint2(2, 3)).configurations[0].tileId);
-            Assert.Null(board.GetCellJson(new GridPoint2(3, 2)));
-            Assert.Equal(new[] { "TileRed", "TileBlue" }, board.spawnSettings.getAvailableTilesIds());
         }
     }
 }

@@ -114,9 +114,13 @@ namespace Game.Tests
 
             result.Continue();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
             PlayFromHome();
             Assert.Equal("Level_0002", LevelManagerImpl.instance.GetCurrentLevelId());
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
+            var started = DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionStarted");
+            Assert.Equal("NONE", started.Parameters["boosterUsed"]);
+            Assert.Equal("2.0.1", started.Parameters["clientVersion"]);
         }
 
         [Fact]
