@@ -1,14 +1,9 @@
 using System.Linq;
-using Priravex.BSM;
-using TelleFen;
-using UnityEngine;
-using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>Level_0001 played as the program runs it: row 1 Blue Blue Red Red Yellow under the ceiling, a green
     /// at (2,2) hanging from the two reds and a yellow at (1,3) hanging from the green; the shooter loads reds.</summary>
-    [Collection("Engine")]
     public class GameplayTests
     {
         readonly GameContext game;

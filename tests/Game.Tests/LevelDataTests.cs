@@ -1,10 +1,5 @@
-using TelleFen;
-using UnityEngine;
-using Xunit;
-
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class LevelDataTests
     {
         const string GameDB = @"{
@@ -19,20 +14,10 @@ namespace Game.Tests
           ""GameplayGameMode"": { ""GameplayDefault"": { ""turns"": [""TurnPlayer""], ""winTurn"": ""TurnWin"" } }
         }";
 
-        static DataManagerImpl Load()
-        {
-            Engine.Reset();
-            var data = new GameObject("Managers").AddComponent<DataManagerImpl>();
-            data.GameDBJson = new TextAsset(GameDB);
-            data.LogicDBJson = new TextAsset(LogicDB);
-            data.Init(true);
-            return data;
-        }
-
         [Fact]
         public void SubTableRowsPickTheDataSubclass()
         {
-            var data = Load();
+            var data = Start.Data(GameDB, LogicDB);
 
             Assert.Equal(2f, data.GetTileData("TileBomb").ToExplosiveTileData().range);
             Assert.Null(data.GetTileData("TileRed").ToExplosiveTileData());

@@ -1,17 +1,12 @@
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using Priravex.BSM;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
-using TelleFen;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class LevelEndTests : IDisposable
     {
         /// <summary>A level left running (by this test or an earlier one) ends as leaving its scene ends it.</summary>

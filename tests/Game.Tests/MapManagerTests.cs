@@ -1,23 +1,14 @@
-using Priravex.BSM;
-using UnityEngine;
-using Xunit;
-
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class MapManagerTests
     {
         [Fact]
         public void LevelsFollowTheMapFileInOrderWithTheirPlaceAndDifficulty()
         {
-            Engine.Reset();
-            var data = new GameObject("Managers").AddComponent<DataManagerImpl>();
-            data.GameDBJson = new TextAsset(@"{ ""Map"": { ""MapDefault"": { ""resourcePath"": ""Maps/MapDefault"" }, ""MapLost"": { ""resourcePath"": ""Maps/None"" } } }");
-            data.LogicDBJson = new TextAsset("{}");
+            Start.Data(@"{ ""Map"": { ""MapDefault"": { ""resourcePath"": ""Maps/MapDefault"" }, ""MapLost"": { ""resourcePath"": ""Maps/None"" } } }");
             Resources.Register("Maps/MapDefault", new TextAsset(@"{ ""places"": [
                 { ""placeId"": ""Mexico"", ""levels"": [ { ""levelId"": ""Level_0001"" }, { ""levelId"": ""Level_0002"", ""difficulty"": 1 } ] },
                 { ""placeId"": ""Spain"", ""levels"": [ { ""levelId"": ""Level_0003"" } ] } ] }"));
-            data.Init(true);
             var maps = MapManagerImpl.instance;
             maps.Init(true);
 

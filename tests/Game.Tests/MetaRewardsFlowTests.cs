@@ -1,14 +1,10 @@
 using System.Linq;
-using Priravex.BSM;
 using Priravex.Common.UI;
-using UnityEngine;
-using Xunit;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
     /// <summary>The home screen's star chest and the missions pop-up's daily rewards, on the shipped data.</summary>
-    [Collection("Engine")]
     public class MetaRewardsFlowTests
     {
         /// <summary>Splash to home for a returning player who has won the given levels with three stars each.</summary>

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Priravex.BSM;
-using UnityEngine;
-using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class PlayerCheckersTests
     {
         class Players : PlayerManagerImpl
@@ -24,22 +20,28 @@ namespace Game.Tests
             public void Check(PlayerData data) { _data = data; Refresh(); }
         }
 
-        [Fact]
-        public void LivesRefillOnePerIntervalAndTheLastLostStampMovesOn()
+        /// <summary>The managers' object with the player manager, holding data as its one player, and the checker T.</summary>
+        static T Checker<T>(PlayerData data) where T : Component
         {
             Engine.Reset();
             var go = new GameObject("Managers");
             var players = go.AddComponent<Players>();
-            var checker = go.AddComponent<LivesChecker>();
+            var checker = go.AddComponent<T>();
+            players.Set(data);
+            return checker;
+        }
+
+        [Fact]
+        public void LivesRefillOnePerIntervalAndTheLastLostStampMovesOn()
+        {
             var lost = DateTime.UtcNow.AddSeconds(-2000);
             var data = new PlayerData { id = PlayerManagerImpl.LOCAL_PLAYER_ID };
             data.state.lives = 2;
             data.state.maxLives = 5;
             data.state.timeBetweenLives = 1800;
             data.state.lastLostLiveTimeStamp = lost.ToFileTimeUtc();
-            players.Set(data);
 
-            checker.Check(data);
+            Checker<LivesChecker>(data).Check(data);
             Assert.Equal(3, data.state.lives);
             Assert.Equal(lost.AddSeconds(1800).ToFileTimeUtc(), data.state.lastLostLiveTimeStamp);
         }
@@ -47,14 +49,10 @@ namespace Game.Tests
         [Fact]
         public void DailyRewardsCountDownToTheNextSlotAndResetOnANewDay()
         {
-            Engine.Reset();
-            var go = new GameObject("Managers");
-            var players = go.AddComponent<Players>();
-            var checker = go.AddComponent<RewardChecker>();
             var data = new PlayerData { id = PlayerManagerImpl.LOCAL_PLAYER_ID, dailyRewards = new List<PlayerDailyRewardData> {
                 new PlayerDailyRewardData { index = 0, isCompleted = true, activeTime = 3 },
                 new PlayerDailyRewardData { index = 1, activeTime = 3 } } };
-            players.Set(data);
+            var checker = Checker<RewardChecker>(data);
             TimeSpan? left = null;
             Action<PlayerData, TimeSpan> onChanged = (p, t) => left = t;
             PlayerDailyRewardChecker.OnPlayerDailyRewardChanged += onChanged;

@@ -1,25 +1,18 @@
 using System.Linq;
 using Priravex.Common.UI;
-using UnityEngine;
-using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class PopUpManagerTests
     {
         [Fact]
         public void APopUpOpensOverTheOpenOnesClosingTheFrontLeavesTheOneUnder()
         {
-            Engine.Reset();
-            var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
-            data.GameDBJson = new TextAsset(@"{ ""PopUp"": {
+            Start.Data(@"{ ""PopUp"": {
                 ""Settings"": { ""popUpType"": ""Settings"", ""resourcePath"": ""UI/Settings"" },
                 ""Store"": { ""popUpType"": ""Store"", ""resourcePath"": ""UI/Store"" } } }");
-            data.LogicDBJson = new TextAsset("{}");
             foreach (var name in new[] { "Settings", "Store" })
                 Resources.Register("UI/" + name, Resources.NewPrefab(name, typeof(UIPopUpControllerTemplate)));
-            data.Init(true);
             var manager = PopUpManagerImpl.instance;
             manager.Init(true);
             PopUpType[] Shown() => Object.FindObjectsOfType<UIPopUpController>().Select(p => p.popUpType).OrderBy(t => t).ToArray();

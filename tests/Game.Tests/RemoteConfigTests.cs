@@ -2,32 +2,20 @@ using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using Priravex.BSM;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
 using RemoteFiles;
-using TelleFen;
-using UnityEngine;
-using UnityEngine.SceneManagement;
-using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>The game's remote config and events as the host's network serves them (stubs/RemoteFiles).</summary>
-    [Collection("Engine")]
     public class RemoteConfigTests
     {
-        /// <summary>A fresh install's splash, served the files of filesDir (null: the shipped ones).</summary>
-        static void RunSplash(string filesDir)
+        /// <summary>A fresh install's splash, online, served the files of filesDir (null: the shipped ones).</summary>
+        static void RunSplash(string filesDir, int userFirstTime = 0)
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.Combine(Path.GetTempPath(), "remote-" + Guid.NewGuid()));
             Environment.SetEnvironmentVariable("REMOTE_FILES_DIR", filesDir);
-            Engine.Reset();
-            Application.version = "2.0.1";
-            Host.Scenes.Register();
-            Host.Network.Register();
-            SceneManager.LoadScene(0);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<SplashController>() is SplashController s && s.isFinished, 3000));
+            Start.Splash("remote", userFirstTime, true);
         }
 
         [Fact]
@@ -72,13 +60,12 @@ namespace Game.Tests
         [Fact]
         public void TheActiveServedEventsStreakOfThreeLevelsIsPlayedInTheEventSceneToItsEnd()
         {
-            RunSplash(ServedActiveToday());
+            RunSplash(ServedActiveToday(), 1);
             var events = RemoteEventManagerImpl.instance;
             var pasta = Assert.Single(events.GetActiveEvents());
             Assert.Equal("EventPastaWeek", pasta.id);
 
             // Home, where the event's screen resets it and its level info pop-up plays its next level.
-            PlayerPrefs.SetInt("pref_user_first_time", 1);
             Start.Play(2);
             events.ResetEvent(pasta);
             Assert.Equal(0, PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).currentStreakLevels);

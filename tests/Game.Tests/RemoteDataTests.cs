@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using System.Threading;
 using Amazon;
@@ -12,15 +11,11 @@ using ElmeNex.Neuron;
 using ElmeNex.Neuron.Internal;
 using Newtonsoft.Json;
 using LoginService;
-using Priravex.BSM;
-using UnityEngine;
 using UnityEngine.Networking;
-using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>Runs against the local DynamoDB-compatible server that .ci/dynamodb.sh starts (setting AWS_ENDPOINT_URL_DYNAMODB).</summary>
-    [Collection("Engine")]
     public class RemoteDataTests
     {
         sealed class DynamoFactAttribute : FactAttribute

@@ -1,15 +1,9 @@
-using System;
-using Priravex.BSM;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
-using TelleFen;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class SagaFlowTests
     {
         [Fact]

@@ -1,12 +1,8 @@
 using System;
-using Priravex.BSM;
-using UnityEngine;
 using UnityEngine.Purchasing;
-using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class ShopTests
     {
         [Fact]

@@ -1,11 +1,10 @@
 using System;
 using System.IO;
-using Priravex.BSM;
 using Priravex.Common.UI;
-using TelleFen;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
+
+// The tests share the engine and the game's static state: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Game.Tests
 {
@@ -46,16 +45,23 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == scene, 3000));
         }
 
+        /// <summary>The data manager as the splash inits it, from the given game and logic DBs.</summary>
+        public static Priravex.BSM.DataManagerImpl Data(string gameDB, string logicDB = "{}")
+        {
+            Engine.Reset();
+            var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
+            data.GameDBJson = new TextAsset(gameDB);
+            data.LogicDBJson = new TextAsset(logicDB);
+            data.Init(true);
+            return data;
+        }
+
         /// <summary>The data and player managers as the splash inits them, from the shipped data.</summary>
-        public static Priravex.BSM.DataManagerImpl Managers(string name)
+        public static void Managers(string name)
         {
             FreshInstall(name);
-            var data = new GameObject("Managers").AddComponent<Priravex.BSM.DataManagerImpl>();
-            data.GameDBJson = Resources.Load<TextAsset>("GameDB");
-            data.LogicDBJson = Resources.Load<TextAsset>("LogicDB");
-            data.Init(true);
+            Data(Resources.Load<TextAsset>("GameDB").text, Resources.Load<TextAsset>("LogicDB").text);
             Singleton<PlayerManagerImpl>.instance.Init(true);
-            return data;
         }
     }
 }
