@@ -21,7 +21,6 @@ namespace Host
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS_DIR")))
                 Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", Path.GetFullPath(".playerprefs"));
             Application.version = "2.0.1";
-            Debug.isDebugBuild = true;
             Scenes.Register();
             Network.Register();
             SceneManager.LoadScene(0);

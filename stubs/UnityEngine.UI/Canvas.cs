@@ -1,8 +1,8 @@
-// Engine stand-in (UI part): Canvas, a UnityEngine type that belongs to the UI; it keeps the camera it is given.
+// Engine stand-in (UI part): Canvas, a UnityEngine type that belongs to the UI; no scene here gives it a camera.
 namespace UnityEngine
 {
     public class Canvas : Behaviour
     {
-        public Camera worldCamera { get; set; }
+        public Camera worldCamera { get; }
     }
 }

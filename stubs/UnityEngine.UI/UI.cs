@@ -44,7 +44,7 @@ namespace UnityEngine.UI
 
         string _text = "";
         public string text { get => _text; set => _text = value ?? ""; }
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        public SubmitEvent onEndEdit { get; } = new SubmitEvent();
     }
 
     public class Scrollbar : Selectable

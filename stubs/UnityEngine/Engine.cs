@@ -354,7 +354,6 @@ namespace UnityEngine
         internal bool done;
         public bool isDone => done;
         public float progress => done ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
         internal void Complete() { done = true; }
     }
 

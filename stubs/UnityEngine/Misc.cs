@@ -236,10 +236,10 @@ namespace UnityEngine
 
         /// <summary>Settable by the host; must parse as System.Version for the game.</summary>
         public static string version { get; set; } = "1.0.0";
-        public static string identifier { get; set; } = "com.elmenex.bubblechef";
-        public static bool isEditor { get; set; }
-        public static bool isPlaying { get; set; } = true;
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        public static string identifier { get; } = "com.elmenex.bubblechef";
+        public static bool isEditor { get; }
+        public static bool isPlaying { get; } = true;
+        public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
         /// <summary>$UNITY_PERSISTENT_DATA_PATH, default: unity-persistent under the temp folder.</summary>
@@ -267,7 +267,7 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string deviceUniqueIdentifier { get; set; } = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID") ?? "host-" + Environment.MachineName.ToLowerInvariant();
+        public static string deviceUniqueIdentifier { get; } = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID") ?? "host-" + Environment.MachineName.ToLowerInvariant();
     }
 
     public static class QualitySettings { public static int vSyncCount { get; set; } = 1; }
@@ -277,7 +277,8 @@ namespace UnityEngine
     /// <summary>Writes to the console: "[Warning] ", "[Error] ", "[Exception] " before those kinds.</summary>
     public static class Debug
     {
-        public static bool isDebugBuild { get; set; } = true;
+        /// <summary>A development build, as the host runs the game.</summary>
+        public static bool isDebugBuild { get; } = true;
         static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null";

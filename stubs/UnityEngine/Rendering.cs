@@ -8,9 +8,9 @@ namespace UnityEngine
 {
     public static class Screen
     {
-        /// <summary>Set by the host (a portrait phone by default).</summary>
-        public static int width { get; set; } = 1080;
-        public static int height { get; set; } = 1920;
+        /// <summary>A portrait phone's.</summary>
+        public static int width { get; } = 1080;
+        public static int height { get; } = 1920;
     }
 
     /// <summary>A camera looks down its +z axis; viewport (0,0)-(1,1) maps onto the screen's pixels.</summary>

@@ -41,7 +41,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void RunPendingLoad()
         {
-            if (pending == null || !pending.Value.op.allowSceneActivation) return;
+            if (pending == null) return;
             var (index, op) = pending.Value;
             pending = null;
             foreach (var go in Engine.objects.Where(o => o.transform.parentValue == null && !o.persistent).ToList()) Engine.DestroyNow(go);
