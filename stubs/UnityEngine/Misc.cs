@@ -367,7 +367,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
     /// <summary>No scene sets an event's calls and nothing raises one with arguments: Invoke calls nothing, listeners are dropped.</summary>
