@@ -141,7 +141,7 @@ namespace Priravex.Common.UI
             DestroyEffect();
             // When opened for a specific recipe, closing only clears the stored collected recipe
             // and returns to the countries view. The popup stays open and OnRecipeBookClosed is
-            // not raised.
+            // not raised; from the countries view the next close closes it.
             if (_recipeToShow != null)
             {
                 PlayerPrefs.SetString("recipeCollected", string.Empty);
@@ -150,6 +150,7 @@ namespace Priravex.Common.UI
                 {
                     recipePageUIController.goToCountries();
                 }
+                _recipeToShow = null;
             } 
             else
             {
