@@ -236,10 +236,10 @@ namespace UnityEngine
 
         /// <summary>Settable by the host; must parse as System.Version for the game.</summary>
         public static string version { get; set; } = "1.0.0";
-        public static string identifier { get; set; } = "com.elmenex.bubblechef";
-        public static bool isEditor { get; set; }
-        public static bool isPlaying { get; set; } = true;
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        public static string identifier { get; } = "com.elmenex.bubblechef";
+        public static bool isEditor { get; }
+        public static bool isPlaying { get; } = true;
+        public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
         /// <summary>$UNITY_PERSISTENT_DATA_PATH, default: unity-persistent under the temp folder.</summary>
@@ -267,7 +267,7 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string deviceUniqueIdentifier { get; set; } = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID") ?? "host-" + Environment.MachineName.ToLowerInvariant();
+        public static string deviceUniqueIdentifier { get; } = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID") ?? "host-" + Environment.MachineName.ToLowerInvariant();
     }
 
     public static class QualitySettings { public static int vSyncCount { get; set; } = 1; }
@@ -277,7 +277,8 @@ namespace UnityEngine
     /// <summary>Writes to the console: "[Warning] ", "[Error] ", "[Exception] " before those kinds.</summary>
     public static class Debug
     {
-        public static bool isDebugBuild { get; set; } = true;
+        /// <summary>A development build, as the host runs the game.</summary>
+        public static bool isDebugBuild { get; } = true;
         static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null";
@@ -318,7 +319,6 @@ namespace UnityEngine
         internal static void Reset() { Array.Clear(held, 0, 3); EndFrame(); mousePosition = Vector3.zero; }
     }
 
-    /// <summary>Offline: every request fails at once (isDone true, error set, no data).</summary>
     /// <summary>A GET handed on to UnityWebRequest, as Unity's own WWW does: its servers table answers, other URLs fail offline.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
@@ -359,7 +359,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
     }
     public sealed class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
@@ -367,29 +367,22 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    /// <summary>Runtime listeners (AddListener) run on Invoke; they are not copied by Instantiate, as in Unity.</summary>
+    /// <summary>No scene sets an event's calls and nothing raises one with arguments: Invoke calls nothing, listeners are dropped.</summary>
     [Serializable]
     public class UnityEvent
     {
-        [NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
-        List<UnityAction> L => listeners ??= new List<UnityAction>();
-        public void Invoke() { foreach (var l in L.ToArray()) l(); }
+        public void Invoke() { }
     }
 
     [Serializable]
     public class UnityEvent<T0>
     {
-        [NonSerialized] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-        List<UnityAction<T0>> L => listeners ??= new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => L.Add(call);
+        public void AddListener(UnityAction<T0> call) { }
     }
 }
 
 // Imported by src but unused: one placeholder type each so the namespaces resolve.
 namespace UnityEngine.Serialization { public sealed class FormerlySerializedAsAttribute : Attribute { } }
 namespace UnityEngine.Assertions { public static class Assert { } }
-namespace UnityEngine.Timeline { public class TimelineAsset : ScriptableObject { } }
-namespace UnityEngine.Experimental.PlayerLoop { public struct Initialization { } }

@@ -1,17 +1,12 @@
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using Priravex.BSM;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
-using TelleFen;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Engine")]
     public class LevelEndTests : IDisposable
     {
         /// <summary>A level left running (by this test or an earlier one) ends as leaving its scene ends it.</summary>
@@ -114,9 +109,13 @@ namespace Game.Tests
 
             result.Continue();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
             PlayFromHome();
             Assert.Equal("Level_0002", LevelManagerImpl.instance.GetCurrentLevelId());
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
+            var started = DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionStarted");
+            Assert.Equal("NONE", started.Parameters["boosterUsed"]);
+            Assert.Equal("2.0.1", started.Parameters["clientVersion"]);
         }
 
         [Fact]
@@ -138,7 +137,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ContinueOfferWithTooFewCoinsBuysNothingAndDeclinedTheLevelIsLostWithALife()
+        public void ContinueOfferWithTooFewCoinsBuysNothingAndDeclinedTheLevelIsLostWithALifeThenPlaysAgain()
         {
             Start(true, saved => saved["economy"]["softCoins"] = 50);
             int lives = player.GetCurrentPlayerState().lives;
@@ -150,8 +149,13 @@ namespace Game.Tests
             Assert.Equal(50, player.GetCurrentPlayerEconomy().softCoins);
             Assert.Equal(0, gameState.moves.count);
             offer.Continue();
-            Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
+            var lost = Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
             Assert.Equal(lives - 1, player.GetCurrentPlayerState().lives);
+
+            // Played again from the lost level's pop-up: the level starts over with its moves.
+            lost.PlayLevel();
+            WaitForMove();
+            Assert.Equal(5, gameState.moves.count);
         }
 
         [Fact]
