@@ -76,6 +76,28 @@ namespace Game.Tests
             Assert.Equal(new[] { "TileBlue", "TileGreen", "TileYellow", "TileBlue" }, new[] { Tile(1, 2), Tile(2, 2), Tile(1, 3), Tile(0, 1) });
         }
 
+        /// <summary>A shot whose cell is taken when it arrives attaches nowhere: it falls into the collector as a stage tile
+        /// and the turn goes on, the move spent.</summary>
+        [Fact]
+        public void AShotWhoseCellIsTakenOnArrivalFallsAndTheTurnGoesOn()
+        {
+            var state = Contexts.sharedInstance.gameState;
+            int moves = state.moves.count;
+            var camera = Camera.main;
+            Vector3 end = camera.WorldToScreenPoint(Cell(0, 2).position.value);
+            Input.SetMouse(camera.WorldToScreenPoint(game.shooterEntity.position.value + Vector3.up * 2f), true);
+            Engine.RunFrames(2);
+            Input.SetMouse(end, true);
+            Engine.RunFrames(2);
+            Input.SetMouse(end, false);
+            Engine.RunFrames(1);
+            game.CreateTileCreateByCellCommand("TileBlue", Cell(0, 2), null, game.level.activeBoardEntity.board.boardId, null);
+            Assert.True(Engine.RunUntil(() => game.GetGroup(GameMatcher.AllOf(GameMatcher.Tile, GameMatcher.StageElement)).count == 0 &&
+                state.inputState.enabled, 600));
+            Assert.Equal("TileBlue", Tile(0, 2));
+            Assert.Equal(moves - 1, state.moves.count);
+        }
+
         bool WaitingForMove() => Contexts.sharedInstance.gameState.hasCurrentPhase && Contexts.sharedInstance.gameState.currentPhase.id == "WaitForMove";
 
         GameEntity Cell(int x, int y) => game.level.activeBoardEntity.board.instance.GetGameEntityFromPosition(new Vector2(x, y));
