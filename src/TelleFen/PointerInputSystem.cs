@@ -8,7 +8,8 @@ namespace TelleFen
     /// Reads the engine's pointer (first touch, else the left mouse button) and creates input
     /// entities in world space (the physics service's point on the "Input" layer): AimInput while
     /// pressed and moving, then on release a ShootInput after a drag or a TapInput when the
-    /// pointer stayed within the tap distance.
+    /// pointer stayed within the tap distance. Only while the game has switched input on (first at the
+    /// wait for a move): a shot during the level's setup phases was never matched.
     /// </summary>
     public sealed class PointerInputSystem : IExecuteSystem
     {
@@ -88,7 +89,7 @@ namespace TelleFen
 
         bool isEnabled()
         {
-            return (!_gameStateContext.hasInputState || _gameStateContext.inputState.enabled) && _gameContext.hasShooter;
+            return _gameStateContext.hasInputState && _gameStateContext.inputState.enabled && _gameContext.hasShooter;
         }
 
         Vector3 toWorld(Vector3 screenPosition)

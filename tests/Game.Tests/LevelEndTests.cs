@@ -75,6 +75,25 @@ namespace Game.Tests
             Engine.RunFrames(120);
         }
 
+        /// <summary>A shot let go while the goals pop-up is up, before the game waits for a move, is not taken: no move is
+        /// spent and no bubble lands (it used to land unmatched, the move spent).</summary>
+        [Fact]
+        public void AShotBeforeTheGameWaitsForAMoveIsNotTaken()
+        {
+            Start(true);
+            Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "ShowGoals", 3000));
+            var tiles = game.GetGroup(GameMatcher.AllOf(GameMatcher.Tile, GameMatcher.BoardElement));
+            int moves = gameState.moves.count, count = tiles.count;
+            Input.SetMouse(new Vector3(578, 600, 0), true);
+            Engine.RunFrames(2);
+            Input.SetMouse(new Vector3(403, 1545, 0), true);
+            Engine.RunFrames(2);
+            Input.SetMouse(new Vector3(403, 1545, 0), false);
+            Engine.RunFrames(120);
+            Assert.Equal(moves, gameState.moves.count);
+            Assert.Equal(count, tiles.count);
+        }
+
         /// <summary>Level_0001 (row 1 Blue Blue Red Red Yellow, a red shooter): a red beside the two blues, then one beside
         /// the two reds: three reds match, the level is won.</summary>
         static void WinLevel1()
