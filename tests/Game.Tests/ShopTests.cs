@@ -1,5 +1,7 @@
 using System;
+using Priravex.Common.UI;
 using UnityEngine.Purchasing;
+using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
@@ -28,6 +30,34 @@ namespace Game.Tests
                     Assert.Equal(paid ? null : "PaymentDeclined", failure);
                     Assert.Equal(coins + (paid ? 500 : 0), PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
                 }
+            }
+            finally
+            {
+                StandardPurchasingModule.Instance().useFakeStoreAlways = false;
+            }
+        }
+
+        [Fact]
+        public void TheHomesWelcomePackIsBoughtThroughTheStoreWhenItPays()
+        {
+            try
+            {
+                StandardPurchasingModule.Instance().useFakeStoreAlways = true;
+                Start.Splash("offer", 1);
+                PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
+                Start.Play(2);
+                SpecialOfferUIPopUpController offer = null;
+                Assert.True(Engine.RunUntil(() => (offer = Object.FindObjectOfType<SpecialOfferUIPopUpController>()) != null && offer.IsShowed, 600));
+                float coins = PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins;
+
+                offer.GetComponentInChildren<BuyButtonUIController>().Purchase();
+
+                Assert.Equal(coins + 1200, PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
+                var state = PlayerManagerImpl.instance.GetCurrentPlayerSpecialoffers().specialOffers.Find(o => o.specialOfferId == "OfferStarter");
+                Assert.Equal(PlayerSpecialOfferState.Bought, state.state);
+                // The offer closes and the reward pop-up shows what was bought.
+                Assert.False(offer.IsShowed);
+                Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<OpenRewardUIPopUpController>() is OpenRewardUIPopUpController r && r._data.product.id == "OfferStarterPack", 600));
             }
             finally
             {

@@ -7,7 +7,7 @@ namespace Priravex.BSM
 	/// <summary>
 	/// Special offers: the remote config's list when it has one, else the SpecialOffer rows. An offer
 	/// is valid in its dates and level range once its requirement is met; it can be shown while the
-	/// player's state for it is active.
+	/// player's state for it is active. An offer whose product the store has paid for is bought.
 	/// </summary>
 	public class SpecialOfferManagerImpl : Manager
 	{
@@ -17,6 +17,18 @@ namespace Priravex.BSM
 		public static SpecialOfferManagerImpl Instance { get { return instance; } }
 
 		protected List<SpecialOfferData> offers = new List<SpecialOfferData>();
+
+		protected override void BindEvents()
+		{
+			base.BindEvents();
+			ShopManagerImpl.OnPurchaseFinished += ShopManagerImpl_OnPurchaseFinished;
+		}
+
+		protected override void UnBindEvents()
+		{
+			ShopManagerImpl.OnPurchaseFinished -= ShopManagerImpl_OnPurchaseFinished;
+			base.UnBindEvents();
+		}
 
 		protected override void LoadData()
 		{
@@ -106,6 +118,19 @@ namespace Priravex.BSM
 		}
 
 		#region Private Methods
+
+		/// <summary>
+		/// The store's pending product is the one paid for; the offer holding it is bought.
+		/// </summary>
+		protected void ShopManagerImpl_OnPurchaseFinished(ShopManagerImpl.PurchaseFinishedState purchaseState)
+		{
+			ProductData paid = Singleton<StoreManagerImpl>.instance.PendingProductData;
+			SpecialOfferData offer = paid != null ? offers.Find(o => o.products != null && o.products.Exists(p => p != null && p.id == paid.id)) : null;
+			if (offer != null)
+			{
+				Singleton<PlayerManagerImpl>.instance.SetSpecialOfferToCurrentPlayer(offer.id, PlayerSpecialOfferState.Bought, true);
+			}
+		}
 
 		protected bool isEnabled()
 		{

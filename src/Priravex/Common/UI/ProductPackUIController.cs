@@ -24,7 +24,8 @@ namespace Priravex.Common.UI
 		{
 			base.LoadData();
 
-			_data = !string.IsNullOrEmpty(_productId) ? StoreManagerImpl.instance.GetProductData(_productId) : null;
+			if (!string.IsNullOrEmpty(_productId))
+				_data = StoreManagerImpl.instance.GetProductData(_productId);
 		}
 
 		protected override void InitControllers()
@@ -69,6 +70,16 @@ namespace Priravex.Common.UI
 		public void SetData(string productId)
 		{
 			_productId = productId;
+			_data = null;
+		}
+
+		/// <summary>
+		/// A product that is not in the store's data (a special offer's).
+		/// </summary>
+		public void SetData(ProductData data)
+		{
+			_productId = null;
+			_data = data;
 		}
 
 		/// <summary>

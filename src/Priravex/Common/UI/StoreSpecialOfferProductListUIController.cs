@@ -5,15 +5,16 @@ using Priravex.BSM;
 namespace Priravex.Common.UI
 {
 	/// <summary>
-	/// Lists the products of the given special offers as cards under this object, for one
-	/// placement. Refresh rebuilds the cards from the data.
+	/// Lists the products of the given special offers under this object, for one placement: each
+	/// as a store pack (its name, contents and buy button), bought through the store like any
+	/// other product. Refresh rebuilds the packs from the data.
 	/// </summary>
 	public class StoreSpecialOfferProductListUIController : UIController
 	{
-		public ProductUIController offerTemplate;
+		public ProductPackUIController offerTemplate;
 
 		protected List<SpecialOfferData> _offers;
-		protected List<ProductUIController> _cards = new List<ProductUIController>();
+		protected List<ProductPackUIController> _cards = new List<ProductPackUIController>();
 
 		protected override void InitControllers()
 		{
@@ -26,7 +27,7 @@ namespace Priravex.Common.UI
 		{
 			base.Refresh();
 
-			foreach (ProductUIController card in _cards)
+			foreach (ProductPackUIController card in _cards)
 			{
 				if (card != null)
 					Destroy(card.gameObject);
@@ -43,14 +44,37 @@ namespace Priravex.Common.UI
 
 				foreach (SpecialOfferProductData product in offer.products)
 				{
-					ProductUIController card = Instantiate(offerTemplate);
+					ProductPackUIController card = Instantiate(offerTemplate);
 					card.transform.SetParent(transform);
 					card.transform.localScale = Vector3.one;
-					card.SetData(LocalizationManagerImpl.instance.GetTextValueByKey(product.offerName), product.icon, null, string.Empty);
+					card.SetData(toProduct(product));
 					card.Init(true);
 					_cards.Add(card);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The offer product as a store product: its name, icon, contents, and its price (the
+		/// in-app product's, or coins for an offer that is not in-app).
+		/// </summary>
+		protected ProductData toProduct(SpecialOfferProductData offerProduct)
+		{
+			ProductData product = new ProductData();
+			product.id = offerProduct.id;
+			product.gameName = offerProduct.offerName;
+			product.thumbnail = offerProduct.icon;
+			product.inappData = offerProduct.isInApp ? offerProduct.inAppData : null;
+			product.priceData.softCoinsPrice = offerProduct.isInApp ? 0 : offerProduct.price;
+			foreach (SpecialOfferProductInfo info in offerProduct.products)
+			{
+				ProductContentData content = new ProductContentData();
+				content.packId = offerProduct.id;
+				content.productId = info.productId;
+				content.amount = info.amount;
+				product.productContent.Add(content);
+			}
+			return product;
 		}
 
 		public void SetData(List<SpecialOfferData> offers, Placement placement)
