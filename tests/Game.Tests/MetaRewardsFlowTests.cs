@@ -50,5 +50,21 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => !MissionUIPopUpController.ChangingMissionPopUp && Object.FindObjectOfType<MissionPointAddedEffectController>() == null, 600));
             Assert.Empty(Engine.errors);
         }
+
+        [Fact]
+        public void GoingToTheBackgroundWithNewMissionsSchedulesNoRewardToCollect()
+        {
+            // Missions open at level 3: the player gets new ones.
+            HomeAfterWinning("Level_0001", "Level_0002");
+            Assert.NotEmpty(PlayerManagerImpl.instance.GetCurrentPlayerAllActiveMetaMissions());
+            var console = System.Console.Out;
+            var log = new System.IO.StringWriter();
+            System.Console.SetOut(log);
+            try { Engine.SendApplicationPause(true); }
+            finally { System.Console.SetOut(console); }
+
+            Assert.Contains("ScheduleNotification(", log.ToString());
+            Assert.DoesNotContain("You have a mission reward to collect.", log.ToString());
+        }
     }
 }

@@ -10,7 +10,8 @@ namespace Priravex.BSM
 		public string tierId;
 		public float tokenProgression;
 		public long startedTimestamp;
-		public long completedTimestamp;
+		// -1 until the mission is completed.
+		public long completedTimestamp = -1;
 		public bool isCollected;
 		public bool isNotified;
 		public PlayerMetaMissionPendingRewardData pendingReward;

@@ -15,7 +15,8 @@ namespace Priravex.BSM {
 				data.tokenProgression = dbData.tokenProgressionVal;
 				data.isCollected = dbData.isCollectedVal;
 				data.isNotified = dbData.isNotifiedVal;
-				long.TryParse(dbData.completedTimestampVal, out data.completedTimestamp);
+				long completed;
+				data.completedTimestamp = long.TryParse(dbData.completedTimestampVal, out completed) ? completed : -1;
 			}
 			return data;
 		}
