@@ -19,16 +19,9 @@ namespace TelleFen
                 data.showLifetime = dbData.showLifetimeVal;
                 data.delayToShowEffect = dbData.delayToShowEffectVal;
                 data.delayToShowActions = dbData.delayToShowActionsVal;
-                // The Booster row has no getter for its amount column.
+                // The Booster row has no getters for its amount and type columns.
                 data.amount = System.Convert.ToInt32(dbData.GetValue("amount") ?? 0);
-                // The row has no type column: a booster's id ends with its type name (e.g. BoosterButterfly).
-                foreach (BoosterType type in System.Enum.GetValues(typeof(BoosterType)))
-                {
-                    if (dbData.Name.EndsWith(type.ToString()))
-                    {
-                        data.type = type;
-                    }
-                }
+                data.type = (BoosterType)System.Enum.Parse(typeof(BoosterType), (string)dbData.GetValue("type"));
             }
             return data;
         }

@@ -182,8 +182,8 @@ namespace TelleFen
             string boardId = _context.level.activeBoardEntity != null && _context.level.activeBoardEntity.hasBoard ? _context.level.activeBoardEntity.board.boardId : string.Empty;
             foreach (var cell in cells.GetEntities())
             {
-                var tile = cell.hasAttached ? cell.attached.entity : null;
-                var tileData = BoardManagerImpl.instance.GetTileData(type, tile != null && tile.hasTile ? tile.tile.color : TileColor.Any);
+                // Explosive and butterfly tiles have no colour (TileExplosive, TileButterfly).
+                var tileData = BoardManagerImpl.instance.GetTileData(type, TileColor.None);
                 if (tileData != null)
                 {
                     _context.CreateTileCreateByBoosterCommand(tileData.id, cell, string.Empty, boardId);

@@ -150,7 +150,7 @@ namespace TelleFen
 
         public List<GameEntity> GetBoardTiles(string boardId, TileType type, TileColor color)
         {
-            return GetBoardTiles(boardId).Where(t => t.tile.type == type && t.tile.color == color).ToList();
+            return GetBoardTiles(boardId).Where(t => (type == TileType.Any || t.tile.type == type) && (color == TileColor.Any || t.tile.color == color)).ToList();
         }
 
         public GameTile CreateGameTileAtPosition(TileData tileData, Vector3 position, Transform parent)
