@@ -127,6 +127,8 @@ namespace Priravex.Common.UI
             }
 
             int winConditionCurrent = BoardManagerImpl.instance.GetWinConditionRemaining(data.id);
+            // With no level on the board (a level info opened from a map), the amount the caller passed.
+            if (winConditionCurrent < 0) winConditionCurrent = GetAmount(data);
 
             // Repaints on any change, and always at zero or below so completion visuals are
             // reapplied.
