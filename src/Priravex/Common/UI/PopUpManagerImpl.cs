@@ -9,6 +9,8 @@ namespace Priravex.Common.UI
 	/// Shows pop-ups over one another. Each type is built once per scene from the prefab its PopUp
 	/// row names, and goes with the scene. A pop-up opens at once over those open, which stay open
 	/// under it: the queue holds the open ones, the front one first (the one a back press closes).
+	/// One shown with dontCloseWhenNoNext false gives way: it closes when the next pop-up opens,
+	/// unless that one opens with dontCloseWhenNoNext true and not inFront (over those open).
 	/// </summary>
 	public class PopUpManagerImpl : Manager
 	{
@@ -21,6 +23,7 @@ namespace Priravex.Common.UI
 		protected Dictionary<int, TelleFen.PopUpData> popUpsData = new Dictionary<int, TelleFen.PopUpData>();
 		protected Dictionary<int, UIPopUpController> popUps = new Dictionary<int, UIPopUpController>();
 		protected List<UIPopUpController> queue = new List<UIPopUpController>();
+		protected HashSet<UIPopUpController> closeWhenNext = new HashSet<UIPopUpController>();
 
 		protected override void LoadData()
 		{
@@ -42,8 +45,10 @@ namespace Priravex.Common.UI
 
 		/// <summary>
 		/// Shows the pop-up at once in front of those open; one already open takes the new data and
-		/// comes to the front. inFront and dontCloseWhenNoNext keep the callers' form: no pop-up
-		/// waits, and the manager keeps nothing open of its own.
+		/// comes to the front. Those open that were shown with dontCloseWhenNoNext false (a message, a
+		/// booster's, the level info that the fill-lives pop-up reopens) close first, unless this one
+		/// is shown with dontCloseWhenNoNext and not inFront (the saga level info over its map); with
+		/// dontCloseWhenNoNext a pop-up stays open under the next ones. No pop-up waits.
 		/// </summary>
 		public void ShowPopUp(int popUpType, object data = null, bool forceInit = false, bool inFront = false, bool dontCloseWhenNoNext = false)
 		{
@@ -52,6 +57,22 @@ namespace Priravex.Common.UI
 			if (popUp == null)
 			{
 				return;
+			}
+
+			foreach (UIPopUpController open in queue.ToArray())
+			{
+				if (open != popUp && (!dontCloseWhenNoNext || inFront) && closeWhenNext.Remove(open) && open.IsShowed)
+				{
+					open.Close();
+				}
+			}
+			if (!dontCloseWhenNoNext)
+			{
+				closeWhenNext.Add(popUp);
+			}
+			else
+			{
+				closeWhenNext.Remove(popUp);
 			}
 
 			queue.Remove(popUp);
@@ -117,6 +138,7 @@ namespace Priravex.Common.UI
 		public void ClosePopUp(UIPopUpController popUp, bool clearQueue = false)
 		{
 			dropUnloaded();
+			closeWhenNext.Remove(popUp);
 			if (!queue.Remove(popUp))
 			{
 				return;
@@ -153,6 +175,7 @@ namespace Priravex.Common.UI
 		protected void dropUnloaded()
 		{
 			queue.RemoveAll(p => p == null);
+			closeWhenNext.RemoveWhere(p => p == null);
 		}
 
 		protected UIPopUpController getPopUp(int popUpType)
