@@ -97,8 +97,9 @@ namespace Game.Tests
             int events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
 
             WinLevel1();
-            Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
+            var youDidIt = Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
             var result = Shown<WinLevelUIPopUpController>();
+            Assert.False(youDidIt.IsShowed);
             Assert.Contains(DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events), e => e.Name == "missionCompleted");
             var level = player.GetPlayerLevelData(player.currentPlayerId, "Level_0001");
             Assert.True(level.isCompleted);
@@ -110,7 +111,13 @@ namespace Game.Tests
             result.Continue();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
             events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
-            PlayFromHome();
+            // The level info shows the goal's amount before the level is loaded.
+            PlayFromHome(levelInfo =>
+            {
+                var goal = levelInfo.GetComponentInChildren<WinConditionUIController>();
+                Assert.True(goal.Data.amount > 0);
+                Assert.Equal(goal.Data.amount, goal.CurrentAmount);
+            });
             Assert.Equal("Level_0002", LevelManagerImpl.instance.GetCurrentLevelId());
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
             var started = DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionStarted");
@@ -175,6 +182,26 @@ namespace Game.Tests
             Shown<EventContinueLoseUIPopUpController>().buyButtonUIController.Purchase();
             Assert.Equal(coins - 100, player.GetCurrentPlayerEconomy().softCoins);
             Assert.True(Engine.RunUntil(() => gameState.hasMoves && gameState.moves.count == 5, 600));
+        }
+
+        [Fact]
+        public void ExplosiveBoosterPickedBeforeALevelTurnsFiveOfItsBubblesExplosive()
+        {
+            // 21 won levels open the explosive booster (as the next test's 13 open the moves booster); Level_0022 is
+            // next, with one explosive bubble of its own.
+            Start(false, saved =>
+            {
+                saved["gameVersion"] = "";
+                saved["levels"] = new JArray(Enumerable.Range(1, 21).Select(n => new JObject
+                {
+                    ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+                }));
+            });
+            PlayFromHome(levelInfo => UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "Booster5Explosives").Select());
+
+            Assert.Equal("Level_0022", LevelManagerImpl.instance.GetCurrentLevelId());
+            Assert.True(Engine.RunUntil(() => game.GetGroup(GameMatcher.Tile).GetEntities().Count(t => t.tile.type == TileType.Explosive && t.hasBoardPosition) == 1 + 5, 180));
+            Assert.Equal(0, player.GetPlayerBooster(player.currentPlayerId, "Booster5Explosives").amount);
         }
 
         [Fact]
