@@ -7,7 +7,8 @@ namespace TelleFen
     /// <summary>
     /// Reacts when the party-time phase entity becomes activated; it starts the game mode's party
     /// time and issues a party-time command on the game context, but does not itself finish the
-    /// phase.
+    /// phase: the last ball the shooter fires does (ShootPartyTimeTilesDelaySystem), or, with no
+    /// move left, the shooter's preparation (ShooterPreparePendingShooterTilesSystem).
     /// </summary>
     public sealed class PartyTimePhaseLogicSystem : ReactiveSystem<GameStateEntity>
     {

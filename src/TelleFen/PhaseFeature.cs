@@ -49,7 +49,7 @@ namespace TelleFen
 
     /// <summary>
     /// The phases of a match after set-up: goals, tutorial, story, boosters, shooter, input and HUD, the wait
-    /// for a move and the move, special tiles, win checks, the continue offer after a loss, party time and the end of the game mode.
+    /// for a move and the move, special tiles, win checks, the continue offer after a loss, party time, the mission check and the end of the game mode.
     /// </summary>
     public class CorePhaseFeature : Feature
     {
@@ -93,11 +93,8 @@ namespace TelleFen
             Add(new YouDidItFinishedPhaseLogicSystem(contexts));
             Add(new PartyTimePhaseLogicSystem(contexts));
             Add(new MissionCheckPhaseLogicSystem(contexts));
+            Add(new MissionCheckerSystem(contexts));
             Add(new MissionCheckFinishPhaseLogicSystem(contexts));
-            Add(new RewardsCheckPhaseLogicSystem(contexts));
-            Add(new RewardsCheckFinishPhaseLogicSystem(contexts));
-            Add(new TutorialCheckPhaseLogicSystem(contexts));
-            Add(new TutorialCheckFinishPhaseLogicSystem(contexts));
             Add(new GameModeStopPhaseLogicSystem(contexts));
         }
     }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace TelleFen
 {
     /// <summary>
-    /// Ends the reward-check phase by setting the phase finished directly when the reward checker
-    /// flag is removed.
+    /// Ends the reward-check phase with a phase finish command when the reward checker flag is
+    /// removed.
     /// </summary>
     public sealed class RewardsCheckFinishPhaseLogicSystem : ReactiveSystem<MetaGameEntity>
     {
@@ -30,7 +30,7 @@ namespace TelleFen
             var entity = entities[0];           
             entity.isConsumed = true;
             entity.isDestroyed = true;
-            _gameStateContext.currentPhase.entity.isFinished = true;
+            _gameStateContext.CreatePhaseFinishCommand(_gameStateContext.currentPhase.entity);
         }
     }
 }

@@ -85,6 +85,8 @@ namespace TelleFen
                     {
                         _context.shooterEntity.view.instance.Active = false;
                         GameManagerImpl.instance.CurrentGameplayGameMode.ShowShooter(false);
+                        // The last ball is out: the party-time phase ends.
+                        _gameStateContext.CreatePhaseFinishCommand(_gameStateContext.currentPhase.entity);
                     }
                 }
             }

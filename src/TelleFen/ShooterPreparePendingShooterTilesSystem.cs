@@ -58,6 +58,11 @@ namespace TelleFen
                                 TileGameContextExtension.CreateTileCreateByPartyTimeCommand(_context, tile.id, _context.shooterEntity.position.value, i * GetDelayTimeBetweenBalls());
                             }
                         }
+                        else
+                        {
+                            // No move left to fire: the party-time phase ends at once.
+                            Contexts.sharedInstance.gameState.CreatePhaseFinishCommand(Contexts.sharedInstance.gameState.currentPhase.entity);
+                        }
                     }
                     //Hide shooter balls
                     foreach (GameEntity tile in shooter.shooterInventory.inventory)

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace TelleFen
 {
     /// <summary>
-    /// Ends the tutorial-check phase by setting the phase finished when the tutorial checker flag
-    /// is removed.
+    /// Ends the tutorial-check phase with a phase finish command when the tutorial checker flag is
+    /// removed.
     /// </summary>
     public sealed class TutorialCheckFinishPhaseLogicSystem : ReactiveSystem<MetaGameEntity>
     {
@@ -30,7 +30,7 @@ namespace TelleFen
             var entity = entities[0];
             entity.isConsumed = true;
             entity.isDestroyed = true;
-            _gameStateContext.currentPhase.entity.isFinished = true;
+            _gameStateContext.CreatePhaseFinishCommand(_gameStateContext.currentPhase.entity);
         }
     }
 }

@@ -30,6 +30,12 @@ namespace Priravex.BSM
             Add(new BSF.ShowCharacterPhaseLogicSystem(contexts));
             Add(new BSF.ShowCharacterFinishedPhaseLogicSystem(contexts));
 
+            Add(new BSF.TutorialCheckPhaseLogicSystem(contexts));
+            Add(new BSF.TutorialCheckFinishPhaseLogicSystem(contexts));
+
+            Add(new BSF.RewardsCheckPhaseLogicSystem(contexts));
+            Add(new BSF.RewardsCheckFinishPhaseLogicSystem(contexts));
+
             Add(new ChangeLevelPhaseLogicSystem(contexts));
             Add(new ChangeLevelFinishedPhaseLogicSystem(contexts));
 
