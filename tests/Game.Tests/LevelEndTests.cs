@@ -210,5 +210,41 @@ namespace Game.Tests
             Engine.RunFrames(2);
             Assert.DoesNotContain(inventory, t => t.isPowerUpTile);
         }
+
+        [Fact]
+        public void MovesLeftAtTheWinArePartyTimeShotsThatClearTheBoardAndScore()
+        {
+            Start(true);
+
+            WinLevel1();
+            Shown<MessageUIPopUpController>(PopUpType.PartyTime);
+            Assert.Equal(3, gameState.moves.count);
+            float score = ScoreManagerImpl.instance.CurrentScore;
+
+            Shown<WinLevelUIPopUpController>();
+            Assert.Equal(0, gameState.moves.count);
+            Assert.True(ScoreManagerImpl.instance.CurrentScore >= score + 300);
+            Assert.DoesNotContain(game.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.Attached)).GetEntities(), c => c.attached.entity != null && !c.attached.entity.isDestroyed);
+        }
+
+        [Fact]
+        public void LevelPlayedFillsTheMissionsOfItsBubblesAndTheClaimedOneOpensTheBigChest()
+        {
+            Start(true);
+
+            WinLevel1();
+            Shown<WinLevelUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            var missions = player.GetCurrentPlayerAllActiveMetaMissions();
+            Assert.True(missions.Single(m => m.id == "Collect_Any_10").tokenProgression >= 10);
+            Assert.InRange(missions.Single(m => m.id == "Collect_Red_20").tokenProgression, 4, 19);
+
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<MetaMissionUIButtonController>().ShowMissions();
+            Shown<MissionUIPopUpController>();
+            UnityEngine.Object.FindObjectsOfType<MissionUIController>().Single(c => c.progressionText.text == "10/10").ClaimReward();
+            Shown<OpenRewardUIPopUpController>();
+            Assert.Equal("Silver", player.GetCurrentPlayerState().missionBigChest);
+        }
     }
 }
