@@ -9,7 +9,7 @@ namespace Host
     public static class Board
     {
         /// <summary>Each row of the active board from the top: the row's screen y, then each cell's screen x and what it
-        /// holds (the tile id without "Tile", a multicolour tile's colours, a directional tile's direction after ">", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling); then the bubbles falling off the board, at their screen positions.</summary>
+        /// holds (the tile id without "Tile", a multicolour tile's colours, a directional tile's direction after ">", its layers in brackets with a golem's open state or a countdown's amount; "." an empty cell, "^" the ceiling); then the bubbles falling off the board, at their screen positions, and the stage's obstacles and tile collector zone.</summary>
         public static void Show()
         {
             var game = Contexts.sharedInstance.game;
@@ -28,6 +28,10 @@ namespace Host
             var falling = game.GetGroup(GameMatcher.AllOf(GameMatcher.Tile, GameMatcher.StageElement, GameMatcher.View)).GetEntities().Where(t => !t.isDestroyed)
                 .Select(t => (t, at: camera.WorldToScreenPoint(((Component)t.view.instance).transform.position))).Select(f => $"{Tile(f.t)} ({Px(f.at.x)}, {Px(f.at.y)})").ToList();
             if (falling.Count > 0) Console.WriteLine("falling: " + string.Join("  ", falling));
+            // The stage's obstacles and its tile collector zone, each shown or hidden.
+            var stage = game.GetGroup(GameMatcher.StageObstacleData).GetEntities().Where(o => !o.isDestroyed).Select(o => $"obstacle {o.stageObstacleData.id} {Shown(o)}")
+                .Concat(game.GetGroup(GameMatcher.TileCollectorData).GetEntities().Where(c => !c.isDestroyed).Select(c => $"collector zone {c.tileCollectorData.id} {Shown(c)}")).ToList();
+            if (stage.Count > 0) Console.WriteLine("stage: " + string.Join(", ", stage));
             var shooter = game.shooterEntity;
             if (shooter != null && shooter.hasShooterInventory)
             {
@@ -39,6 +43,8 @@ namespace Host
             var state = Contexts.sharedInstance.gameState;
             Console.WriteLine($"moves {(state.hasMoves ? state.moves.count.ToString() : "-")}, score {ScoreManagerImpl.instance.CurrentScore}");
         }
+
+        static string Shown(GameEntity e) => e.hasView && e.view.instance != null && e.view.instance.Active ? "shown" : "hidden";
 
         static string Px(float v) => Mathf.RoundToInt(v).ToString();
 

@@ -6,6 +6,12 @@ namespace TelleFen
     /// </summary>
     public class GameStageObstacle : UnityViewController
     {
+        public override void InitializeView(Contexts contexts, Entitas.IEntity entity)
+        {
+            base.InitializeView(contexts, entity);
+            Active = false;
+        }
+
         public void ShowObstacle()
         {
             Active = true;

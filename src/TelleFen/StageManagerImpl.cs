@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TelleFen
 {
     /// <summary>
-    /// Builds the stage entity of a level from its Stage row, and its tile collector.
+    /// Builds the stage entity of a level from its Stage row, its tile collector and its obstacles.
     /// </summary>
     public class StageManagerImpl : Priravex.Common.Manager
     {
@@ -25,6 +25,15 @@ namespace TelleFen
             if (Contexts.sharedInstance.game.GetGroup(GameMatcher.TileCollectorData).count == 0)
             {
                 GetNewTileCollectorEntity(Singleton<LevelManagerImpl>.instance.GetCurrentLevelId(), position);
+            }
+            // The stage's obstacles, hidden until the ShowStageObstacle phase shows them; like the collector, they outlive a restart.
+            foreach (StageObstacleData obstacle in Singleton<DataManagerImpl>.instance.GetStageData(stageId).obstacles)
+            {
+                GameEntity obstacleEntity = Contexts.sharedInstance.game.CreateEntity();
+                obstacleEntity.isStageElement = true;
+                obstacleEntity.AddStageObstacleData(obstacle.soundConfig, obstacle.resourcePath, obstacle.id);
+                obstacleEntity.AddPosition(position);
+                obstacleEntity.AddAsset(obstacle.resourcePath);
             }
             return entity;
         }
