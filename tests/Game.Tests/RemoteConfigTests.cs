@@ -29,7 +29,7 @@ namespace Game.Tests
 
             string dir = Directory.CreateTempSubdirectory("remote-files-").FullName;
             var config = JObject.Parse(File.ReadAllText(Path.Combine(RemoteFileServer.Root, "gameConfig.json")));
-            config["version"] = "3";
+            config["version"] = (int.Parse((string)config["version"]) + 1).ToString();
             config["minVersion"] = "9.0.0";
             config.Remove("abtest");
             File.WriteAllText(Path.Combine(dir, "gameConfig.json"), config.ToString());

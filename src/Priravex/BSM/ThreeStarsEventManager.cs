@@ -219,9 +219,11 @@ namespace Priravex.BSM
                 {
                     List<PlayerLevelData> orderedPlayerLevelListByScore = OrderLevelByScore(playerLevelList);
                     int restLevels = levelAmount - selectedLevelAmount;
-                    for (int l = 0; l < restLevels && l < orderedPlayerLevelListByScore.Count; l++)
+                    for (int l = 0; l < restLevels; l++)
                     {
                         PlayerThreeStarsEventData.ThreeStarsEventLevel level = new PlayerThreeStarsEventData.ThreeStarsEventLevel();
+                        // Indexes the sorted list by position, so it assumes the player has at
+                        // least restLevels levels.
                         level.points = orderedPlayerLevelListByScore[l].score;
                         level.levelId = orderedPlayerLevelListByScore[l].levelId;
                         level.stars = orderedPlayerLevelListByScore[l].stars;
@@ -379,11 +381,11 @@ namespace Priravex.BSM
                 int minLevel = index == 0 ? _eventConfig.minLevelInclude : (index * LEVEL_X_MAP);
                 int maxLevel = ((index + 1) * LEVEL_X_MAP);
 
-                // When the band runs past the player's levels it falls back to levels 35 (or the
-                // last, for a player with fewer) up to the last index.
+                // When the band runs past the player's levels it falls back to levels 35 up to the
+                // last index.
                 if (minLevel > maxValue || maxLevel > maxValue)
                 {
-                    minLevel = Math.Min(LEVEL_X_MAP, maxValue);
+                    minLevel = LEVEL_X_MAP;
                     maxLevel = maxValue;
                 }
 

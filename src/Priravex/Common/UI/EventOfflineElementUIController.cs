@@ -75,6 +75,7 @@ namespace Priravex.Common.UI
             if (_levelData != null)
             {
                 LevelInfoUIPopUpController.LevelInfoPopUpData value = new LevelInfoUIPopUpController.LevelInfoPopUpData(_levelData.levelId, null, false, false, string.Empty);
+                Singleton<BlackboardImpl>.instance.transientData.meta.isStarEventLevel = true;
                 // 9 is the level-info pop-up id passed to the pop-up manager.
                 Singleton<PopUpManagerImpl>.instance.ShowPopUp(9, value, false, false, true);
             }

@@ -116,6 +116,7 @@ namespace Priravex.Common.UI
             if (_levelData != null)
             {
                 LevelInfoUIPopUpController.LevelInfoPopUpData value = new LevelInfoUIPopUpController.LevelInfoPopUpData(_levelData.levelId, null, false, false, string.Empty);
+                Singleton<BlackboardImpl>.instance.transientData.meta.isStarEventLevel = true;
                 // Difficult levels on the current map open pop-up 87. All other levels open the
                 // standard pop-up 9 with the same data.
                 if (Singleton<LevelManagerImpl>.instance.isDifficultLevel(_levelData.levelId, Singleton<MapManagerImpl>.instance.GetCurrentMapId()))
