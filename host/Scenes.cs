@@ -137,6 +137,15 @@ namespace Host
             return cam;
         }
 
+        /// <summary>A pop-up path naming a screen (not a pop-up): a plain pop-up holding that screen, shown with it.</summary>
+        static GameObject ScreenPopUp(string name, Type screen)
+        {
+            var popUp = Prefab(name, FindType("Priravex.Common.UI.UIPopUpControllerTemplate"));
+            var child = Child(popUp.GetComponent(FindType("Priravex.Common.UI.UIPopUpControllerTemplate")), name, true, true);
+            Wire(child.AddComponent(screen), true, 1);
+            return popUp;
+        }
+
         /// <summary>The script that the prefabs of each folder of data paths hold, as the code loading them asks for it.</summary>
         static readonly Dictionary<string, string> folderScripts = new Dictionary<string, string>
         {
@@ -160,7 +169,10 @@ namespace Host
                 var path = m.Groups[1].Value;
                 var name = path.Substring(path.LastIndexOf('/') + 1);
                 var type = new[] { "", "UIPopUpController", "PopUpController", "UIController" }.Select(s => scripts.GetValueOrDefault(name + s)).FirstOrDefault(t => t != null);
-                if (type != null) Resources.Register(path, Prefab(name, type));
+                if (type != null && path.StartsWith("UI/PopUps/") && FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(type)
+                    && !FindType("Priravex.Common.UI.UIPopUpController").IsAssignableFrom(type))
+                    Resources.Register(path, ScreenPopUp(name, type));
+                else if (type != null) Resources.Register(path, Prefab(name, type));
                 else if (folderScripts.TryGetValue(path.Split('/')[0], out var script)) Resources.Register(path, Prefab(name, FindType(script)));
             }
             // The view prefabs the game's code names: the aim (its script and a view), its sections and helper.
