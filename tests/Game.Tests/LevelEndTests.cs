@@ -178,6 +178,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DailyChallengeFromTheHomesInfiniteModeWonThreeTimesGivesItsRewardThenGoesHome()
+        {
+            // A player who has won 19 levels: the daily challenge is open.
+            Start(false, saved => saved["levels"] = new JArray(Enumerable.Range(1, 19).Select(n => new JObject
+            {
+                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+            })));
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<HomeUIController>().PlayInfinite();
+            Shown<UIPopUpController>(PopUpType.InfiniteMode).GetComponentInChildren<DailyChallengeScreenUIController>().Play();
+            Shown<DailyChallengeLevelInfoUIPopUpController>().GetComponentInChildren<DailyChallengeButtonUIController>().FreePlay();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 5, 3000));
+
+            for (int won = 1; won <= 3; won++)
+            {
+                WaitForMove();
+                foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
+                    game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
+                if (won < 3) Shown<InfiniteLevelWinUIPopUpController>().PlayLevel();
+            }
+            // The streak's reward, and once it is closed the challenge's end, which goes home.
+            Shown<DailyChallengeStreakCompletedUIPopUpController>().Continue();
+            Shown<RewardUIPopUpController>(PopUpType.RewardCollectSimple).Close();
+            Shown<DailyChallengeCompletedUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+        }
+
+        [Fact]
         public void BoosterPickedBeforeALevelIsShownAppliedAndSpent_HudPowerUpFiresOnceThenNoneIsLeft()
         {
             // A player who has won 13 levels, saved before the app stamped its version: at start the updater's control

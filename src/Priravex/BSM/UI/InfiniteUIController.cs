@@ -88,10 +88,10 @@ namespace Priravex.BSM.UI
             if (isShowed == false && isRestarted == false)
             {
                 StopAllCoroutines();
-                if (uiPopUpcontroller.popUpType == PopUpType.OpenReward)
+                if (uiPopUpcontroller.popUpType == PopUpType.RewardCollectSimple)
                 {
-                    // Closing OpenReward leads on to the next streak or to quitting, and the HUD
-                    // stays hidden.
+                    // Closing the streak reward (RewardCollectSimple, shown by the streak-completed
+                    // pop-up) leads on to the next streak or to quitting, and the HUD stays hidden.
                     NextStepActions();
                 }
                 else if (uiPopUpcontroller.popUpType == PopUpType.PartyTime)
