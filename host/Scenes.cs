@@ -383,6 +383,8 @@ namespace Host
             // The flights of the score bar's star and of the missions pop-up's points: straight to the target in a second.
             ["GameplayStarEffectController"] = new (string, object)[] { ("movementConfigurations", (Make)Flight) },
             ["MissionPointAddedEffectController"] = new (string, object)[] { ("movementConfigurations", (Make)Flight) },
+            // The story pop-up's step actions: the first shows the story's first step as the pop-up opens.
+            ["StoryUIPopUpController"] = new (string, object)[] { ("stepsActions", (Make)FirstStep) },
             // The forced-update pop-up's texts, as the splash scene writes them (the device language here is English).
             ["ForceUpdatePopUpController"] = new (string, object)[] { ("englishTitle", "New version"),
                 ("englishText", "A new version of the game is available. Update it to keep playing."), ("englishButtonText", "Update") },
@@ -439,6 +441,14 @@ namespace Host
             var list = (IList)Activator.CreateInstance(f.FieldType);
             list.Add(config);
             return list;
+        }
+
+        /// <summary>A list of one event that calls the script's NextStep.</summary>
+        static object FirstStep(FieldInfo f, Component story, bool asset)
+        {
+            var step = new UnityEngine.Events.UnityEvent();
+            step.AddPersistentListener(story, "NextStep");
+            return new List<UnityEngine.Events.UnityEvent> { step };
         }
 
         /// <summary>A row for each language the LocalizationKey rows are written in ("Language_es"), with its id and labelled with it.</summary>

@@ -369,17 +369,43 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction<T0>(T0 arg0);
 
-    /// <summary>No scene sets an event's calls and nothing raises one with arguments: Invoke calls nothing, listeners are dropped.</summary>
+    /// <summary>A call that a scene or prefab sets on an event in the inspector: a target and the name of its public method
+    /// (copied with its object; a target inside the copied object is the copy's).</summary>
+    [Serializable]
+    public class PersistentCall
+    {
+        public Object target;
+        public string methodName;
+    }
+
+    /// <summary>Invoke calls the calls the scene or prefab sets (host: AddPersistentListener).</summary>
     [Serializable]
     public class UnityEvent
     {
-        public void Invoke() { }
+        [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
+
+        /// <summary>Host: a call the scene or prefab holds.</summary>
+        public void AddPersistentListener(Object target, string methodName) => m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName });
+
+        public void Invoke()
+        {
+            foreach (var call in m_PersistentCalls.ToList())
+                call.target?.GetType().GetMethod(call.methodName, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null)?.Invoke(call.target, null);
+        }
     }
 
+    /// <summary>Keeps the listeners the code adds; Invoke calls them in that order.</summary>
     [Serializable]
     public class UnityEvent<T0>
     {
-        public void AddListener(UnityAction<T0> call) { }
+        [NonSerialized] List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) => calls.Add(call);
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in calls.ToList()) call(arg0);
+        }
     }
 }
 

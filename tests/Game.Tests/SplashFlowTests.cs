@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
 using Priravex.Common.UI;
 
 namespace Game.Tests
@@ -28,6 +30,27 @@ namespace Game.Tests
             {
                 AuthenticationManagerImpl.OnInitialized -= initialized;
             }
+        }
+
+        [Fact]
+        public void APlayerComingHomeFromTheWelcomeScreenSeesTheHomeStoryOfTheirLevelWithItsText()
+        {
+            // Started before, with four levels won: the player is on Level_0005, whose story is for the home screen.
+            Start.Splash("story", 1);
+            var saved = JObject.Parse(PlayerPrefs.GetString("PlayerLocal_data"));
+            saved["levels"] = new JArray(Enumerable.Range(1, 4).Select(n => new JObject
+            {
+                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+            }));
+            saved["progression"]["currentLevelId"] = "Level_0005";
+            PlayerPrefs.SetString("PlayerLocal_data", saved.ToString());
+            Start.Again();
+            Start.Play(2);
+
+            StoryUIPopUpController story = null;
+            Assert.True(Engine.RunUntil(() => (story = UnityEngine.Object.FindObjectOfType<StoryUIPopUpController>()) != null && story.IsShowed, 600));
+            Assert.Equal(LocalizationManagerImpl.instance.GetTextValueByKey("LABELTEXT_STORY_LEVEL5"), story.tutorialText.text);
+            Assert.NotEmpty(story.tutorialText.text);
         }
     }
 }
