@@ -40,7 +40,7 @@ namespace Host
             return 0;
         }
 
-        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller[#N].Method [args] | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | pause | resume | quit";
+        const string Usage = "frames N | seconds S | down X Y | move X Y | up X Y | click Controller[#N].Method [args] | type TEXT | until Controller[|Controller] [S] | until scene N [S] | show | clearprefs | pause | resume | quit";
 
         static bool Run(string[] w)
         {
@@ -60,6 +60,7 @@ namespace Host
                     Func<bool> done = scene ? () => SceneManager.GetActiveScene().buildIndex == int.Parse(w[2], inv) : () => w[1].Split('|').Any(n => Live(n).Any());
                     if (!Engine.RunUntil(done, (int)(s / Frame), Frame)) Console.WriteLine($"(not reached after {s} s)");
                     break;
+                case "type": TypeIn(string.Join(" ", w.Skip(1))); Engine.Step(Frame); break;
                 case "show": Show(); break;
                 case "clearprefs": PlayerPrefs.DeleteAll(); break;
                 case "pause": case "resume": Engine.SendApplicationPause(w[0] == "pause"); Engine.Step(Frame); break;
@@ -92,6 +93,15 @@ namespace Host
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
 
+        /// <summary>The player types into the shown input field, then closes the keyboard: the edit ends.</summary>
+        static void TypeIn(string text)
+        {
+            var field = Object.FindObjectsOfType<InputField>().FirstOrDefault(f => f.isActiveAndEnabled);
+            if (field == null) { Console.WriteLine("(no input field on screen)"); return; }
+            field.text = text;
+            field.DeactivateInputField();
+        }
+
         /// <summary>What the screen would show: the scene, the shown screens and pop-ups with their texts, the player.</summary>
         static void Show()
         {
@@ -103,7 +113,8 @@ namespace Host
             foreach (var c in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.isActiveAndEnabled && (screen.IsInstanceOfType(b) || b.GetType().Name.EndsWith("PopUpController"))))
             {
                 var texts = c.GetComponentsInChildren<Text>().Select(t => t.text)
-                    .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Where(t => !string.IsNullOrEmpty(t));
+                    .Concat(c.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).Concat(c.GetComponentsInChildren<InputField>().Select(i => i.text))
+                    .Where(t => !string.IsNullOrEmpty(t));
                 Console.WriteLine($"{(popUp.IsInstanceOfType(c) || !screen.IsInstanceOfType(c) ? "pop-up" : "screen")} {c.GetType().Name}: {string.Join(" | ", texts)}");
             }
             var place = Scenes.FindType("Priravex.BSM.GamePlace");

@@ -1,6 +1,7 @@
-// Stand-in for the deltaDNA analytics SDK: keeps the recorded events for the game to read back, sends nothing; engagements answer nothing.
+// Stand-in for the deltaDNA analytics SDK: keeps the recorded events for the game to read back and logs them, sends nothing; engagements answer nothing.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DeltaDNA
 {
@@ -19,7 +20,11 @@ namespace DeltaDNA
 		public AndroidNotifications AndroidNotifications { get; } = new AndroidNotifications();
 
 		public void StartSDK() { }
-		public void RecordEvent(GameEvent gameEvent) { RecordedEvents.Add(gameEvent); }
+		public void RecordEvent(GameEvent gameEvent)
+		{
+			RecordedEvents.Add(gameEvent);
+			UnityEngine.Debug.Log("[DeltaDNA] " + gameEvent.Name + " " + string.Join(", ", gameEvent.Parameters.Select(p => p.Key + "=" + p.Value)));
+		}
 		public void RequestEngagement(Engagement engagement, Action<Dictionary<string, object>> callback) { callback?.Invoke(null); }
 	}
 

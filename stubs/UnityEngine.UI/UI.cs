@@ -45,6 +45,9 @@ namespace UnityEngine.UI
         string _text = "";
         public string text { get => _text; set => _text = value ?? ""; }
         public SubmitEvent onEndEdit { get; } = new SubmitEvent();
+
+        /// <summary>The edit ends (the player closes the keyboard, or the field loses the focus): onEndEdit gets the text.</summary>
+        public void DeactivateInputField() => onEndEdit.Invoke(text);
     }
 
     public class Scrollbar : Selectable

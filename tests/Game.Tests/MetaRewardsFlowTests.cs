@@ -4,7 +4,7 @@ using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
-    /// <summary>The home screen's star chest and the missions pop-up's daily rewards, on the shipped data.</summary>
+    /// <summary>The home screen's star chest, the missions pop-up's daily rewards and the rate-app comment, on the shipped data.</summary>
     public class MetaRewardsFlowTests
     {
         /// <summary>Splash to home for a returning player who has won the given levels with three stars each.</summary>
@@ -30,6 +30,23 @@ namespace Game.Tests
             Assert.Empty(players.GetCurrentPlayerMetaRewards(MetaRewardSystem.Star));
             Assert.True(players.GetCurrentPlayerEconomy().softCoins >= coins + 50);
             Assert.Equal("starMission02", players.GetPlayerCurrentStarMission(players.currentPlayerId).missionId);
+        }
+
+        [Fact]
+        public void TwoStarsOpenTheCommentFormWhoseTypedCommentIsSent()
+        {
+            HomeAfterWinning("Level_0001");
+            Object.FindObjectOfType<RateAppUIPopUpController>().Rate(2);
+            var form = Object.FindObjectOfType<SendCommentUIPopUpController>();
+            Assert.True(Engine.RunUntil(() => form.IsShowed, 600));
+
+            form.inputField.text = "More pasta levels";
+            form.inputField.DeactivateInputField();
+            form.SendEmail();
+
+            var sent = DeltaDNA.DDNA.Instance.RecordedEvents.Last(e => e.Name == "feedbackSent");
+            Assert.Equal("More pasta levels", sent.Parameters["feedback1"]);
+            Assert.Equal(2, sent.Parameters["starsRated"]);
         }
 
         [Fact]
