@@ -4,7 +4,7 @@ using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
-    /// <summary>The home screen's star chest and the missions pop-up's daily rewards, on the shipped data.</summary>
+    /// <summary>The home screen's star chest, the missions pop-up's daily rewards and the rate-app comment, on the shipped data.</summary>
     public class MetaRewardsFlowTests
     {
         /// <summary>Splash to home for a returning player who has won the given levels with three stars each.</summary>
@@ -33,6 +33,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TwoStarsOpenTheCommentFormWhoseTypedCommentIsSent()
+        {
+            HomeAfterWinning("Level_0001");
+            Object.FindObjectOfType<RateAppUIPopUpController>().Rate(2);
+            var form = Object.FindObjectOfType<SendCommentUIPopUpController>();
+            Assert.True(Engine.RunUntil(() => form.IsShowed, 600));
+
+            form.inputField.text = "More pasta levels";
+            form.inputField.DeactivateInputField();
+            form.SendEmail();
+
+            var sent = DeltaDNA.DDNA.Instance.RecordedEvents.Last(e => e.Name == "feedbackSent");
+            Assert.Equal("More pasta levels", sent.Parameters["feedback1"]);
+            Assert.Equal(2, sent.Parameters["starsRated"]);
+        }
+
+        [Fact]
         public void TheFirstDailyRewardOfTheMissionsPopUpGivesItsMissionPoints()
         {
             HomeAfterWinning("Level_0001", "Level_0002", "Level_0003");
@@ -49,6 +66,22 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => MissionUIPopUpController.ChangingMissionPopUp, 600));
             Assert.True(Engine.RunUntil(() => !MissionUIPopUpController.ChangingMissionPopUp && Object.FindObjectOfType<MissionPointAddedEffectController>() == null, 600));
             Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void GoingToTheBackgroundWithNewMissionsSchedulesNoRewardToCollect()
+        {
+            // Missions open at level 3: the player gets new ones.
+            HomeAfterWinning("Level_0001", "Level_0002");
+            Assert.NotEmpty(PlayerManagerImpl.instance.GetCurrentPlayerAllActiveMetaMissions());
+            var console = System.Console.Out;
+            var log = new System.IO.StringWriter();
+            System.Console.SetOut(log);
+            try { Engine.SendApplicationPause(true); }
+            finally { System.Console.SetOut(console); }
+
+            Assert.Contains("ScheduleNotification(", log.ToString());
+            Assert.DoesNotContain("You have a mission reward to collect.", log.ToString());
         }
     }
 }
