@@ -109,7 +109,7 @@ namespace Host
             var place = Scenes.FindType("Priravex.BSM.GamePlace");
             if (place != null)
                 foreach (var p in Object.FindObjectsOfType(place).Cast<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
-                    Console.WriteLine($"place {p.name}");
+                    Console.WriteLine($"place {p.name}" + (Contexts.sharedInstance.metaGame.hasPlace ? " " + Contexts.sharedInstance.metaGame.place.id : ""));
             Board.Show();
             var playerType = Scenes.FindType("Priravex.BSM.PlayerManagerImpl");
             var player = playerType == null ? null : Object.FindObjectsOfType(playerType).FirstOrDefault();
