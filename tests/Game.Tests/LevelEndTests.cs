@@ -205,6 +205,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DailyChallengeFromTheHomesInfiniteModeWonThreeTimesGivesItsRewardThenGoesHome()
+        {
+            // A player who has won 19 levels: the daily challenge is open.
+            Start(false, saved => saved["levels"] = new JArray(Enumerable.Range(1, 19).Select(n => new JObject
+            {
+                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+            })));
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<HomeUIController>().PlayInfinite();
+            Shown<UIPopUpController>(PopUpType.InfiniteMode).GetComponentInChildren<DailyChallengeScreenUIController>().Play();
+            Shown<DailyChallengeLevelInfoUIPopUpController>().GetComponentInChildren<DailyChallengeButtonUIController>().FreePlay();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 5, 3000));
+
+            for (int won = 1; won <= 3; won++)
+            {
+                WaitForMove();
+                foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
+                    game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
+                if (won < 3) Shown<InfiniteLevelWinUIPopUpController>().PlayLevel();
+            }
+            // The streak's reward, and once it is closed the challenge's end, which goes home.
+            Shown<DailyChallengeStreakCompletedUIPopUpController>().Continue();
+            Shown<RewardUIPopUpController>(PopUpType.RewardCollectSimple).Close();
+            Shown<DailyChallengeCompletedUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+        }
+
+        [Fact]
         public void BoosterPickedBeforeALevelIsShownAppliedAndSpent_HudPowerUpFiresOnceThenNoneIsLeft()
         {
             // A player who has won 13 levels, saved before the app stamped its version: at start the updater's control
@@ -236,6 +264,42 @@ namespace Game.Tests
             foreach (var slot in UnityEngine.Object.FindObjectsOfType<PowerUpUIController>()) slot.ActivatePowerUp();
             Engine.RunFrames(2);
             Assert.DoesNotContain(inventory, t => t.isPowerUpTile);
+        }
+
+        [Fact]
+        public void MovesLeftAtTheWinArePartyTimeShotsThatClearTheBoardAndScore()
+        {
+            Start(true);
+
+            WinLevel1();
+            Shown<MessageUIPopUpController>(PopUpType.PartyTime);
+            Assert.Equal(3, gameState.moves.count);
+            float score = ScoreManagerImpl.instance.CurrentScore;
+
+            Shown<WinLevelUIPopUpController>();
+            Assert.Equal(0, gameState.moves.count);
+            Assert.True(ScoreManagerImpl.instance.CurrentScore >= score + 300);
+            Assert.DoesNotContain(game.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.Attached)).GetEntities(), c => c.attached.entity != null && !c.attached.entity.isDestroyed);
+        }
+
+        [Fact]
+        public void LevelPlayedFillsTheMissionsOfItsBubblesAndTheClaimedOneOpensTheBigChest()
+        {
+            Start(true);
+
+            WinLevel1();
+            Shown<WinLevelUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            var missions = player.GetCurrentPlayerAllActiveMetaMissions();
+            Assert.True(missions.Single(m => m.id == "Collect_Any_10").tokenProgression >= 10);
+            Assert.InRange(missions.Single(m => m.id == "Collect_Red_20").tokenProgression, 4, 19);
+
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<MetaMissionUIButtonController>().ShowMissions();
+            Shown<MissionUIPopUpController>();
+            UnityEngine.Object.FindObjectsOfType<MissionUIController>().Single(c => c.progressionText.text == "10/10").ClaimReward();
+            Shown<OpenRewardUIPopUpController>();
+            Assert.Equal("Silver", player.GetCurrentPlayerState().missionBigChest);
         }
     }
 }
