@@ -188,7 +188,7 @@ namespace Game.Tests
         public void ExplosiveBoosterPickedBeforeALevelTurnsFiveOfItsBubblesExplosive()
         {
             // 21 won levels open the explosive booster (as the next test's 13 open the moves booster); Level_0022 is
-            // next, with one explosive bubble of its own.
+            // next, with one explosive bubble of its own, and gives the booster (its bT lists it): none is spent.
             Start(false, saved =>
             {
                 saved["gameVersion"] = "";
@@ -201,7 +201,7 @@ namespace Game.Tests
 
             Assert.Equal("Level_0022", LevelManagerImpl.instance.GetCurrentLevelId());
             Assert.True(Engine.RunUntil(() => game.GetGroup(GameMatcher.Tile).GetEntities().Count(t => t.tile.type == TileType.Explosive && t.hasBoardPosition) == 1 + 5, 180));
-            Assert.Equal(0, player.GetPlayerBooster(player.currentPlayerId, "Booster5Explosives").amount);
+            Assert.Equal(1, player.GetPlayerBooster(player.currentPlayerId, "Booster5Explosives").amount);
         }
 
         [Fact]
