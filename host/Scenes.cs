@@ -174,7 +174,7 @@ namespace Host
         /// <summary>The view scripts a tile kind's prefab holds beside its GameTile, by the Tile rows' type.</summary>
         static readonly Dictionary<string, string> tileKindScripts = new Dictionary<string, string>
         {
-            ["MimeticV2"] = "TelleFen.MimeticGameTile", ["ChangeColor"] = "TelleFen.ChangeColorGameTile",
+            ["MimeticV2"] = "TelleFen.MimeticGameTile", ["ChangeColor"] = "TelleFen.ChangeColorGameTile", ["Rescue"] = "TelleFen.RescueGameTile",
         };
 
         /// <summary>Each tile prefab's parts: a body with no gravity while on the board (the game turns it on when the tile falls),

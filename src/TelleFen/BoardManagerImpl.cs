@@ -477,8 +477,11 @@ namespace TelleFen {
 
                         if(replaceEntity) {
                             // Only the entity's tile config is rewritten here. The board position
-                            // is taken from the current entity, so the cell does not move.
+                            // is taken from the current entity, so the cell does not move; the
+                            // tile keeps its place too (AddTileConfig puts a new tile at zero).
+                            Vector3 tilePosition = cellEntity.attached.entity.hasPosition ? cellEntity.attached.entity.position.value : viewTransform.position;
                             tileFactory.AddTileConfig(cellEntity.attached.entity, tileData, newGameTile, cellEntity.attached.entity.boardPosition.value, null, true, keepLayer);
+                            cellEntity.attached.entity.ReplacePosition(tilePosition);
                         }
                     }
                 }

@@ -413,6 +413,9 @@ namespace TelleFen
             else
             {
                 command.isConditionsInitialize = true;
+                // The board is set up by now: its rescue tiles turn into their recipe's tile for
+                // the level's first win condition (RescueTileInitializeEventSystem).
+                command.isRescueTileInitialize = true;
             }
             command.isCommand = true;
         }
