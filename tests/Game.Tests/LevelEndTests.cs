@@ -210,5 +210,58 @@ namespace Game.Tests
             Engine.RunFrames(2);
             Assert.DoesNotContain(inventory, t => t.isPowerUpTile);
         }
+
+        /// <summary>A saved player who has won Level_0001 up to the given level (3 stars and 300 points each, but where named).</summary>
+        static Action<JObject> Won(int last, params (int level, int stars)[] others) => saved =>
+        {
+            saved["levels"] = new JArray(Enumerable.Range(1, last).Select(n => new JObject
+            {
+                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 300,
+                ["stars"] = others.Where(o => o.level == n).Select(o => o.stars).DefaultIfEmpty(3).First(), ["isCompleted"] = true, ["timesPlayed"] = 1,
+            }));
+            saved["progression"]["lastCompleteLevel"] = saved["levels"].Last.DeepClone();
+            saved["progression"]["currentLevelId"] = "Level_" + (last + 1).ToString("0000");
+        };
+
+        /// <summary>Level_0038: its two rescue tiles turn into Spaghetti's where they hang, under the two reds of row 1; three reds
+        /// matched free them, they fall to the collector and meet the level's goal.</summary>
+        [Fact]
+        public void RescueTilesTurnIntoTheirRecipesTileAndFallingToTheCollectorWinTheLevel()
+        {
+            Start(false, Won(37));
+            PlayFromHome();
+            var rescue = game.GetGroup(GameMatcher.RescueTile).GetEntities();
+            Assert.Equal(new[] { "TileRescueSpaghetti", "TileRescueSpaghetti" }, rescue.Select(t => t.tile.id));
+            Assert.All(rescue, t => Assert.Equal(t.attached.entity.position.value, ((Component)t.view.instance).transform.position));
+
+            Shoot(403, 1545);
+            Shown<WinLevelUIPopUpController>();
+            Assert.True(player.GetPlayerLevelData(player.currentPlayerId, "Level_0038").isCompleted);
+        }
+
+        /// <summary>The three-stars event of a player who has won 36 levels (Level_0010 below three stars, the first band's pick):
+        /// a level played from its screen and beaten brings the player back to that screen, the level ticked.</summary>
+        [Fact]
+        public void ABeatenThreeStarsEventLevelBringsThePlayerBackToTheEventsScreen()
+        {
+            Start(false, Won(36, (10, 2)));
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<MainMenuButtonsUIController>().OpenChallenge();
+            Engine.RunFrames(60);
+            UnityEngine.Object.FindObjectOfType<EventStarsUIController>().Play();
+            Engine.RunFrames(60);
+            var row = UnityEngine.Object.FindObjectsOfType<EventOfflineElementUIController>().Single(r => r.levelName.text == "Level 10");
+            Assert.Equal(3, PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent().selectedLevels.Count);
+
+            row.PlayLevel();
+            Shown<LevelInfoUIPopUpController>().PlayLevel();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
+            Shoot(540, 1545);
+            Shown<WinLevelUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+
+            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<ThreeStarsScreenUIController>() is ThreeStarsScreenUIController s && s.gameObject.activeInHierarchy, 600));
+            Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent().selectedLevels.Single(l => l.levelId == "Level_0010").beat);
+        }
     }
 }
