@@ -97,8 +97,9 @@ namespace Game.Tests
             int events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
 
             WinLevel1();
-            Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
+            var youDidIt = Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
             var result = Shown<WinLevelUIPopUpController>();
+            Assert.False(youDidIt.IsShowed);
             Assert.Contains(DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events), e => e.Name == "missionCompleted");
             var level = player.GetPlayerLevelData(player.currentPlayerId, "Level_0001");
             Assert.True(level.isCompleted);
@@ -110,7 +111,13 @@ namespace Game.Tests
             result.Continue();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
             events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
-            PlayFromHome();
+            // The level info shows the goal's amount before the level is loaded.
+            PlayFromHome(levelInfo =>
+            {
+                var goal = levelInfo.GetComponentInChildren<WinConditionUIController>();
+                Assert.True(goal.Data.amount > 0);
+                Assert.Equal(goal.Data.amount, goal.CurrentAmount);
+            });
             Assert.Equal("Level_0002", LevelManagerImpl.instance.GetCurrentLevelId());
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
             var started = DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionStarted");
@@ -175,6 +182,54 @@ namespace Game.Tests
             Shown<EventContinueLoseUIPopUpController>().buyButtonUIController.Purchase();
             Assert.Equal(coins - 100, player.GetCurrentPlayerEconomy().softCoins);
             Assert.True(Engine.RunUntil(() => gameState.hasMoves && gameState.moves.count == 5, 600));
+        }
+
+        [Fact]
+        public void ExplosiveBoosterPickedBeforeALevelTurnsFiveOfItsBubblesExplosive()
+        {
+            // 21 won levels open the explosive booster (as the next test's 13 open the moves booster); Level_0022 is
+            // next, with one explosive bubble of its own, and gives the booster (its bT lists it): none is spent.
+            Start(false, saved =>
+            {
+                saved["gameVersion"] = "";
+                saved["levels"] = new JArray(Enumerable.Range(1, 21).Select(n => new JObject
+                {
+                    ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+                }));
+            });
+            PlayFromHome(levelInfo => UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "Booster5Explosives").Select());
+
+            Assert.Equal("Level_0022", LevelManagerImpl.instance.GetCurrentLevelId());
+            Assert.True(Engine.RunUntil(() => game.GetGroup(GameMatcher.Tile).GetEntities().Count(t => t.tile.type == TileType.Explosive && t.hasBoardPosition) == 1 + 5, 180));
+            Assert.Equal(1, player.GetPlayerBooster(player.currentPlayerId, "Booster5Explosives").amount);
+        }
+
+        [Fact]
+        public void DailyChallengeFromTheHomesInfiniteModeWonThreeTimesGivesItsRewardThenGoesHome()
+        {
+            // A player who has won 19 levels: the daily challenge is open.
+            Start(false, saved => saved["levels"] = new JArray(Enumerable.Range(1, 19).Select(n => new JObject
+            {
+                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+            })));
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<HomeUIController>().PlayInfinite();
+            Shown<UIPopUpController>(PopUpType.InfiniteMode).GetComponentInChildren<DailyChallengeScreenUIController>().Play();
+            Shown<DailyChallengeLevelInfoUIPopUpController>().GetComponentInChildren<DailyChallengeButtonUIController>().FreePlay();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 5, 3000));
+
+            for (int won = 1; won <= 3; won++)
+            {
+                WaitForMove();
+                foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
+                    game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
+                if (won < 3) Shown<InfiniteLevelWinUIPopUpController>().PlayLevel();
+            }
+            // The streak's reward, and once it is closed the challenge's end, which goes home.
+            Shown<DailyChallengeStreakCompletedUIPopUpController>().Continue();
+            Shown<RewardUIPopUpController>(PopUpType.RewardCollectSimple).Close();
+            Shown<DailyChallengeCompletedUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
         }
 
         [Fact]
@@ -262,6 +317,42 @@ namespace Game.Tests
 
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<ThreeStarsScreenUIController>() is ThreeStarsScreenUIController s && s.gameObject.activeInHierarchy, 600));
             Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent().selectedLevels.Single(l => l.levelId == "Level_0010").beat);
+        }
+
+        [Fact]
+        public void MovesLeftAtTheWinArePartyTimeShotsThatClearTheBoardAndScore()
+        {
+            Start(true);
+
+            WinLevel1();
+            Shown<MessageUIPopUpController>(PopUpType.PartyTime);
+            Assert.Equal(3, gameState.moves.count);
+            float score = ScoreManagerImpl.instance.CurrentScore;
+
+            Shown<WinLevelUIPopUpController>();
+            Assert.Equal(0, gameState.moves.count);
+            Assert.True(ScoreManagerImpl.instance.CurrentScore >= score + 300);
+            Assert.DoesNotContain(game.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.Attached)).GetEntities(), c => c.attached.entity != null && !c.attached.entity.isDestroyed);
+        }
+
+        [Fact]
+        public void LevelPlayedFillsTheMissionsOfItsBubblesAndTheClaimedOneOpensTheBigChest()
+        {
+            Start(true);
+
+            WinLevel1();
+            Shown<WinLevelUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            var missions = player.GetCurrentPlayerAllActiveMetaMissions();
+            Assert.True(missions.Single(m => m.id == "Collect_Any_10").tokenProgression >= 10);
+            Assert.InRange(missions.Single(m => m.id == "Collect_Red_20").tokenProgression, 4, 19);
+
+            Engine.RunFrames(240);
+            UnityEngine.Object.FindObjectOfType<MetaMissionUIButtonController>().ShowMissions();
+            Shown<MissionUIPopUpController>();
+            UnityEngine.Object.FindObjectsOfType<MissionUIController>().Single(c => c.progressionText.text == "10/10").ClaimReward();
+            Shown<OpenRewardUIPopUpController>();
+            Assert.Equal("Silver", player.GetCurrentPlayerState().missionBigChest);
         }
     }
 }
