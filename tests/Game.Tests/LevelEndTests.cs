@@ -213,6 +213,9 @@ namespace Game.Tests
                 ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
             })));
             Engine.RunFrames(240);
+            // The challenge's levels are picked at random from the won ones: these are three of the simple ones (Level_0003,
+            // won at once, has twenty moves left to spend in party time, which stops at three).
+            UnityEngine.Random.InitState(1);
             UnityEngine.Object.FindObjectOfType<HomeUIController>().PlayInfinite();
             Shown<UIPopUpController>(PopUpType.InfiniteMode).GetComponentInChildren<DailyChallengeScreenUIController>().Play();
             Shown<DailyChallengeLevelInfoUIPopUpController>().GetComponentInChildren<DailyChallengeButtonUIController>().FreePlay();
