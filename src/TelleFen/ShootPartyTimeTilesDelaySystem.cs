@@ -85,9 +85,13 @@ namespace TelleFen
                     {
                         _context.shooterEntity.view.instance.Active = false;
                         GameManagerImpl.instance.CurrentGameplayGameMode.ShowShooter(false);
-                        // The last ball is out: the party-time phase ends.
-                        _gameStateContext.CreatePhaseFinishCommand(_gameStateContext.currentPhase.entity);
                     }
+                }
+
+                // The last ball is out (moves a ball won meanwhile fire none): the party-time phase ends.
+                if (_context.GetGroup(GameMatcher.AllOf(GameMatcher.PartyTimeTile, GameMatcher.Delay)).count == 0)
+                {
+                    _gameStateContext.CreatePhaseFinishCommand(_gameStateContext.currentPhase.entity);
                 }
             }
         }

@@ -232,8 +232,7 @@ namespace Game.Tests
                 ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
             })));
             Engine.RunFrames(240);
-            // The challenge's levels are picked at random from the won ones: these are three of the simple ones (Level_0003,
-            // won at once, has twenty moves left to spend in party time, which stops at three).
+            // The challenge's levels are picked at random from the won ones: these are three of the simple ones.
             UnityEngine.Random.InitState(1);
             UnityEngine.Object.FindObjectOfType<HomeUIController>().PlayInfinite();
             Shown<UIPopUpController>(PopUpType.InfiniteMode).GetComponentInChildren<DailyChallengeScreenUIController>().Play();
@@ -339,6 +338,21 @@ namespace Game.Tests
 
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<ThreeStarsScreenUIController>() is ThreeStarsScreenUIController s && s.gameObject.activeInHierarchy, 600));
             Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent().selectedLevels.Single(l => l.levelId == "Level_0010").beat);
+        }
+
+        [Fact]
+        public void PartyTimeEndsWithItsLastBallWhenItsBallsWinMoreMoves()
+        {
+            // Level_0003 won at once: twenty party-time balls, and the board's moves tiles they clear give moves back.
+            Start(false, saved => { saved["gameVersion"] = ""; saved["levels"] = new JArray(Enumerable.Range(1, 2).Select(n => new JObject
+            {
+                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
+            })); });
+            PlayFromHome();
+            foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
+                game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
+
+            Shown<WinLevelUIPopUpController>();
         }
 
         [Fact]
