@@ -208,14 +208,7 @@ namespace Game.Tests
         {
             // 21 won levels open the explosive booster (as the next test's 13 open the moves booster); Level_0022 is
             // next, with one explosive bubble of its own, and gives the booster (its bT lists it): none is spent.
-            Start(false, saved =>
-            {
-                saved["gameVersion"] = "";
-                saved["levels"] = new JArray(Enumerable.Range(1, 21).Select(n => new JObject
-                {
-                    ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
-                }));
-            });
+            Start(false, saved => { saved["gameVersion"] = ""; Won(21)(saved); });
             PlayFromHome(levelInfo => UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "Booster5Explosives").Select());
 
             Assert.Equal("Level_0022", LevelManagerImpl.instance.GetCurrentLevelId());
@@ -227,10 +220,7 @@ namespace Game.Tests
         public void DailyChallengeFromTheHomesInfiniteModeWonThreeTimesGivesItsRewardThenGoesHome()
         {
             // A player who has won 19 levels: the daily challenge is open.
-            Start(false, saved => saved["levels"] = new JArray(Enumerable.Range(1, 19).Select(n => new JObject
-            {
-                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
-            })));
+            Start(false, Won(19));
             Engine.RunFrames(240);
             // The challenge's levels are picked at random from the won ones: these are three of the simple ones.
             UnityEngine.Random.InitState(1);
@@ -259,14 +249,7 @@ namespace Game.Tests
             // A player who has won 13 levels, saved before the app stamped its version: at start the updater's control
             // check rebuilds the player from them, and its rule opens the moves booster at 12 won levels and the
             // explosive power-up at 8 (a new player has both locked). Level_0014 gives neither for free.
-            Start(false, saved =>
-            {
-                saved["gameVersion"] = "";
-                saved["levels"] = new JArray(Enumerable.Range(1, 13).Select(n => new JObject
-                {
-                    ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
-                }));
-            });
+            Start(false, saved => { saved["gameVersion"] = ""; Won(13)(saved); });
             PlayFromHome(levelInfo => UnityEngine.Object.FindObjectsOfType<BoosterUIController>().Single(b => b.boosterId == "BoosterAdd5Moves").Select());
 
             Assert.Equal("Level_0014", LevelManagerImpl.instance.GetCurrentLevelId());
@@ -344,10 +327,7 @@ namespace Game.Tests
         public void PartyTimeEndsWithItsLastBallWhenItsBallsWinMoreMoves()
         {
             // Level_0003 won at once: twenty party-time balls, and the board's moves tiles they clear give moves back.
-            Start(false, saved => { saved["gameVersion"] = ""; saved["levels"] = new JArray(Enumerable.Range(1, 2).Select(n => new JObject
-            {
-                ["playerId"] = saved["id"], ["levelId"] = "Level_" + n.ToString("0000"), ["score"] = 500, ["stars"] = 3, ["isCompleted"] = true, ["timesPlayed"] = 1,
-            })); });
+            Start(false, Won(2));
             PlayFromHome();
             foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
                 game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
