@@ -13,7 +13,7 @@ namespace Game.Tests
             Start.Splash("gameplay", 0);
             Start.Play(3);
             game = Contexts.sharedInstance.game;
-            Assert.True(Engine.RunUntil(WaitingForMove, 3000));
+            Start.WaitForMove();
         }
 
         /// <summary>The three reds and the two bubbles that hung from them fall into the stage's collector, which scores each.</summary>
@@ -21,7 +21,7 @@ namespace Game.Tests
         public void AShotFliesToWhereItIsAimedAttachesAndThreeOfAColourMatchAndDropWhatHungFromThemIntoTheCollectorWhichScoresThem()
         {
             Shoot(0, 2);
-            Assert.True(WaitingForMove());
+            Start.WaitForMove();
             Assert.Equal("TileRed", Tile(0, 2));
             Assert.Equal(new[] { "TileRed", "TileRed", "TileGreen" }, new[] { Tile(2, 1), Tile(3, 1), Tile(2, 2) });
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
@@ -97,8 +97,6 @@ namespace Game.Tests
             Assert.Equal("TileBlue", Tile(0, 2));
             Assert.Equal(moves - 1, state.moves.count);
         }
-
-        bool WaitingForMove() => Contexts.sharedInstance.gameState.hasCurrentPhase && Contexts.sharedInstance.gameState.currentPhase.id == "WaitForMove";
 
         GameEntity Cell(int x, int y) => game.level.activeBoardEntity.board.instance.GetGameEntityFromPosition(new Vector2(x, y));
 

@@ -4,6 +4,7 @@ using Newtonsoft.Json.Linq;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
 using UnityEngine.SceneManagement;
+using static Game.Tests.Start;
 
 namespace Game.Tests
 {
@@ -51,15 +52,6 @@ namespace Game.Tests
             levelInfo.PlayLevel();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 3, 3000));
             WaitForMove();
-        }
-
-        static void WaitForMove() => Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
-
-        static T Shown<T>(PopUpType type = (PopUpType)(-1)) where T : UIPopUpController
-        {
-            T popUp = null;
-            Assert.True(Engine.RunUntil(() => (popUp = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(p => p.IsShowed && ((int)type < 0 || p.popUpType == type))) != null, 1200));
-            return popUp;
         }
 
         /// <summary>A shot as the player makes it: pressed above the shooter, dragged to a point of the screen (pixels, as

@@ -37,8 +37,7 @@ namespace Game.Tests
         {
             HomeAfterWinning("Level_0001");
             Object.FindObjectOfType<RateAppUIPopUpController>().Rate(2);
-            var form = Object.FindObjectOfType<SendCommentUIPopUpController>();
-            Assert.True(Engine.RunUntil(() => form.IsShowed, 600));
+            var form = Start.Shown<SendCommentUIPopUpController>();
 
             form.inputField.text = "More pasta levels";
             form.inputField.DeactivateInputField();
@@ -54,7 +53,7 @@ namespace Game.Tests
         {
             HomeAfterWinning("Level_0001", "Level_0002", "Level_0003");
             Object.FindObjectOfType<MetaMissionUIButtonController>().ShowMissions();
-            Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<MissionUIPopUpController>() is MissionUIPopUpController m && m.IsShowed, 600));
+            Start.Shown<MissionUIPopUpController>();
 
             Object.FindObjectsOfType<DailyRewardUIController>().First(r => r.collectButton.activeSelf).Collect();
 

@@ -71,27 +71,20 @@ namespace Game.Tests
             Assert.Equal(0, PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).currentStreakLevels);
             var first = BlackboardImpl.instance.transientData.events.currentLevel = events.GetEventNextLevelId(pasta);
             MetaGameManagerImpl.instance.CurrentMetaGameGameMode.GoToEventGameplay(first);
-            var gameState = Contexts.sharedInstance.gameState;
             var game = Contexts.sharedInstance.game;
-            T Shown<T>(PopUpType type) where T : UIPopUpController
-            {
-                T popUp = null;
-                Assert.True(Engine.RunUntil(() => (popUp = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(p => p.IsShowed && p.popUpType == type)) != null, 1200));
-                return popUp;
-            }
             foreach (var level in new[] { "Level_0001", "Level_0002", "Level_0003" })
             {
-                Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
+                Start.WaitForMove();
                 Assert.Equal(level, LevelManagerImpl.instance.GetCurrentLevelId());
                 Assert.Same(pasta, BlackboardImpl.instance.transientData.events.currentEvent);
                 foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
                     game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
-                Shown<MessageUIPopUpController>(PopUpType.YouDidIt).Close();
+                Start.Shown<MessageUIPopUpController>(PopUpType.YouDidIt).Close();
                 if (level != "Level_0003")
-                    Shown<EventLevelWinUIPopUpController>(PopUpType.EventLevelWin).PlayLevel();
+                    Start.Shown<EventLevelWinUIPopUpController>(PopUpType.EventLevelWin).PlayLevel();
             }
             float coins = PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins;
-            Shown<EventCompletedUIPopUpController>(PopUpType.EventCompleted).Continue();
+            Start.Shown<EventCompletedUIPopUpController>(PopUpType.EventCompleted).Continue();
             Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).completed);
             Assert.Equal(coins + 100, PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
             // Leaving the scene ends the match, which resets the game's shared contexts for the next test.

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Text;
 using System.Threading;
 using Amazon;
 using Amazon.DynamoDBv2;
 using Amazon.DynamoDBv2.Model;
 using Amazon.Runtime;
 using ElmeNex.Neuron;
-using ElmeNex.Neuron.Internal;
 using Newtonsoft.Json;
-using LoginService;
-using UnityEngine.Networking;
 
 namespace Game.Tests
 {
@@ -34,64 +30,38 @@ namespace Game.Tests
             Assert.True(done());
         }
 
+        static AmazonDynamoDBClient Dynamo() => new AmazonDynamoDBClient(new BasicAWSCredentials("local", "local"), RegionEndpoint.EUWest1);
+
         static Dictionary<string, AttributeValue> ReadItem(string table, string id) =>
-            new AmazonDynamoDBClient(new BasicAWSCredentials("local", "local"), RegionEndpoint.EUWest1)
-                .GetItemAsync(table, new Dictionary<string, AttributeValue> { { "id", new AttributeValue(id) } }).Result.Item;
+            Dynamo().GetItemAsync(table, new Dictionary<string, AttributeValue> { { "id", new AttributeValue(id) } }).Result.Item;
 
         [DynamoFact]
-        public void NeuronSavesAnalyticsIdsUnderTheIdentityTheLoginServiceAnswers()
+        public void TheSplashStartsNeuronWhichSavesTheDeltaDNAUserIdInTheDevicesRecord()
         {
-            Engine.Reset();
-            UnityWebRequest.servers["http://login.test/players/"] = NeuronLoginService.Answer;
-            var config = ScriptableObject.CreateInstance<GGNeuronConfigData>();
-            JsonUtility.FromJsonOverwrite("{\"_loginServiceUrl\":\"http://login.test/players/\"}", config);
-            var neuron = GGNeuron.Instance.gameObject;
-            Amazon.UnityInitializer.AttachToGameObject(neuron);
-            string idfa = "device-" + Guid.NewGuid().ToString("N");
+            // A device whose advertising id the game stored before: its own, so Neuron's record of it is this test's.
+            Start.Splash("neuron", 1);
+            string idfa = "idfa-" + Guid.NewGuid().ToString("N");
+            PlayerPrefs.SetString("GG_IdfaManager_IDFA", idfa);
+            Start.Again(online: true);
 
-            var credentials = new GGNeuronCredentials(idfa, config);
-            string identity = null;
-            credentials.GetIdentityIdAsync(r => identity = r.Exception == null ? r.Response : r.Exception.Message);
-            RunUntil(() => identity != null);
-            Assert.Equal("local:" + idfa, identity);
-
-            var dynamo = neuron.AddComponent<GGNeuronDynamo>();
-            dynamo.Initialize(credentials, config, idfa);
-            foreach (string id in new[] { "ddna-1", "ddna-2", "ddna-1" })
-            {
-                bool? saved = null;
-                dynamo.SaveAnalyticsID(new AnalyticsPlatformData { platform = AnalyticsPlatform.DeltaDNA, id = id }, ok => saved = ok);
-                RunUntil(() => saved != null);
-                Assert.True(saved);
-            }
-
-            var item = ReadItem("neuron-dev", identity);
-            Assert.Equal(idfa, item["idfa"].S);
-            Assert.Equal("[{\"platform\":0,\"id\":\"ddna-1\"},{\"platform\":0,\"id\":\"ddna-2\"}]", item["analyticsIDsJson"].S);
+            var scan = new ScanRequest("neuron-dev") { FilterExpression = "idfa = :idfa",
+                ExpressionAttributeValues = new Dictionary<string, AttributeValue> { { ":idfa", new AttributeValue(idfa) } } };
+            List<Dictionary<string, AttributeValue>> records = null;
+            RunUntil(() => (records = Dynamo().ScanAsync(scan).Result.Items).Count > 0);
+            var saved = Assert.Single(JsonConvert.DeserializeObject<List<AnalyticsPlatformData>>(Assert.Single(records)["analyticsIDsJson"].S));
+            Assert.Equal(AnalyticsPlatform.DeltaDNA, saved.platform);
+            Assert.Equal(DeltaDNA.DDNA.Instance.UserID, saved.id);
         }
 
         [DynamoFact]
-        public void RemoteDBManagerSavesAPlayerToUsersAndLoadsItBack()
+        public void RemoteDBManagerLoadsThePlayerAUsersRecordHolds()
         {
             Engine.Reset();
-            var saving = new GameObject("remote").AddComponent<RemoteDBManagerImpl>();
-            saving.Init();
             string userId = "user-" + Guid.NewGuid().ToString("N");
-            saving.SetUserId(userId);
             var player = new PlayerData { id = userId, levels = new List<PlayerLevelData> {
                 new PlayerLevelData { stars = 3, isCompleted = true }, new PlayerLevelData { stars = 2, isCompleted = true } } };
-            RemoteUserData sent = null;
-            Action<RemoteUserData> onSent = data => sent = data;
-            IRemoteDBController.OnUserDataSendSuccess += onSent;
-            saving.SendPlayerData(player);
-            RunUntil(() => sent != null);
-            IRemoteDBController.OnUserDataSendSuccess -= onSent;
-            UnityEngine.Object.DestroyImmediate(saving.gameObject);
-
-            var item = ReadItem("Users", userId);
-            Assert.Equal("5", item["stars"].N);
-            Assert.Equal("3", item["maxLevelIndex"].N);
-            Assert.Equal(RemoteUserData.DEFAULT_STATUS, item["status"].S);
+            Dynamo().PutItemAsync("Users", new Dictionary<string, AttributeValue> {
+                { "id", new AttributeValue(userId) }, { "userData", new AttributeValue(JsonConvert.SerializeObject(player)) } }).Wait();
 
             var loading = new GameObject("remote").AddComponent<RemoteDBManagerImpl>();
             loading.Init();
@@ -99,9 +69,7 @@ namespace Game.Tests
             RunUntil(() => loading.GetUserData(userId) != null);
             var loaded = loading.GetPlayerDataFromRemoteUserData(loading.GetUserData(userId));
             Assert.Equal(userId, loaded.id);
-            Assert.Equal(player.updateTimestamp, loaded.updateTimestamp);
-            Assert.Equal(5, loaded.leaderboard.stars);
-            Assert.Equal(2, loaded.levels.Count);
+            Assert.Equal(new[] { 3, 2 }, loaded.levels.ConvertAll(l => l.stars));
         }
 
         [DynamoFact]

@@ -23,8 +23,7 @@ namespace Game.Tests
 
             var map = UnityEngine.Object.FindObjectOfType<MetaMapUIController>();
             map.PlaySagaLevel();
-            SagaLevelInfoUIPopUpController levelInfo = null;
-            Assert.True(Engine.RunUntil(() => (levelInfo = UnityEngine.Object.FindObjectOfType<SagaLevelInfoUIPopUpController>()) != null && levelInfo.IsShowed, 600));
+            var levelInfo = Start.Shown<SagaLevelInfoUIPopUpController>();
             Assert.True(map.IsShowed);
             Assert.True(PopUpManagerImpl.instance.isFirstInQueue((int)PopUpType.SagaLevelInfo));
 
@@ -33,12 +32,11 @@ namespace Game.Tests
             Assert.Equal("Level_0101", LevelManagerImpl.instance.GetCurrentLevelId());
 
             // Won: the level counts on the recipe's map, which shows again; the main map stays on Level_0002.
-            var gameState = global::Contexts.sharedInstance.gameState;
             var game = global::Contexts.sharedInstance.game;
-            Assert.True(Engine.RunUntil(() => gameState.hasCurrentPhase && gameState.currentPhase.id == "WaitForMove", 3000));
+            Start.WaitForMove();
             foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
                 game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
-            Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<MetaMapUIController>() is MetaMapUIController m && m.IsShowed, 1200));
+            Start.Shown<MetaMapUIController>();
             Assert.True(players.GetCurrentPlayerExtraMapLevelData("Level_0101", "MapSpaghetti").isCompleted);
             Assert.Equal("Level_0002", players.GetCurrentPlayerCurrentLevelId());
             Assert.Equal(new[] { "Level_0001" }, players.GetCurrentPlayerLevels().ConvertAll(l => l.levelId));

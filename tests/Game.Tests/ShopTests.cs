@@ -46,8 +46,7 @@ namespace Game.Tests
                 Start.Splash("offer", 1);
                 PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
                 Start.Play(2);
-                SpecialOfferUIPopUpController offer = null;
-                Assert.True(Engine.RunUntil(() => (offer = Object.FindObjectOfType<SpecialOfferUIPopUpController>()) != null && offer.IsShowed, 600));
+                var offer = Start.Shown<SpecialOfferUIPopUpController>();
                 float coins = PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins;
 
                 offer.GetComponentInChildren<BuyButtonUIController>().Purchase();

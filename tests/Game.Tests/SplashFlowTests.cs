@@ -47,8 +47,7 @@ namespace Game.Tests
             Start.Again();
             Start.Play(2);
 
-            StoryUIPopUpController story = null;
-            Assert.True(Engine.RunUntil(() => (story = UnityEngine.Object.FindObjectOfType<StoryUIPopUpController>()) != null && story.IsShowed, 600));
+            var story = Start.Shown<StoryUIPopUpController>();
             Assert.Equal(LocalizationManagerImpl.instance.GetTextValueByKey("LABELTEXT_STORY_LEVEL5"), story.tutorialText.text);
             Assert.NotEmpty(story.tutorialText.text);
         }

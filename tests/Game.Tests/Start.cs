@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Priravex.Common.UI;
 using UnityEngine.SceneManagement;
 
@@ -43,6 +44,20 @@ namespace Game.Tests
         {
             UnityEngine.Object.FindObjectOfType<WelcomePopUpController>().Play();
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == scene, 3000));
+        }
+
+        /// <summary>The shown pop-up of that class (of that type, if given), once it shows.</summary>
+        public static T Shown<T>(PopUpType type = (PopUpType)(-1)) where T : UIPopUpController
+        {
+            T popUp = null;
+            Assert.True(Engine.RunUntil(() => (popUp = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(p => p.IsShowed && ((int)type < 0 || p.popUpType == type))) != null, 1200));
+            return popUp;
+        }
+
+        /// <summary>Frames until the level waits for the player's move.</summary>
+        public static void WaitForMove()
+        {
+            Assert.True(Engine.RunUntil(() => Contexts.sharedInstance.gameState is var state && state.hasCurrentPhase && state.currentPhase.id == "WaitForMove", 3000));
         }
 
         /// <summary>The data manager as the splash inits it, from the given game and logic DBs.</summary>
