@@ -1,4 +1,5 @@
 // Stand-in for the deltaDNA analytics SDK: keeps the recorded events for the game to read back and logs them, sends nothing; engagements answer nothing.
+// Its user id is made once per install and kept in PlayerPrefs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,14 @@ namespace DeltaDNA
 	{
 		public readonly List<GameEvent> RecordedEvents = new List<GameEvent>();
 		public string ClientVersion { get; set; }
-		public string UserID { get; } = "ddna-local-user";
+		public string UserID
+		{
+			get
+			{
+				if (!UnityEngine.PlayerPrefs.HasKey("DDSDK_USER_ID")) UnityEngine.PlayerPrefs.SetString("DDSDK_USER_ID", Guid.NewGuid().ToString());
+				return UnityEngine.PlayerPrefs.GetString("DDSDK_USER_ID");
+			}
+		}
 		public string Platform { get { return "PC_CLIENT"; } }
 		public AndroidNotifications AndroidNotifications { get; } = new AndroidNotifications();
 
