@@ -21,11 +21,10 @@ namespace Amazon.CognitoIdentity
             public string IdentityId { get; }
             public string LoginProvider { get; }
             public string LoginToken { get; }
-            public bool FromCache { get; }
 
             public IdentityState(string identityId, string loginProvider, string loginToken, bool fromCache)
             {
-                IdentityId = identityId; LoginProvider = loginProvider; LoginToken = loginToken; FromCache = fromCache;
+                IdentityId = identityId; LoginProvider = loginProvider; LoginToken = loginToken;
             }
             public IdentityState(string identityId, bool fromCache) : this(identityId, null, null, fromCache) { }
         }

@@ -60,8 +60,7 @@ namespace DeltaDNA
 
 	public class Engagement : Params
 	{
-		public string DecisionPoint { get; }
-		public Engagement(string decisionPoint) { DecisionPoint = decisionPoint; }
+		public Engagement(string decisionPoint) { }
 	}
 
 	public class Product : Params

@@ -22,9 +22,6 @@ namespace Priravex.BSM
 		public static event Action<string> OnVideoRewardFailed;
 		public static event Action<string> OnVideoRewardSkipped;
 
-		protected int levelsPlayed;
-		protected int levelsLost;
-
 		#region Rewards
 
 		protected T getVideoReward<T>(Predicate<T> match = null) where T : VideoRewardData
@@ -124,15 +121,8 @@ namespace Priravex.BSM
 
 		#region Level counts
 
-		public void LevelPlayed()
-		{
-			levelsPlayed++;
-		}
-
-		public void LevelLoosed()
-		{
-			levelsLost++;
-		}
+		public void LevelPlayed() { }
+		public void LevelLoosed() { }
 
 		#endregion
 	}
