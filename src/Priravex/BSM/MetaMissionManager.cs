@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Priravex.Common;
 using UnityEngine;
 using GameDBLibrary;
+using MetaMissions = GameDBLibrary.MetaMissions;
 using TelleFen;
 using ZalvaNexLogic;
 using ZalvaNex;

@@ -10,6 +10,7 @@ using TelleFen;
 
 namespace Priravex.BSM
 {
+    using Sagas = GameDBLibrary.Sagas;
 
     /// <summary>
     /// Maps mission big chest rows from the game database into data items; every lookup returns

@@ -1,6 +1,7 @@
 using BSF = TelleFen;
 using Priravex.Common;
 using GameDBLibrary;
+using MetaMissions = GameDBLibrary.MetaMissions;
 using UnityEngine;
 using ZalvaNexLogic;
 using ZalvaNex;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using BSF = TelleFen;
 using Priravex.Common;
 using GameDBLibrary;
+using MetaMissions = GameDBLibrary.MetaMissions;
 using UnityEngine;
 using ZalvaNexLogic;
 using ZalvaNex;

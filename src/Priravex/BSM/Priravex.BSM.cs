@@ -11,6 +11,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Xml.Serialization;
+using GameDBLibrary.Encrypt;
 using UnityEngine.Advertisements;
 using UnityEngine.Timeline;
 using Facebook.Unity;
