@@ -19,6 +19,7 @@ namespace TelleFen
                 data.gravity = dbData.gravityVal;
                 data.cameraOffset = dbData.cameraOffsetVal;
                 data.cameraRotation = dbData.cameraRotationVal;
+                data.iPhoneXcameraOffset = dbData.cameraIPhoneXOffsetVal;
                 data.iPhoneXcameraRotation = dbData.cameraIphoneXRotationVal;
                 data.boardMoveVelocity = dbData.boardMoveVelocityVal;
                 data.boardTravelVelocity = dbData.boardTravelVelocityVal;
@@ -32,7 +33,10 @@ namespace TelleFen
                 data.deadZone = dbData.deadZoneVal;
                 data.deadZoneOffset = dbData.deadZoneOffsetVal;
                 data.helperEnable = dbData.helperEnableVal;
+                data.characterEnable = dbData.characterEnableVal;
                 data.partyTimeEnable = dbData.partyTimeEnableVal;
+                data.partyTimeEffectId = dbData.partyTimeEffectIdVal;
+                data.tileLifeTime = dbData.tileDestroyTimeVal;
                 data.tilesDestroyDelay = dbData.tilesDestroyDelayVal;
                 data.tilesDestroyDelayOffset = dbData.tilesDestroyDelayOffsetVal;
                 data.tileReboundAmplitudeFactor = dbData.tileReboundAmplitudeFactorVal;
