@@ -127,8 +127,9 @@ namespace Priravex.Common.UI
             }
 
             int winConditionCurrent = BoardManagerImpl.instance.GetWinConditionRemaining(data.id);
-            // With no level on the board (a level info opened from a map), the amount the caller passed.
-            if (winConditionCurrent < 0) winConditionCurrent = GetAmount(data);
+            // A goal not in play: a level info shows the amount the caller passed; the HUD and a result, a goal done (an
+            // over-completed one leaves less than 0).
+            if (winConditionCurrent < 0) winConditionCurrent = isHUD || showResult ? 0 : GetAmount(data);
 
             // Repaints on any change, and always at zero or below so completion visuals are
             // reapplied.
