@@ -218,6 +218,11 @@ namespace Priravex.Common.UI
 			{
 				this._nextLevel = false;
 
+				// As a win's next level in the event mode: the level that was played is cleaned up
+				// first; the level clone taken in PlayLevel is the one to play, from a score of 0.
+				GameManagerImpl.instance.CurrentGameplayGameMode.gameController.Clean();
+				LevelManagerImpl.instance.SetCurrentLevelJson( this._levelClone );
+				ScoreManagerImpl.instance.Restart();
 				GameManagerImpl.instance.CurrentGameplayGameMode.NextLevel();
 			}
 			else if( this._isRestarting && !visible )
