@@ -327,6 +327,19 @@ namespace Game.Tests
             Shown<WinLevelUIPopUpController>();
         }
 
+        /// <summary>Level_0001's goal is three reds: four matched leave -1 to match, and the HUD shows 0 (not the goal again).</summary>
+        [Fact]
+        public void AGoalOverCompletedCountsDownToItsEndInTheHud()
+        {
+            Start(true);
+            WaitForMove();
+            var goal = UnityEngine.Object.FindObjectOfType<HUDUIController>().GetComponentInChildren<WinConditionUIController>();
+            Shoot(746, 1427);
+            Shoot(800, 1000);
+            Assert.Equal(-1, game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities().Single().amount.value);
+            Assert.Equal(0, goal.CurrentAmount);
+        }
+
         [Fact]
         public void MovesLeftAtTheWinArePartyTimeShotsThatClearTheBoardAndScore()
         {
@@ -336,6 +349,17 @@ namespace Game.Tests
             Shown<MessageUIPopUpController>(PopUpType.PartyTime);
             Assert.Equal(3, gameState.moves.count);
             float score = ScoreManagerImpl.instance.CurrentScore;
+            // A ball flies from the shooter up to the board's lowest row before it goes (on screen).
+            var balls = game.GetGroup(GameMatcher.AllOf(GameMatcher.PartyTimeTile, GameMatcher.LifeTime));
+            Assert.True(Engine.RunUntil(() => balls.count > 0, 600));
+            var ball = balls.GetEntities()[0];
+            float lowestRow = game.GetGroup(GameMatcher.AllOf(GameMatcher.Cell, GameMatcher.Position)).GetEntities().Min(c => Camera.main.WorldToScreenPoint(c.position.value).y), highest = 0;
+            Engine.RunUntil(() =>
+            {
+                if (ball.hasView) highest = Math.Max(highest, Camera.main.WorldToScreenPoint(((Component)ball.view.instance).transform.position).y);
+                return !ball.hasLifeTime;
+            }, 600);
+            Assert.True(highest >= lowestRow);
 
             Shown<WinLevelUIPopUpController>();
             Assert.Equal(0, gameState.moves.count);

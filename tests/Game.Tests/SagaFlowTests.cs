@@ -7,7 +7,7 @@ namespace Game.Tests
     public class SagaFlowTests
     {
         [Fact]
-        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene_AWinCountsOnTheRecipesMapOnly()
+        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene_AWinCountsOnTheRecipesMapOnlyAndItsNextLevelPlaysThere()
         {
             Start.Splash("saga", 1);
             Start.Play(2);
@@ -40,6 +40,13 @@ namespace Game.Tests
             Assert.True(players.GetCurrentPlayerExtraMapLevelData("Level_0101", "MapSpaghetti").isCompleted);
             Assert.Equal("Level_0002", players.GetCurrentPlayerCurrentLevelId());
             Assert.Equal(new[] { "Level_0001" }, players.GetCurrentPlayerLevels().ConvertAll(l => l.levelId));
+
+            // The map's next level plays in the same scene, from a score of 0.
+            UnityEngine.Object.FindObjectOfType<MetaMapUIController>().PlaySagaLevel();
+            Start.Shown<SagaLevelInfoUIPopUpController>().PlayLevel();
+            Start.WaitForMove();
+            Assert.Equal("Level_0102", game.level.levelId);
+            Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
             var running = UnityEngine.Object.FindObjectOfType<GameController>();
             running.FinishGame();
             running.CleanAll();
