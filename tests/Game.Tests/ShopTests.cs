@@ -1,4 +1,5 @@
 using System;
+using Priravex.BSM.UI;
 using Priravex.Common.UI;
 using UnityEngine.Purchasing;
 using Object = UnityEngine.Object;
@@ -62,6 +63,27 @@ namespace Game.Tests
             {
                 StandardPurchasingModule.Instance().useFakeStoreAlways = false;
             }
+        }
+
+        [Fact]
+        public void TheDailyChallengesPaidPlayWithTooFewCoinsShowsTheNotEnoughCoinsPopUp()
+        {
+            Start.Splash("dailypay", 1);
+            for (int i = 1; i <= 20; i++)
+                PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer("Level_" + i.ToString("0000"), 500, 3, true);
+            Start.Play(2);
+            var players = PlayerManagerImpl.instance;
+            // Today's challenge, as the home's challenge button asks for it: its free play taken, the next costs 100 coins, 50 left.
+            Assert.True(Engine.RunUntil(() => DailyChallengeManagerImpl.instance.isDailyChallengeAvailable(), 600));
+            players.AddPlayerDailyChallengePlay(players.currentPlayerId);
+            players.AddMoneyToCurrentPlayer(50 - players.GetCurrentPlayerEconomy().softCoins);
+            Object.FindObjectOfType<MainMenuButtonsUIController>().OpenChallenge();
+            Object.FindObjectOfType<ChallengeUIController>().Play();
+            Object.FindObjectOfType<DailyChallengeScreenUIController>().Play();
+
+            Start.Shown<DailyChallengeLevelInfoUIPopUpController>().dailyChallengeButton.PayPlay();
+
+            Start.Shown<NotEnoughCoinsUIPopUpController>();
         }
     }
 }

@@ -173,7 +173,7 @@ namespace Priravex.BSM.UI
             ClosePopUp();
 
             // Looked up after ClosePopUp, so the controller found here is the one just closed.
-            UIPopUpController currentPopUpController = gameObject.GetComponentInHierarchy<UIPopUpController>();
+            UIPopUpController currentPopUpController = gameObject.GetComponentInHierarchy<UIPopUpController>(false, true);
 
             FillLivesVideoRewardData fillLivesVideo = VideoRewardManagerImpl.instance.GetFillLivesVideoRewardData();
 
@@ -200,7 +200,7 @@ namespace Priravex.BSM.UI
         protected void ClosePopUp()
         {
             // Throws if this widget is not under a UIPopUpController.
-            gameObject.GetComponentInHierarchy<UIPopUpController>().Close();
+            gameObject.GetComponentInHierarchy<UIPopUpController>(false, true).Close();
         }
 
         protected void OnVideoRewardComplete(string videoId)
