@@ -66,6 +66,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ACoinPricedOfferIsBoughtForItsCoins()
+        {
+            Start.Splash("coinoffer", 1);
+            PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
+            Start.Play(2);
+            // The welcome pack priced in coins, as a served offer may be, once the home's managers have loaded it.
+            SpecialOfferProductData pack = null;
+            Assert.True(Engine.RunUntil(() => (pack = SpecialOfferManagerImpl.instance.GetSpecialOffer("OfferStarter")?.products[0]) != null, 600));
+            pack.isInApp = false;
+            pack.price = 150;
+            float coins = PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins;
+
+            Start.Shown<SpecialOfferUIPopUpController>().GetComponentInChildren<BuyButtonUIController>().Purchase();
+
+            Assert.Equal(coins - 150 + 1200, PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
+            var state = PlayerManagerImpl.instance.GetCurrentPlayerSpecialoffers().specialOffers.Find(o => o.specialOfferId == "OfferStarter");
+            Assert.Equal(PlayerSpecialOfferState.Bought, state.state);
+        }
+
+        [Fact]
         public void TheDailyChallengesPaidPlayWithTooFewCoinsShowsTheNotEnoughCoinsPopUp()
         {
             Start.Splash("dailypay", 1);

@@ -7,7 +7,8 @@ namespace Priravex.BSM
 	/// <summary>
 	/// Special offers: the remote config's list when it has one, else the SpecialOffer rows. An offer
 	/// is valid in its dates and level range once its requirement is met; it can be shown while the
-	/// player's state for it is active. An offer whose product the store has paid for is bought.
+	/// player's state for it is active. An offer whose product is bought (paid in the store, or for
+	/// coins) is bought.
 	/// </summary>
 	public class SpecialOfferManagerImpl : Manager
 	{
@@ -22,11 +23,13 @@ namespace Priravex.BSM
 		{
 			base.BindEvents();
 			ShopManagerImpl.OnPurchaseFinished += ShopManagerImpl_OnPurchaseFinished;
+			StoreManagerImpl.OnPurchaseCompleted += StoreManagerImpl_OnPurchaseCompleted;
 		}
 
 		protected override void UnBindEvents()
 		{
 			ShopManagerImpl.OnPurchaseFinished -= ShopManagerImpl_OnPurchaseFinished;
+			StoreManagerImpl.OnPurchaseCompleted -= StoreManagerImpl_OnPurchaseCompleted;
 			base.UnBindEvents();
 		}
 
@@ -125,7 +128,18 @@ namespace Priravex.BSM
 		protected void ShopManagerImpl_OnPurchaseFinished(ShopManagerImpl.PurchaseFinishedState purchaseState)
 		{
 			ProductData paid = Singleton<StoreManagerImpl>.instance.PendingProductData;
-			SpecialOfferData offer = paid != null ? offers.Find(o => o.products != null && o.products.Exists(p => p != null && p.id == paid.id)) : null;
+			if (paid != null)
+			{
+				StoreManagerImpl_OnPurchaseCompleted(paid.id);
+			}
+		}
+
+		/// <summary>
+		/// A product bought for coins (or paid in the store): the offer holding it is bought.
+		/// </summary>
+		protected void StoreManagerImpl_OnPurchaseCompleted(string productId)
+		{
+			SpecialOfferData offer = offers.Find(o => o.products != null && o.products.Exists(p => p != null && p.id == productId));
 			if (offer != null)
 			{
 				Singleton<PlayerManagerImpl>.instance.SetSpecialOfferToCurrentPlayer(offer.id, PlayerSpecialOfferState.Bought, true);
