@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Priravex.BSM;
 
 namespace TelleFen
@@ -10,13 +9,6 @@ namespace TelleFen
     {
         public static StoryManagerImpl instance { get { return Singleton<StoryManagerImpl>.instance; } }
 
-        protected List<StoryData> stories;
-
-        protected override void LoadData()
-        {
-            stories = Singleton<Priravex.BSM.DataManagerImpl>.instance.GetStoriesData();
-        }
-
         public StoryData GetStoryData(string id)
         {
             return Singleton<Priravex.BSM.DataManagerImpl>.instance.GetStoryData(id);
@@ -27,11 +19,11 @@ namespace TelleFen
         /// </summary>
         public StoryData GetStoryDataLevel(string levelId, bool? gamePlayStory = null)
         {
-            if (stories == null || string.IsNullOrEmpty(levelId))
+            if (string.IsNullOrEmpty(levelId))
             {
                 return null;
             }
-            return stories.Find(s => s != null && levelId.Equals(s.levelId) && (gamePlayStory == null || s.gamePlayStory == gamePlayStory.Value));
+            return Singleton<Priravex.BSM.DataManagerImpl>.instance.GetStoriesData().Find(s => s != null && levelId.Equals(s.levelId) && (gamePlayStory == null || s.gamePlayStory == gamePlayStory.Value));
         }
     }
 }

@@ -121,7 +121,6 @@ namespace Priravex.BSM
             Singleton<VideoRewardManagerImpl>.instance.Init(false);
             Singleton<GooglePlayServicesManagerImpl>.instance.Init(false);
             Singleton<DailyChallengeManagerImpl>.instance.Init(false);
-            Singleton<StoryManagerImpl>.instance.Init(false);
 
             if (metaGameController != null)
             {
