@@ -54,22 +54,27 @@ namespace Game.Tests
         }
 
         [DynamoFact]
-        public void RemoteDBManagerLoadsThePlayerAUsersRecordHolds()
+        public void ALoginWhoseUsersRecordExistsLoadsItIntoThePlayer()
         {
-            Engine.Reset();
-            string userId = "user-" + Guid.NewGuid().ToString("N");
-            var player = new PlayerData { id = userId, levels = new List<PlayerLevelData> {
-                new PlayerLevelData { stars = 3, isCompleted = true }, new PlayerLevelData { stars = 2, isCompleted = true } } };
+            string userId = "fb-" + Guid.NewGuid().ToString("N");
+            var player = new PlayerData { id = userId };
+            player.economy.softCoins = 1234;
             Dynamo().PutItemAsync("Users", new Dictionary<string, AttributeValue> {
                 { "id", new AttributeValue(userId) }, { "userData", new AttributeValue(JsonConvert.SerializeObject(player)) } }).Wait();
+            // The test's own call: a Facebook session kept on the device, so the splash logs in again.
+            Facebook.Unity.AccessToken.CurrentAccessToken = new Facebook.Unity.AccessToken("token-" + userId, userId);
+            try
+            {
+                Start.Splash("users", 1);
 
-            var loading = new GameObject("remote").AddComponent<RemoteDBManagerImpl>();
-            loading.Init();
-            loading.FetchUserData(userId);
-            RunUntil(() => loading.GetUserData(userId) != null);
-            var loaded = loading.GetPlayerDataFromRemoteUserData(loading.GetUserData(userId));
-            Assert.Equal(userId, loaded.id);
-            Assert.Equal(new[] { 3, 2 }, loaded.levels.ConvertAll(l => l.stars));
+                var players = Singleton<PlayerManagerImpl>.instance;
+                Assert.Equal(PlayerManagerImpl.REMOTE_PLAYER_ID, players.currentPlayerId);
+                Assert.Equal(1234, players.GetCurrentPlayerEconomy().softCoins);
+            }
+            finally
+            {
+                Facebook.Unity.AccessToken.CurrentAccessToken = null;
+            }
         }
 
         [DynamoFact]
