@@ -277,8 +277,8 @@ namespace UnityEngine
     /// <summary>Writes to the console: "[Warning] ", "[Error] ", "[Exception] " before those kinds.</summary>
     public static class Debug
     {
-        /// <summary>A development build, as the host runs the game.</summary>
-        public static bool isDebugBuild { get; } = true;
+        /// <summary>A player's build, not a development build.</summary>
+        public static bool isDebugBuild { get; } = false;
         static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null";
