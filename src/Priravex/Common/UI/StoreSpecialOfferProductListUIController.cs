@@ -7,7 +7,7 @@ namespace Priravex.Common.UI
 	/// <summary>
 	/// Lists the products of the given special offers under this object, for one placement: each
 	/// as a store pack (its name, contents and buy button), bought through the store like any
-	/// other product. Refresh rebuilds the packs from the data.
+	/// other product. Refresh rebuilds the packs from the data, leaving out an offer the player has bought.
 	/// </summary>
 	public class StoreSpecialOfferProductListUIController : UIController
 	{
@@ -37,9 +37,11 @@ namespace Priravex.Common.UI
 			if (offerTemplate == null || _offers == null)
 				return;
 
+			PlayerSpecialOfferData playerOffers = Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerSpecialoffers();
 			foreach (SpecialOfferData offer in _offers)
 			{
-				if (offer == null || offer.products == null)
+				if (offer == null || offer.products == null || (playerOffers != null && playerOffers.specialOffers != null &&
+					playerOffers.specialOffers.Exists(s => s.specialOfferId == offer.id && s.state == PlayerSpecialOfferState.Bought)))
 					continue;
 
 				foreach (SpecialOfferProductData product in offer.products)
