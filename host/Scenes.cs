@@ -52,11 +52,17 @@ namespace Host
             var mode = Add(Obj("SplashGameMode"), "Priravex.BSM.SplashGameMode");
             Set(mode, "splashController", splash);
             Set(mode, "forceUploadPopUp", Add(forceUpdate, "ForceUpdatePopUpController"));
+            EventSystem(mode);
+            Neuron();
+            WireScene();
+        }
+
+        /// <summary>The scene's event system, which its game mode switches off while the scene changes.</summary>
+        static void EventSystem(Component mode)
+        {
             var eventSystem = Obj("EventSystem");
             Add(eventSystem, "UnityEngine.EventSystems.EventSystem");
             Set(mode, "eventSystem", eventSystem);
-            Neuron();
-            WireScene();
         }
 
         /// <summary>The splash's Neuron object (kept for the whole game) with its config asset.</summary>
@@ -93,6 +99,7 @@ namespace Host
             Set(mode, "gameController", Add(controller, gameController));
             var hudController = Add(Obj("HUD"), hud);
             if (mode != null && Member(mode.GetType(), "HUDUIController") != null) Set(mode, "HUDUIController", hudController);
+            EventSystem(mode);
             // The gameplay camera looks at the board in perspective; the game frames it (CameraAdjust).
             var camera = MainCamera();
             camera.GetComponent<Camera>().orthographic = false;
@@ -146,6 +153,23 @@ namespace Host
             return popUp;
         }
 
+        /// <summary>The pop-ups that stand over the level while it is played, on a canvas that takes no pointer: the goals and the boosters' shows.</summary>
+        static readonly string[] overLevelPopUps = { "UI/PopUps/Goals", "UI/PopUps/StoryGoals/Goals", "UI/PopUps/BoosterMovesShow/UIPopUpControllerTemplate",
+            "UI/PopUps/BoosterExplosiveShow/UIPopUpControllerTemplate", "UI/PopUps/BoosterButterflyShow/UIPopUpControllerTemplate" };
+
+        /// <summary>Any other pop-up's canvas takes the pointer across the screen: its raycaster, and a backdrop image stretched over it.</summary>
+        static GameObject Backdrop(string path, GameObject popUp)
+        {
+            if (!path.StartsWith("UI/PopUps/") || overLevelPopUps.Contains(path) || popUp.GetComponent(FindType("Priravex.Common.UI.UIPopUpController")) == null) return popUp;
+            popUp.AddComponent<UnityEngine.UI.GraphicRaycaster>();
+            var backdrop = (RectTransform)Child(popUp.transform, "Backdrop", true, true).transform;
+            backdrop.anchorMin = Vector2.zero;
+            backdrop.anchorMax = Vector2.one;
+            backdrop.sizeDelta = Vector2.zero;
+            backdrop.gameObject.AddComponent<UnityEngine.UI.Image>();
+            return popUp;
+        }
+
         /// <summary>The script that the prefabs of each folder of data paths hold, as the code loading them asks for it.</summary>
         static readonly Dictionary<string, string> folderScripts = new Dictionary<string, string>
         {
@@ -171,8 +195,8 @@ namespace Host
                 var type = new[] { "", "UIPopUpController", "PopUpController", "UIController" }.Select(s => scripts.GetValueOrDefault(name + s)).FirstOrDefault(t => t != null);
                 if (type != null && path.StartsWith("UI/PopUps/") && FindType("Priravex.Common.UI.UIScreenController").IsAssignableFrom(type)
                     && !FindType("Priravex.Common.UI.UIPopUpController").IsAssignableFrom(type))
-                    Resources.Register(path, ScreenPopUp(name, type));
-                else if (type != null) Resources.Register(path, Prefab(name, type));
+                    Resources.Register(path, Backdrop(path, ScreenPopUp(name, type)));
+                else if (type != null) Resources.Register(path, Backdrop(path, Prefab(name, type)));
                 else if (folderScripts.TryGetValue(path.Split('/')[0], out var script)) Resources.Register(path, Prefab(name, FindType(script)));
             }
             // The view prefabs the game's code names: the aim (its script and a view), its sections and helper.

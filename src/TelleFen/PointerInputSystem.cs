@@ -1,6 +1,7 @@
 using System;
 using Entitas;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace TelleFen
 {
@@ -9,7 +10,8 @@ namespace TelleFen
     /// entities in world space (the physics service's point on the "Input" layer): AimInput while
     /// pressed and moving, then on release a ShootInput after a drag or a TapInput when the
     /// pointer stayed within the tap distance. Only while the game has switched input on (first at the
-    /// wait for a move): a shot during the level's setup phases was never matched.
+    /// wait for a move): a shot during the level's setup phases was never matched. A press on a shown UI object (a pop-up
+    /// over the board) is the UI's, as Unity's event system gives it: no aim or shot follows.
     /// </summary>
     public sealed class PointerInputSystem : IExecuteSystem
     {
@@ -34,10 +36,12 @@ namespace TelleFen
         public void Execute()
         {
             bool down, held, up;
+            int pointerId = -1;
             Vector3 screenPosition;
             if (Input.touchCount > 0)
             {
                 var touch = Input.GetTouch(0);
+                pointerId = touch.fingerId;
                 screenPosition = touch.position;
                 down = touch.phase == TouchPhase.Began;
                 up = touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled;
@@ -59,7 +63,7 @@ namespace TelleFen
 
             if (down)
             {
-                _pressed = true;
+                _pressed = EventSystem.current == null || !EventSystem.current.IsPointerOverGameObject(pointerId);
                 _dragging = false;
                 _pressPosition = _lastPosition = screenPosition;
             }

@@ -1,5 +1,7 @@
-// Engine stand-in (UI part): UnityEngine.UI -- graphics and controls keep what they are given.
+// Engine stand-in (UI part): UnityEngine.UI -- graphics and controls keep what they are given; a canvas's raycaster
+// finds its graphics under a screen point.
 using System;
+using System.Linq;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -8,6 +10,23 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
+        public bool raycastTarget { get; set; } = true;
+    }
+
+    /// <summary>A canvas's raycaster: its active graphics that are raycast targets take a point their rect holds. A rect is
+    /// its parent's, from its anchors and offsets; a root one (the canvas's) is the screen.</summary>
+    public class GraphicRaycaster : UIBehaviour
+    {
+        internal bool Hits(Vector2 point) => isActiveAndEnabled && GetComponentsInChildren<Graphic>().Any(g => g.raycastTarget && g.isActiveAndEnabled && ScreenRect(g.transform).Contains(point));
+
+        static Rect ScreenRect(Transform t)
+        {
+            if (!(t is RectTransform rt) || t.parent == null) return new Rect(0, 0, Screen.width, Screen.height);
+            var parent = ScreenRect(t.parent);
+            var min = parent.position + Vector2.Scale(parent.size, rt.anchorMin) + rt.offsetMin;
+            var max = parent.position + Vector2.Scale(parent.size, rt.anchorMax) + rt.offsetMax;
+            return new Rect(min, max - min);
+        }
     }
 
     public abstract class MaskableGraphic : Graphic { }

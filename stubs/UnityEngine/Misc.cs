@@ -295,6 +295,7 @@ namespace UnityEngine
     public enum TouchPhase { Began, Ended, Canceled }
     public struct Touch
     {
+        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }

@@ -86,6 +86,19 @@ namespace Game.Tests
             Assert.Equal(count, tiles.count);
         }
 
+        /// <summary>A drag on the board while the pause pop-up is open is the pop-up's (Unity's UI takes the press): no shot
+        /// (it used to fire, a move spent).</summary>
+        [Fact]
+        public void ADragBehindThePausePopUpIsNotAShot()
+        {
+            Start(true);
+            WaitForMove();
+            UnityEngine.Object.FindObjectOfType<HUDUIController>().ShowPause();
+            Shown<PauseUIPopUpController>();
+            Shoot(403, 1545);
+            Assert.Equal(5, gameState.moves.count);
+        }
+
         /// <summary>Level_0001 (row 1 Blue Blue Red Red Yellow, a red shooter): a red beside the two blues, then one beside
         /// the two reds: three reds match, the level is won.</summary>
         static void WinLevel1()

@@ -151,13 +151,17 @@ namespace Priravex.Common.UI
 		}
 
 		/// <summary>
-		/// Lets the pop-up's buttons take input or not (off while it animates out).
+		/// Lets the pop-up (its canvas's raycaster) and its buttons take input or not (off while it animates out).
 		/// </summary>
 		public void enableRayCast(UIPopUpController popUp, bool enable)
 		{
 			if (popUp == null)
 			{
 				return;
+			}
+			foreach (GraphicRaycaster raycaster in popUp.GetComponentsInChildren<GraphicRaycaster>(true))
+			{
+				raycaster.enabled = enable;
 			}
 			foreach (Selectable selectable in popUp.GetComponentsInChildren<Selectable>(true))
 			{
