@@ -11,7 +11,9 @@ namespace TelleFen
     /// pressed and moving, then on release a ShootInput after a drag or a TapInput when the
     /// pointer stayed within the tap distance. Only while the game has switched input on (first at the
     /// wait for a move): a shot during the level's setup phases was never matched. A press on a shown UI object (a pop-up
-    /// over the board) is the UI's, as Unity's event system gives it: no aim or shot follows.
+    /// over the board) is the UI's, as Unity's event system gives it: no aim or shot follows. The aim's
+    /// start (the press, or an aim again after a cancelled one) and end (the release) are stamped in the level's stats
+    /// (analytics' msSinceBubbleTap).
     /// </summary>
     public sealed class PointerInputSystem : IExecuteSystem
     {
@@ -66,6 +68,7 @@ namespace TelleFen
                 _pressed = EventSystem.current == null || !EventSystem.current.IsPointerOverGameObject(pointerId);
                 _dragging = false;
                 _pressPosition = _lastPosition = screenPosition;
+                _gameStateContext.stats.startAimingTime = aimTime();
             }
             else if (_pressed && held && screenPosition != _lastPosition)
             {
@@ -74,12 +77,17 @@ namespace TelleFen
                 if (_dragging)
                 {
                     _inputContext.CreateEntity().AddAimInput(toWorld(screenPosition), timeStamp());
+                    if (string.IsNullOrEmpty(_gameStateContext.stats.startAimingTime))
+                    {
+                        _gameStateContext.stats.startAimingTime = aimTime();
+                    }
                 }
             }
 
             if (_pressed && up)
             {
                 _pressed = false;
+                _gameStateContext.stats.endAimigTime = aimTime();
                 if (_dragging)
                 {
                     _inputContext.CreateEntity().AddShootInput(toWorld(screenPosition), timeStamp());
@@ -99,6 +107,12 @@ namespace TelleFen
         Vector3 toWorld(Vector3 screenPosition)
         {
             return _gameContext.physicService.instance.ScreenToWorldPoint(screenPosition);
+        }
+
+        /// <summary>Now, as the stats keep an aim's times (DateTime.Parse reads it back, to the millisecond).</summary>
+        static string aimTime()
+        {
+            return DateTime.UtcNow.ToString("o");
         }
 
         static long timeStamp()

@@ -5,7 +5,8 @@ using UnityEngine;
 namespace TelleFen
 {
     /// <summary>
-    /// Takes the requested moves off the move count (never below zero).
+    /// Takes the requested moves off the move count (never below zero), and counts them in the level's
+    /// stats as used (a shot's move; analytics' userMoves, the move missions).
     /// </summary>
     public sealed class RemoveMovesSystem : ReactiveSystem<GameStateEntity>
     {
@@ -33,6 +34,7 @@ namespace TelleFen
                 if (_context.hasMoves)
                 {
                     _context.ReplaceMoves(Mathf.Max(0, _context.moves.count - e.removeMove.count));
+                    _context.stats.usedMoves += e.removeMove.count;
                 }
                 e.isDestroyed = true;
             }

@@ -124,7 +124,8 @@ namespace Game.Tests
             var youDidIt = Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
             var result = Shown<WinLevelUIPopUpController>();
             Assert.False(youDidIt.IsShowed);
-            Assert.Contains(DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events), e => e.Name == "missionCompleted");
+            // Its two shots, each a move used.
+            Assert.Equal(2, DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionCompleted").Parameters["userMoves"]);
             var level = player.GetPlayerLevelData(player.currentPlayerId, "Level_0001");
             Assert.True(level.isCompleted);
             float score = ScoreManagerImpl.instance.CurrentScore;
