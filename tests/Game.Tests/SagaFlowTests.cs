@@ -41,11 +41,13 @@ namespace Game.Tests
             Assert.Equal("Level_0002", players.GetCurrentPlayerCurrentLevelId());
             Assert.Equal(new[] { "Level_0001" }, players.GetCurrentPlayerLevels().ConvertAll(l => l.levelId));
 
-            // The map's next level plays in the same scene, from a score of 0.
-            UnityEngine.Object.FindObjectOfType<MetaMapUIController>().PlaySagaLevel();
+            // The map's next level plays in the same scene, from a score of 0, the map gone.
+            map = UnityEngine.Object.FindObjectOfType<MetaMapUIController>();
+            map.PlaySagaLevel();
             Start.Shown<SagaLevelInfoUIPopUpController>().PlayLevel();
             Start.WaitForMove();
             Assert.Equal("Level_0102", game.level.levelId);
+            Assert.False(map.IsShowed);
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
             var running = UnityEngine.Object.FindObjectOfType<GameController>();
             running.FinishGame();

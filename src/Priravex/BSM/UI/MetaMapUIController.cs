@@ -542,7 +542,13 @@ namespace Priravex.BSM.UI{
 			onBaseSelected(data);
 		}
 
+		/// <summary>
+		/// The level its level info played in this scene (the next one, after a win) is set up: the map gives way to it.
+		/// </summary>
 		protected void HandleOnGameModeStarted(GameMode obj){
+			if (_isPlayPressed){
+				Close(false);
+			}
 		}
 
 		private void OnPopUpShowed(UIPopUpController uiPopUpController){
