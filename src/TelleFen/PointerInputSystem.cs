@@ -27,6 +27,7 @@ namespace TelleFen
         private bool _dragging;
         private Vector3 _pressPosition;
         private Vector3 _lastPosition;
+        private readonly DateTime _startup = DateTime.UtcNow.AddSeconds(-Time.realtimeSinceStartup);
 
         public PointerInputSystem(Contexts contexts)
         {
@@ -109,10 +110,11 @@ namespace TelleFen
             return _gameContext.physicService.instance.ScreenToWorldPoint(screenPosition);
         }
 
-        /// <summary>Now, as the stats keep an aim's times (DateTime.Parse reads it back, to the millisecond).</summary>
-        static string aimTime()
+        /// <summary>Now on the game's real-time clock, as the stats keep an aim's times (DateTime.Parse reads it back, to the
+        /// millisecond).</summary>
+        string aimTime()
         {
-            return DateTime.UtcNow.ToString("o");
+            return _startup.AddSeconds(Time.realtimeSinceStartup).ToString("o");
         }
 
         static long timeStamp()
