@@ -60,7 +60,8 @@ namespace TelleFen
                         }
                         else
                         {
-                            // No move left to fire: the party-time phase ends at once.
+                            // No move left to fire: the party-time phase ends at once; WaitStageTilesPartyTime's start
+                            // delay lets the board's tiles, matched by party time, fall before it counts them.
                             Contexts.sharedInstance.gameState.CreatePhaseFinishCommand(Contexts.sharedInstance.gameState.currentPhase.entity);
                         }
                     }

@@ -55,8 +55,8 @@ namespace Game.Tests
         }
 
         /// <summary>A shot as the player makes it: pressed above the shooter, dragged to a point of the screen (pixels, as
-        /// the board's cells lie there), let go; then two seconds.</summary>
-        static void Shoot(float x, float y)
+        /// the board's cells lie there), let go; then two seconds (or the frames given).</summary>
+        static void Shoot(float x, float y, int frames = 120)
         {
             WaitForMove();
             Input.SetMouse(new Vector3(578, 600, 0), true);
@@ -64,7 +64,7 @@ namespace Game.Tests
             Input.SetMouse(new Vector3(x, y, 0), true);
             Engine.RunFrames(2);
             Input.SetMouse(new Vector3(x, y, 0), false);
-            Engine.RunFrames(120);
+            Engine.RunFrames(frames);
         }
 
         /// <summary>A shot let go while the goals pop-up is up, before the game waits for a move, is not taken: no move is
@@ -107,6 +107,15 @@ namespace Game.Tests
             Shoot(814, 1545);
         }
 
+        /// <summary>Level_0001 won with its fifth and last move: four reds away from the two reds, then one beside the two
+        /// of row 4 that matches them (no wait after it: "you did it" soon gives way to party time).</summary>
+        static void WinLevel1OnItsLastMove()
+        {
+            foreach (var (x, y) in new[] { (403, 1545), (677, 1308), (266, 1545), (540, 1308) })
+                Shoot(x, y);
+            Shoot(814, 1545, 2);
+        }
+
         /// <summary>Level_0001's five moves, each red landing away from the two reds: no match, the moves run out.</summary>
         static void LoseLevel1()
         {
@@ -120,16 +129,21 @@ namespace Game.Tests
             Start(true);
             int events = DeltaDNA.DDNA.Instance.RecordedEvents.Count;
 
-            WinLevel1();
+            WinLevel1OnItsLastMove();
             var youDidIt = Shown<MessageUIPopUpController>(PopUpType.YouDidIt);
             var result = Shown<WinLevelUIPopUpController>();
             Assert.False(youDidIt.IsShowed);
-            // Its two shots, each a move used.
-            Assert.Equal(2, DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionCompleted").Parameters["userMoves"]);
+            // Its five shots, each a move used.
+            Assert.Equal(5, DeltaDNA.DDNA.Instance.RecordedEvents.Skip(events).Single(e => e.Name == "missionCompleted").Parameters["userMoves"]);
             var level = player.GetPlayerLevelData(player.currentPlayerId, "Level_0001");
             Assert.True(level.isCompleted);
             float score = ScoreManagerImpl.instance.CurrentScore;
             Assert.True(score > 0);
+            // With no move left, party time's clearing of the board has fallen before the result opened: nothing scores
+            // after it, and the saved score is the one the HUD and the result show (it was less).
+            Engine.RunFrames(240);
+            Assert.Equal(score, ScoreManagerImpl.instance.CurrentScore);
+            Assert.Equal(score, level.score);
             Assert.Equal(new[] { 100, 200, 300 }.Count(threshold => score >= threshold), level.stars);
             Assert.Equal("Level_0002", player.GetCurrentPlayerCurrentLevelId());
 
