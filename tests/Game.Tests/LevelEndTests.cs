@@ -183,6 +183,7 @@ namespace Game.Tests
             offer.Continue();
             var lost = Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
             Assert.Equal(lives - 1, player.GetCurrentPlayerState().lives);
+            Assert.Equal("Lose", DeltaDNA.DDNA.Instance.RecordedEvents.Last(e => e.Name == "missionFailed").Parameters["terminationReason"]);
 
             // Played again from the lost level's pop-up: the level starts over with its moves.
             lost.PlayLevel();

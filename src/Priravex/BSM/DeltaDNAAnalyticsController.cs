@@ -105,8 +105,8 @@ namespace Priravex.BSM
 		{
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 
-			// The level snapshot refreshes gameState first, so moves and percentage below are read
-			// after that update.
+			// The level snapshot refreshes gameState first, so the percentage below is read after
+			// that update; the moves left are read from the level in play.
 			Dictionary<string, object> paramsDefault = GetLevelParamenters();
 
 			if (paramsDefault != null && paramsDefault.Count > 0)
@@ -119,7 +119,7 @@ namespace Priravex.BSM
 
 			// Having zero moves left is reported as "Lose"; any remaining moves mean the player
 			// quit, reported as "Exit".
-			if (gameState.currentlevelState.currentMoves == 0)
+			if (Contexts.sharedInstance.gameState.moves.count == 0)
 			{
 				parameters.Add("terminationReason", "Lose");
 			}
@@ -150,7 +150,7 @@ namespace Priravex.BSM
 				}
 			}
 
-			if (gameState.currentlevelState.currentMoves == 0)
+			if (Contexts.sharedInstance.gameState.moves.count == 0)
 			{
 				parameters.Add("terminationReason", "Lose");
 			}
