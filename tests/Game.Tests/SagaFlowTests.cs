@@ -31,12 +31,14 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 4, 3000));
             Assert.Equal("Level_0101", LevelManagerImpl.instance.GetCurrentLevelId());
 
-            // Won: the level counts on the recipe's map, which shows again; the main map stays on Level_0002.
+            // Won: the level counts on the recipe's map, which shows again, the win's messages gone as under the result;
+            // the main map stays on Level_0002.
             var game = global::Contexts.sharedInstance.game;
             Start.WaitForMove();
             foreach (var condition in game.GetGroup(GameMatcher.AllOf(GameMatcher.WinCondition, GameMatcher.Active)).GetEntities())
                 game.CreateEntity().AddWinConditionUpdate(condition, -condition.amount.value);
             Start.Shown<MetaMapUIController>();
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<MessageUIPopUpController>(), m => m.IsShowed);
             Assert.True(players.GetCurrentPlayerExtraMapLevelData("Level_0101", "MapSpaghetti").isCompleted);
             Assert.Equal("Level_0002", players.GetCurrentPlayerCurrentLevelId());
             Assert.Equal(new[] { "Level_0001" }, players.GetCurrentPlayerLevels().ConvertAll(l => l.levelId));

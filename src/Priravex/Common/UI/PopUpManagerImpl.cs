@@ -10,7 +10,8 @@ namespace Priravex.Common.UI
 	/// row names, and goes with the scene. A pop-up opens at once over those open, which stay open
 	/// under it: the queue holds the open ones, the front one first (the one a back press closes).
 	/// One shown with dontCloseWhenNoNext false gives way: it closes when the next pop-up opens,
-	/// unless that one opens with dontCloseWhenNoNext true and not inFront (over those open).
+	/// unless that one opens with dontCloseWhenNoNext true and not inFront (over those open); a
+	/// message gives way to any next one.
 	/// </summary>
 	public class PopUpManagerImpl : Manager
 	{
@@ -47,8 +48,9 @@ namespace Priravex.Common.UI
 		/// Shows the pop-up at once in front of those open; one already open takes the new data and
 		/// comes to the front. Those open that were shown with dontCloseWhenNoNext false (a message, a
 		/// booster's, the level info that the fill-lives pop-up reopens) close first, unless this one
-		/// is shown with dontCloseWhenNoNext and not inFront (the saga level info over its map); with
-		/// dontCloseWhenNoNext a pop-up stays open under the next ones. No pop-up waits.
+		/// is shown with dontCloseWhenNoNext and not inFront (the saga level info over its map); a
+		/// message closes all the same ('you did it', party time: under the saga map after a win as
+		/// under the result). With dontCloseWhenNoNext a pop-up stays open under the next ones. No pop-up waits.
 		/// </summary>
 		public void ShowPopUp(int popUpType, object data = null, bool forceInit = false, bool inFront = false, bool dontCloseWhenNoNext = false)
 		{
@@ -61,7 +63,7 @@ namespace Priravex.Common.UI
 
 			foreach (UIPopUpController open in queue.ToArray())
 			{
-				if (open != popUp && (!dontCloseWhenNoNext || inFront) && closeWhenNext.Remove(open) && open.IsShowed)
+				if (open != popUp && (!dontCloseWhenNoNext || inFront || open is MessageUIPopUpController) && closeWhenNext.Remove(open) && open.IsShowed)
 				{
 					open.Close();
 				}
