@@ -26,6 +26,11 @@ namespace Game.Tests
             float coins = players.GetCurrentPlayerEconomy().softCoins;
 
             Object.FindObjectOfType<StarMissionUIController>().OpenReward();
+            // Its cards open by themselves, then its summary, which Continue closes once shown for showResumeTime.
+            var chest = Start.Shown<OpenRewardUIPopUpController>();
+            Engine.RunFrames(60 * 15);
+            chest.Continue();
+            Assert.False(chest.IsShowed);
 
             Assert.Empty(players.GetCurrentPlayerMetaRewards(MetaRewardSystem.Star));
             Assert.True(players.GetCurrentPlayerEconomy().softCoins >= coins + 50);

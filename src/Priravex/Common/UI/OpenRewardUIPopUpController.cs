@@ -41,11 +41,25 @@ namespace Priravex.Common.UI
         public float delayOpenAnimation = 1f;
 
         /// <summary>
-        /// Empty override, so the base Update never runs. The auto-open and summary timers below
-        /// are never advanced by it.
+        /// Runs the base back-button check, then the timers: while the summary shows it counts
+        /// towards showResumeTime, after which Continue closes it; before that the next card opens
+        /// by itself once autoOpenTime passes without a Continue.
         /// </summary>
         protected override void Update()
         {
+            base.Update();
+            if (_rewardIndex == -1)
+            {
+                _currentshowResumeTime += Time.deltaTime;
+            }
+            else
+            {
+                _currentAutoOpenTime += Time.deltaTime;
+                if (_currentAutoOpenTime >= autoOpenTime)
+                {
+                    Continue();
+                }
+            }
         }
 
         protected override void ShowActions()
