@@ -86,7 +86,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheDailyChallengesPaidPlayWithTooFewCoinsShowsTheNotEnoughCoinsPopUp()
+        public void TheDailyChallengesPaidPlayWithTooFewCoinsShowsTheNotEnoughCoinsPopUp_AfterTheFillLivesPopUpItPlaysChargedOnce()
         {
             Start.Splash("dailypay", 1);
             for (int i = 1; i <= 20; i++)
@@ -103,7 +103,18 @@ namespace Game.Tests
 
             Start.Shown<DailyChallengeLevelInfoUIPopUpController>().dailyChallengeButton.PayPlay();
 
-            Start.Shown<NotEnoughCoinsUIPopUpController>();
+            Start.Shown<NotEnoughCoinsUIPopUpController>().Close();
+
+            // With 350 coins and no lives: the fill-lives pop-up, its 5 lives bought for 200, the level info shown again; its
+            // paid play starts the level in scene 5, 100 coins taken once.
+            players.AddMoneyToCurrentPlayer(300);
+            players.RemoveLivesFromCurrentPlayer(5);
+            Object.FindObjectOfType<DailyChallengeScreenUIController>().Play();
+            Start.Shown<DailyChallengeLevelInfoUIPopUpController>().dailyChallengeButton.PayPlay();
+            Start.Shown<FillLivesUIPopUpController>().buyButtonUIController.Purchase();
+            Start.Shown<DailyChallengeLevelInfoUIPopUpController>().dailyChallengeButton.PayPlay();
+            Assert.True(Engine.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == 5, 3000));
+            Assert.Equal(50, players.GetCurrentPlayerEconomy().softCoins);
         }
     }
 }

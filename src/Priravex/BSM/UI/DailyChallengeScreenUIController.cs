@@ -21,6 +21,9 @@ namespace Priravex.BSM.UI
 			string levelId = Singleton<DailyChallengeManagerImpl>.instance.GetInfiniteLevelId (false);
 			// An empty level id means there is no level to play, so no pop-up opens.
 			if (!string.IsNullOrEmpty (levelId)) {
+				// Where the level info reads the level when it is shown again without data, after
+				// the fill-lives pop-up.
+				Singleton<BlackboardImpl>.instance.transientData.infinite.currentLevel = levelId;
 				bool hasSpecialOffer = Singleton<SpecialOfferManagerImpl>.instance.canShowSpecialOffersInPlacement (Placement.PreLevel);
 				StartLevelVideoRewardData reward = Singleton<VideoRewardManagerImpl>.instance.GetStartLevelVideoRewardData ();
 				bool hasReward = reward != null && Singleton<VideoRewardManagerImpl>.instance.CanShowVideoReward (reward);
