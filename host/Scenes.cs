@@ -395,6 +395,8 @@ namespace Host
             ["LanguageListUIController"] = new (string, object)[] { ("languageUIControllerList", (Make)LanguageRows) },
             // The challenge list's content starts with the locked-challenge panel, the one child a new showing keeps.
             ["ChallengesListScreenUIController"] = new (string, object)[] { ("challengeLockedObject", Under("content")) },
+            // An event card's reward row starts with its reward template, the one child a rebuilt row keeps.
+            ["EventActiveUIController"] = new (string, object)[] { ("rewardProduct", Under("rewardContent")) },
             // The daily challenge's and the events' level marks, one per level of a streak (3 in the data), each with its index.
             ["DailyChallengeLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
             ["EventLevelsCounterUIController"] = new (string, object)[] { ("states", Parts(3, index: "index")) },
@@ -450,8 +452,8 @@ namespace Host
         /// <summary>The field's object moved under the script's own parent part.</summary>
         static Make Under(string parent) => (f, c, asset) =>
         {
-            var part = (GameObject)f.GetValue(c);
-            part.transform.SetParent((Transform)c.GetType().GetField(parent).GetValue(c), false);
+            var part = f.GetValue(c);
+            (part is Component k ? k.gameObject : (GameObject)part).transform.SetParent((Transform)c.GetType().GetField(parent).GetValue(c), false);
             return part;
         };
 

@@ -54,19 +54,6 @@ namespace Game.Tests
             WaitForMove();
         }
 
-        /// <summary>A shot as the player makes it: pressed above the shooter, dragged to a point of the screen (pixels, as
-        /// the board's cells lie there), let go; then two seconds (or the frames given).</summary>
-        static void Shoot(float x, float y, int frames = 120)
-        {
-            WaitForMove();
-            Input.SetMouse(new Vector3(578, 600, 0), true);
-            Engine.RunFrames(2);
-            Input.SetMouse(new Vector3(x, y, 0), true);
-            Engine.RunFrames(2);
-            Input.SetMouse(new Vector3(x, y, 0), false);
-            Engine.RunFrames(frames);
-        }
-
         /// <summary>A shot let go while the goals pop-up is up, before the game waits for a move, is not taken: no move is
         /// spent and no bubble lands (it used to land unmatched, the move spent).</summary>
         [Fact]

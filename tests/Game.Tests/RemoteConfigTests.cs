@@ -58,14 +58,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheActiveServedEventsStreakOfThreeLevelsIsPlayedInTheEventSceneToItsEnd()
+        public void TheActiveServedEventsStreakOfThreeLevelsIsPlayedInTheEventSceneToItsEnd_ItsCardThenKeepsItsRewardRow()
         {
             RunSplash(ServedActiveToday(), 1);
             var events = RemoteEventManagerImpl.instance;
             var pasta = Assert.Single(events.GetActiveEvents());
             Assert.Equal("EventPastaWeek", pasta.id);
 
-            // Home, where the event's screen resets it and its level info pop-up plays its next level.
+            // Home, to a player who has won a level (the challenges tab lists events from then), where the event's screen
+            // resets it and its level info pop-up plays its next level.
+            PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer("Level_0001", 500, 3, true);
             Start.Play(2);
             events.ResetEvent(pasta);
             Assert.Equal(0, PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).currentStreakLevels);
@@ -87,8 +89,13 @@ namespace Game.Tests
             Start.Shown<EventCompletedUIPopUpController>(PopUpType.EventCompleted).Continue();
             Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerEvent(pasta.id).completed);
             Assert.Equal(coins + 100, PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins);
-            // Leaving the scene ends the match, which resets the game's shared contexts for the next test.
-            UnityEngine.Object.DestroyImmediate(UnityEngine.Object.FindObjectOfType<EventGameController>().gameObject); Contexts.sharedInstance = new Contexts();
+
+            // Home, where the challenges tab shows again: the completed event's card keeps one reward row per item of its
+            // pack (beside the template) as its timer ticks.
+            Start.Shown<RewardUIPopUpController>().Continue();
+            Assert.True(Engine.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == 2, 3000));
+            Engine.RunFrames(600);
+            Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<EventActiveUIController>().Single(card => card.gameObject.activeInHierarchy).rewardContent.childCount);
             Environment.SetEnvironmentVariable("REMOTE_FILES_DIR", null);
         }
     }

@@ -7,7 +7,7 @@ namespace Game.Tests
     public class SagaFlowTests
     {
         [Fact]
-        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene_AWinCountsOnTheRecipesMapOnlyAndItsNextLevelPlaysThere()
+        public void TheSagaMapOpensItsNextLevelOverTheMapAndPlaysItInTheSagaScene_AWinCountsOnTheRecipesMapOnlyAndItsNextLevelPlaysThere_LostItsPopUpNamesIt()
         {
             Start.Splash("saga", 1);
             Start.Play(2);
@@ -51,6 +51,12 @@ namespace Game.Tests
             Assert.Equal("Level_0102", game.level.levelId);
             Assert.False(map.IsShowed);
             Assert.Equal(0f, ScoreManagerImpl.instance.CurrentScore);
+
+            // Its last move lands unmatched, the continue is declined: the lost level's pop-up names the level in play.
+            global::Contexts.sharedInstance.gameState.ReplaceMoves(1);
+            Start.Shoot(883, 1427);
+            Start.Shown<ContinueLoseUIPopUpController>().Continue();
+            Assert.EndsWith("102", Start.Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel).levelName.text);
             var running = UnityEngine.Object.FindObjectOfType<GameController>();
             running.FinishGame();
             running.CleanAll();

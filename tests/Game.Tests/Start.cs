@@ -60,6 +60,19 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => Contexts.sharedInstance.gameState is var state && state.hasCurrentPhase && state.currentPhase.id == "WaitForMove", 3000));
         }
 
+        /// <summary>A shot as the player makes it: pressed above the shooter, dragged to a point of the screen (pixels, as
+        /// the board's cells lie there), let go; then two seconds (or the frames given).</summary>
+        public static void Shoot(float x, float y, int frames = 120)
+        {
+            WaitForMove();
+            Input.SetMouse(new Vector3(578, 600, 0), true);
+            Engine.RunFrames(2);
+            Input.SetMouse(new Vector3(x, y, 0), true);
+            Engine.RunFrames(2);
+            Input.SetMouse(new Vector3(x, y, 0), false);
+            Engine.RunFrames(frames);
+        }
+
         /// <summary>The data manager as the splash inits it, from the given game and logic DBs.</summary>
         public static Priravex.BSM.DataManagerImpl Data(string gameDB, string logicDB = "{}")
         {

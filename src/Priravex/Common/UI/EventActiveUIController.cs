@@ -267,7 +267,7 @@ namespace Priravex.Common.UI
 
         /// <summary>
         /// A timer tick for this event means it is running. If the card was in another state,
-        /// SetState rebuilds the view, which instantiates the rewards again.
+        /// SetState rebuilds the view; the old rewards are cleaned first, as in Init.
         /// </summary>
         private void SetActiveTimer(TimeSpan tineSpan)
         {
@@ -275,6 +275,7 @@ namespace Priravex.Common.UI
             if (currentState != EventState.Active)
             {
                 currentState = EventState.Active;
+                CleanChestContent();
                 SetState();
             }
             if (activeTime != null)
@@ -293,6 +294,7 @@ namespace Priravex.Common.UI
             if (currentState != EventState.Previous)
             {
                 currentState = EventState.Previous;
+                CleanChestContent();
                 SetState();
             }
             if (previousTime != null)

@@ -95,10 +95,11 @@ namespace Priravex.Common.UI
 				_data = new LevelInfoPopUpData( string.Empty, null, false, false, string.Empty );
 			}
 
-			// With no level given, the player's current level is shown.
+			// With no level given, gameplay shows the level in play, and the home scene the
+			// player's current level.
 			if( string.IsNullOrEmpty( _data.levelId ) )
 			{
-				_data.levelId = PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelId();
+				_data.levelId = isMetaGameScene() ? PlayerManagerImpl.instance.GetCurrentPlayerCurrentLevelId() : LevelManagerImpl.instance.GetCurrentLevelId();
 			}
 
 			if( !string.IsNullOrEmpty( _data.levelId ) && _data.levelJson == null )
