@@ -55,12 +55,15 @@ namespace Amazon.CognitoIdentity
         public void GetCredentialsAsync(AmazonCognitoIdentityCallback<ImmutableCredentials> callback) => Answer(GetCredentials, callback);
 
         // Off the main thread (a login service may wait on it), answered on it.
-        static void Answer<T>(Func<T> call, AmazonCognitoIdentityCallback<T> callback) =>
-            Task.Run(call).ContinueWith(t => UnityMainThreadDispatcher.Post(() => callback(new AmazonCognitoIdentityResult<T>
+        static void Answer<T>(Func<T> call, AmazonCognitoIdentityCallback<T> callback)
+        {
+            var post = UnityMainThreadDispatcher.Poster();
+            Task.Run(call).ContinueWith(t => post(() => callback(new AmazonCognitoIdentityResult<T>
             {
                 Response = t.IsCompletedSuccessfully ? t.Result : default,
                 Exception = t.Exception?.GetBaseException()
             })));
+        }
 
         public void AddLogin(string providerName, string token) => logins[providerName] = token;
         public void RemoveLogin(string providerName) => logins.Remove(providerName);

@@ -48,12 +48,15 @@ namespace Amazon.DynamoDBv2
         static void Call(Func<Task> call, AmazonDynamoDBCallback callback) =>
             Call(async () => { await call(); return (object)null; }, result => callback(result));
 
-        static void Call<T>(Func<Task<T>> call, AmazonDynamoDBCallback<T> callback) =>
-            Task.Run(call).ContinueWith(t => UnityMainThreadDispatcher.Post(() => callback(new AmazonDynamoDBResult<T>
+        static void Call<T>(Func<Task<T>> call, AmazonDynamoDBCallback<T> callback)
+        {
+            var post = UnityMainThreadDispatcher.Poster();
+            Task.Run(call).ContinueWith(t => post(() => callback(new AmazonDynamoDBResult<T>
             {
                 Result = t.IsCompletedSuccessfully ? t.Result : default,
                 Exception = t.Exception?.GetBaseException()
             })));
+        }
     }
 }
 

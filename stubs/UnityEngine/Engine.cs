@@ -73,6 +73,7 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingStart.Clear(); pendingDestroy.Clear();
             errors.Clear(); deferredAwake = null;
             SceneManager.Reset(); Time.Reset(); Input.Reset(); Resources.Reset(); Networking.UnityWebRequest.servers.Clear();
+            Amazon.UnityMainThreadDispatcher.Reset();
         }
 
         /// <summary>Runs build with Awake/OnEnable held back until it returns, as a loading scene does, so the
