@@ -104,6 +104,7 @@ namespace ElmeNex.Neuron
 
             if (IsNeuronAvailable() || (Application.isEditor && !_neuronConfig.EnabledOnUnityEditor))
             {
+                _neuronInitializationFinishedCallback = OnNeuronInitializationFinished;
                 RaiseOnInitializationFinished();
             }
             else
@@ -421,7 +422,7 @@ namespace ElmeNex.Neuron
             {
                 _dynamoDBManger.GetServerDataAsync((bool success, GGNeuronServerData serverData) =>
                 {
-                    if (success)
+                    if (!success)
                     {
                         callback(false);
                     }
@@ -452,7 +453,7 @@ namespace ElmeNex.Neuron
             {
                 _dynamoDBManger.GetServerDataAsync((bool success, GGNeuronServerData serverData) =>
                 {
-                    if (success)
+                    if (!success)
                     {
                         callback(0);
                     }
