@@ -106,6 +106,7 @@ namespace ElmeNex.Neuron.Internal {
                     // one-element array.
                     if(string.IsNullOrEmpty(updatedJson) || !OptimizedEndsWithAux(updatedJson, "}]"))
                     {
+                        uploadRequired = true;
                         updatedJson = "[" + JsonUtility.ToJson(apd) + "]";
                     }
                     else if(!updatedJson.Contains(apd.id))
