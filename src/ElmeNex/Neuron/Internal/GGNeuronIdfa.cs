@@ -40,11 +40,16 @@ namespace ElmeNex.Neuron.Internal
             }
             else
             {
-                // Only the initial state starts a request. A later call only replaces the callback
-                // that a pending request will run.
+                // Only the initial state starts a request. A later call replaces the callback that
+                // a pending request will run, or runs it at once when the request has completed.
                 if (currentState == IdfaManagerState.INITIALIZING_IDFA)
                 {
                     requestIdfaAsync();
+                }
+                else if (currentState != IdfaManagerState.RETRIEVING_IDFA)
+                {
+                    _onInitializationFinished = null;
+                    OnInitializationFinished();
                 }
             }
         }
