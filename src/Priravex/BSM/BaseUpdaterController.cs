@@ -493,12 +493,15 @@ namespace Priravex.BSM
                     else
                     {
                         currentPlayerData.progression.currentLevelId = lastIteratedLevelData.levelId;
-                        // An unfinished last entry means the one before it was the last completed,
-                        // which needs at least two entries or this throws.
-                        currentPlayerData.progression.lastCompleteLevel = currentPlayerData.levels[currentPlayerData.levels.Count - 2];
+                        // An unfinished last entry means the one before it was the last completed;
+                        // with a single entry there is no completed level yet.
+                        currentPlayerData.progression.lastCompleteLevel = (currentPlayerData.levels.Count > 1) ? currentPlayerData.levels[currentPlayerData.levels.Count - 2] : null;
                     }
-                    // Throws when lastCompleteLevel is null.
-                    CheckLevelMissions(currentPlayerData.progression.lastCompleteLevel.levelId, currentPlayerData, saveOnFinish);
+                    // Missions are rebuilt only when there is a last completed level.
+                    if (currentPlayerData.progression.lastCompleteLevel != null)
+                    {
+                        CheckLevelMissions(currentPlayerData.progression.lastCompleteLevel.levelId, currentPlayerData, saveOnFinish);
+                    }
                 }
             }
         }
