@@ -296,10 +296,9 @@ namespace Priravex.BSM
             var xyDirection = (movementCurve != null && movementCurve.curve != null) ? movementCurve.curve.Evaluate(time / movementCurve.timeMultiplier) * movementCurve.amplitudeMultiplier : 0f;
             
             var yOffset = (yOffsetCurve != null && yOffsetCurve.curve != null) ? yOffsetCurve.curve.Evaluate(time / yOffsetCurve.timeMultiplier) * yOffsetCurve.amplitudeMultiplier : 0f;
-            // When inverted, the value is negated and also multiplied by Vector3.down. The two
-            // sign flips cancel, so the vertical offset ends up the same either way.
+            // When inverted, the value is negated, so the vertical offset is mirrored.
             yOffset = _invertedY ? -yOffset : yOffset;
-            var verticallOffsetDirection = (_invertedY ? Vector3.down : Vector3.up) * yOffset;
+            var verticallOffsetDirection = Vector3.up * yOffset;
             
             var zOffset = (zOffsetCurve != null && zOffsetCurve.curve != null) ? zOffsetCurve.curve.Evaluate(time / zOffsetCurve.timeMultiplier) * zOffsetCurve.amplitudeMultiplier : 0f;
             var zOffsetDirection = Vector3.forward * zOffset;
