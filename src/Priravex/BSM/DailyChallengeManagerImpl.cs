@@ -294,8 +294,9 @@ namespace Priravex.BSM
 				DailyChallengeConfigData configData = GetDailyChallengeConfigDataById(playerData.dailyChallenge.currentDailyChallengeConfigId);
 
 				List<string> levelsPlayedInSession = Singleton<BlackboardImpl>.instance.transientData.infinite.levelsPlayed;
-				// configData is not null-checked here, so the player's current config id must
-				// match a loaded config.
+				// If the player's current config id matches no loaded config, the pool stays empty.
+				if (configData == null)
+					return;
 				int minIndex = configData.minLevelToAdd;
 				// maxIndex is capped at the last player level, and the loop below stops before it,
 				// so a player with 10 levels and maxLevelToAdd 50 contributes indices
