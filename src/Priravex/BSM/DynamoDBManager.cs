@@ -22,6 +22,8 @@ namespace Priravex.BSM {
 
     bool hasActiveTransaction;
 
+    readonly object transactionLock = new object();
+
     void Awake() {
       // The flag starts cleared, so the first call never waits.
       dynamoDBContext = GetComponent<DynamoDBContext>();
@@ -94,7 +96,7 @@ namespace Priravex.BSM {
 
         // Waits on a pool thread rather than a coroutine, so the calling thread is not held up
         // while another database call is in flight.
-        while (hasActiveTransaction) {
+        while (!TryStartTransaction()) {
           Thread.Sleep(20);
         }
         // The flag is set before the request starts and cleared first thing in its callback, so
@@ -131,7 +133,7 @@ namespace Priravex.BSM {
     IEnumerator LoadAsyncCoroutine<T>(string id, Action<T> successCallback, Action errorCallback = null) {
       // Every coroutine waits for the single in-flight flag, so database calls run one at a time.
       // Calls queued in the same frame resume in start order once it clears.
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       // The flag is cleared before either callback runs, so a callback may start another call
       // without waiting on itself.
@@ -150,7 +152,7 @@ namespace Priravex.BSM {
     }
 
     IEnumerator GetBatchCoroutine<T>(BatchGet<T> batchGetRequest, Action<List<T>> successCallback, Action errorCallback = null) {
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       batchGetRequest.ExecuteAsync((result) => {
         FinishTransaction();
@@ -167,7 +169,7 @@ namespace Priravex.BSM {
     }
 
     IEnumerator SaveAsyncCoroutine<T>(T value, Action successCallback = null, Action errorCallback = null) {
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       dynamoDBContext.Context.SaveAsync(value, (AmazonDynamoDBResult result) => {
         FinishTransaction();
@@ -186,7 +188,7 @@ namespace Priravex.BSM {
     }
 
     IEnumerator QueryCoroutine<T>(QueryOperationConfig queryConfig, Action<List<T>> successCallback, Action errorCallback = null) {
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       dynamoDBContext.Context.FromQueryAsync<T>(queryConfig, (AmazonDynamoDBResult<AsyncSearch<T>> result) => {
         // The flag is cleared once the search object arrives, so the page fetch below runs outside
@@ -217,7 +219,7 @@ namespace Priravex.BSM {
     }
 
     IEnumerator ScanCoroutine<T>(ScanOperationConfig scanOperationConfig, DynamoDBOperationConfig opConfig, Action<List<T>> successCallback, Action errorCallback = null) {
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       dynamoDBContext.Context.FromScanAsync<T>(scanOperationConfig, opConfig, (AmazonDynamoDBResult<AsyncSearch<T>> result) => {
         // As with Query, the flag is cleared before the page fetch, and only the first page of
@@ -247,7 +249,7 @@ namespace Priravex.BSM {
     }
 
     private IEnumerator UpdateItemCoroutine(UpdateItemRequest updateItemRequest, Action successHandler = null, Action errorHandler = null) {
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       // Goes through the low-level client instead of the object mapper, so the request must name
       // the table, key and update expression itself.
@@ -268,7 +270,7 @@ namespace Priravex.BSM {
     }
 
     IEnumerator DeleteCoroutine<T>(T value, Action successCallback = null, Action errorCallback = null) {
-      yield return new WaitUntil(() => !hasActiveTransaction);
+      yield return new WaitUntil(() => TryStartTransaction());
       StartTransaction();
       dynamoDBContext.Context.DeleteAsync(value, (AmazonDynamoDBResult result) => {
         FinishTransaction();
@@ -287,11 +289,25 @@ namespace Priravex.BSM {
     }
 
     void StartTransaction() {
-      hasActiveTransaction = true;
+      lock (transactionLock) {
+        hasActiveTransaction = true;
+      }
+    }
+
+    private bool TryStartTransaction() {
+      lock (transactionLock) {
+        if (hasActiveTransaction) {
+          return false;
+        }
+        hasActiveTransaction = true;
+        return true;
+      }
     }
 
     void FinishTransaction() {
-      hasActiveTransaction = false;
+      lock (transactionLock) {
+        hasActiveTransaction = false;
+      }
     }
 
     void LogError(Exception exception) {
