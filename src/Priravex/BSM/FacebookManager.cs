@@ -211,10 +211,16 @@ namespace Priravex.BSM
 							_localUser = new FBUser();
 							_localUser.id = FacebookId;
 						}
-						// Assumes the response holds "name" and "first_name"; a failed request or
-						// missing key throws before any callback runs.
-						_localUser.name = getNameResult.ResultDictionary["name"].ToString();
-						_localUser.firstName = getNameResult.ResultDictionary["first_name"].ToString();
+						// Takes "name" and "first_name" when the response holds them; otherwise the
+						// id stays as the name.
+						object nameValue, firstNameValue;
+						if (getNameResult != null && string.IsNullOrEmpty(getNameResult.Error) && getNameResult.ResultDictionary != null)
+						{
+							if (getNameResult.ResultDictionary.TryGetValue("name", out nameValue) && nameValue != null)
+								_localUser.name = nameValue.ToString();
+							if (getNameResult.ResultDictionary.TryGetValue("first_name", out firstNameValue) && firstNameValue != null)
+								_localUser.firstName = firstNameValue.ToString();
+						}
 
 						// OnUserLoggedIn and the success callback fire only after the profile name
 						// is known.
@@ -391,17 +397,17 @@ namespace Priravex.BSM
 								isDone = true;
 							}
 						}
-						// Success needs a readable "data" list; an empty list still counts as
-						// success.
-						if (isDone)
-						{
-							successCallback(resultList);
-						}
-						else
-						{
-							if (errorCallback != null)
-								errorCallback();
-						}
+					}
+					// Success needs a readable "data" list; an empty list still counts as
+					// success.
+					if (isDone)
+					{
+						successCallback(resultList);
+					}
+					else
+					{
+						if (errorCallback != null)
+							errorCallback();
 					}
 				}, formData);
 		}
