@@ -64,6 +64,7 @@ namespace Priravex.BSM
 
         public void OnDisable()
         {
+            isStarted = false;
         }
 
         public void Update()
@@ -166,8 +167,8 @@ namespace Priravex.BSM
             if (!isStarted)
             {
                 isStarted = true;
-                // isStarted is never cleared, and OnDisable is empty, so re-enabling the same
-                // object does not restart the effect.
+                // isStarted is cleared in OnDisable, so re-enabling the same object restarts
+                // the effect.
                 isFinished = false;
                 if (animator != null && !string.IsNullOrEmpty(inTriggerName))
                 {
@@ -179,7 +180,7 @@ namespace Priravex.BSM
                     Debug.LogWarning("[" + this.GetType().Name + "] Unable to start 'in' animation on effect: " + this.gameObject);
                 }
                 // The coroutine is stopped if the object is disabled before standByTime passes,
-                // and the out phase never begins.
+                // and the out phase waits for the restart on the next enable.
                 StartCoroutine(startCoroutine());
             }
         }
