@@ -54,8 +54,11 @@ namespace Priravex.BSM
             if (metaGameModeEntity != null && metaGameModeEntity.hasMetagameGameMode)
             {
                 var currentTurn = getCurrentTurn();
-                // This assumes a turn entity exists whenever the game mode does; with no turn
-                // entity this line dereferences null.
+                // The game mode can exist before any turn entity does; then there is no turn to advance.
+                if (currentTurn == null)
+                {
+                    return;
+                }
                 if (currentTurn.turn.loop)
                 {
                     // Restarting goes through the change-turn command, so the turn count still
