@@ -302,7 +302,7 @@ namespace Priravex.BSM
             // -1 means no timestamp, which counts as zero days away.
             if (lastCompleteMissionTimeStamp != -1)
             {
-                var todayDate = DateTime.UtcNow;
+                var todayDate = DateTime.Now;
                 // The stored value is in ticks, as written from DateTime.Today.Ticks below.
                 var missionDate = new DateTime(lastCompleteMissionTimeStamp);
                 // Counts whole days only, so 23 hours gives 0.
