@@ -17,10 +17,18 @@ namespace Priravex.BSM
     public class MissionDestroyTileProgressionController : MissionProgressionController
     {
         /// <summary>
-        /// Remembers which mission, type and color combinations matched before, so later events
+        /// Remembers which mission tier, type and color combinations matched before, so later events
         /// skip the tier search. Entries are never removed.
         /// </summary>
         private List<CachedMissionData> cachedMissions;
+
+        /// <summary>
+        /// The level's tile list and the running counts of its stats seen at the last tile event.
+        /// </summary>
+        private List<BSF.TileDestroyedData> lastTilesList;
+        private int lastPowerUpMissionCount;
+        private int lastPowerUpAchievementCount;
+        private float lastFallenTilesCount;
 
         public string missionTypeId = MissionCategorySchema.KeyDestroyTile;
         public string powerUpTypeId = MissionCategorySchema.KeyPowerUps;
@@ -57,8 +65,9 @@ namespace Priravex.BSM
             {
                 foreach (var activeMission in activeMissions)
                 {
+                    var cacheKey = activeMission.id + ":" + activeMission.tierId;
                     // A cache hit adds progress without looking at the mission data again.
-                    if (CheckCachedMissions(activeMission.id, tileType, tileColor))
+                    if (CheckCachedMissions(cacheKey, tileType, tileColor))
                     {
                         AddMissionProgression(activeMission.id, amount);
                         continue;
@@ -86,7 +95,7 @@ namespace Priravex.BSM
                                             {
                                                 AddMissionProgression(activeMission.id, amount);
                                                 var cache = new CachedMissionData();
-                                                cache.missionId = activeMission.id;
+                                                cache.missionId = cacheKey;
                                                 cache.color = tileColor;
                                                 cache.type = tileType;
                                                 cachedMissions.Add(cache);
@@ -109,15 +118,15 @@ namespace Priravex.BSM
 
         protected void CheckPowerUpDestroyedTiles()
         {
+            var destroyedByPowerUp = Contexts.sharedInstance.gameState.stats.destroyedByPowerUp;
+            var powerUpDelta = destroyedByPowerUp - lastPowerUpMissionCount;
+            lastPowerUpMissionCount = destroyedByPowerUp;
             var activeMissions = ActiveMissionsOfType(powerUpTypeId);
             if (activeMissions != null && activeMissions.Count > 0)
             {
                 foreach (var activeMission in activeMissions)
                 {
-                    // This is the running count from gameplay stats, not a per-event change, and
-                    // it is added again on every tile event.
-                    var destroyedByPowerUp = Contexts.sharedInstance.gameState.stats.destroyedByPowerUp;
-                    AddMissionProgression(activeMission.id, destroyedByPowerUp);
+                    AddMissionProgression(activeMission.id, powerUpDelta);
                 }
             }
         }
@@ -152,13 +161,15 @@ namespace Priravex.BSM
         protected void CheckPowerUpDestroyedTilesAchievement()
         {
             // Handle Achievements
+            var destroyedByPowerUp = Contexts.sharedInstance.gameState.stats.destroyedByPowerUp;
+            var powerUpDelta = destroyedByPowerUp - lastPowerUpAchievementCount;
+            lastPowerUpAchievementCount = destroyedByPowerUp;
             var powerUpAchievements = GetAchievementsOfType(powerUpTypeId);
             if (powerUpAchievements != null && powerUpAchievements.Count > 0)
             {
                 foreach (var powerUp in powerUpAchievements)
                 {
-                    var destroyedByPowerUp = Contexts.sharedInstance.gameState.stats.destroyedByPowerUp;
-                    GooglePlayServicesManager.instance.IncrementAchievement(powerUp.storeId, destroyedByPowerUp);
+                    GooglePlayServicesManager.instance.IncrementAchievement(powerUp.storeId, powerUpDelta);
                 }
             }
         }
@@ -166,14 +177,15 @@ namespace Priravex.BSM
         protected void CheckFallenTiles()
         {
             
+            var allTilesFallen = (float)Contexts.sharedInstance.gameState.stats.totalBubblesFallen;
+            var fallenDelta = allTilesFallen - lastFallenTilesCount;
+            lastFallenTilesCount = allTilesFallen;
             var activeMissions = ActiveMissionsOfType(fallenTilesTypeId);
             if (activeMissions != null && activeMissions.Count > 0)
             {
                 foreach (var activeMission in activeMissions)
                 {
-                    // A running total from gameplay stats, added again on every tile event.
-                    var allTilesFallen = (float)Contexts.sharedInstance.gameState.stats.totalBubblesFallen;
-                    AddMissionProgression(activeMission.id, allTilesFallen);
+                    AddMissionProgression(activeMission.id, fallenDelta);
                 }
             }
         }
@@ -201,6 +213,15 @@ namespace Priravex.BSM
 
         protected void HandleOnMissionCheck(List<BSF.TileDestroyedData> tilesList)
         {
+            // Each level starts its stats anew, with a new tile list and counts from zero.
+            if (tilesList != lastTilesList)
+            {
+                lastTilesList = tilesList;
+                lastPowerUpMissionCount = 0;
+                lastPowerUpAchievementCount = 0;
+                lastFallenTilesCount = 0;
+            }
+
             if (tilesList != null && tilesList.Count > 0)
             {
                 foreach (BSF.TileDestroyedData tile in tilesList)
@@ -214,7 +235,7 @@ namespace Priravex.BSM
             
             // Handle power up achievements
             CheckPowerUpDestroyedTilesAchievement();
-            // The power-up and fallen tile counts are added on every tile event, even when the
+            // The power-up and fallen tile count changes are added on every tile event, even when the
             // list is empty.
             CheckPowerUpDestroyedTiles();
             CheckFallenTiles();
