@@ -135,9 +135,9 @@ namespace Priravex.BSM
 							message = Singleton<LocalizationManagerImpl>.instance.GetTextValueByKey(notification.message);
 						break;	
 					case LocalNotificationType.EventPreview:
-							// A negative offset skips the hour shift, so this also counts to the
-							// event start.
-							interval = GetEventPreviewInterval(-18);
+							// A positive offset counts to that many hours before the event
+							// start.
+							interval = GetEventPreviewInterval(18);
 							message = Singleton<LocalizationManagerImpl>.instance.GetTextValueByKey(notification.message);
 						break;
 					// Uses the raw message text, not a localization key, with the interval from
@@ -233,9 +233,8 @@ namespace Priravex.BSM
 				if(!hasInfiniteLives && currentLives < maxLives)
 				{
 					DateTime oneLiveTime = DateTime.FromFileTime(playerData.state.lastLostLiveTimeStamp).AddSeconds(playerData.state.timeBetweenLives);
-					// This span equals timeBetweenLives, since both ends come from the same
-					// timestamp.
-					interval += (float) oneLiveTime.Subtract(DateTime.FromFileTime(playerData.state.lastLostLiveTimeStamp)).TotalSeconds;
+					// This span is the time left until the next life, measured from now.
+					interval += (float) oneLiveTime.Subtract(DateTime.Now).TotalSeconds;
 					
 					int numLivesMissing = maxLives - currentLives;
 					
