@@ -1747,8 +1747,9 @@ namespace Priravex.BSM
 						item.progression += progression;
 
 						TelleFen.MissionStarData missionData = Singleton<MissionManagerImpl>.instance.GetStarMissionData(item.missionId);
-						if (item.progression >= missionData.amount)
+						if (!item.isCompleted && item.progression >= missionData.amount)
 						{
+							item.isCompleted = true;
 							AddPlayerLastCompleteStarMission(currentPlayerId, item, false);
 
 							Singleton<MetaRewardManagerImpl>.instance.AddMetaRewardToCurrentPlayer(MetaRewardSystem.Star);
