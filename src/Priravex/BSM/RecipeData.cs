@@ -60,7 +60,7 @@ namespace Priravex.BSM {
         }
       }
       result.productId = !string.IsNullOrEmpty(productId) ? (string)productId.Clone() : result.productId;
-      result.isEventRecipe = false;
+      result.isEventRecipe = isEventRecipe;
 
       return result;
     }
