@@ -1066,11 +1066,12 @@ namespace Priravex.BSM
 
                 WWW www = new WWW(url);
                 float elapsedTime = 0.0f;
+                float startTime = Time.realtimeSinceStartup;
                 bool timedOut = false;
 
                 while (!www.isDone)
                 {
-                    elapsedTime += Time.deltaTime;
+                    elapsedTime = Time.realtimeSinceStartup - startTime;
 
                     // Manage connection timeout
                     if (elapsedTime >= ConnectionTimeout)
@@ -1106,6 +1107,10 @@ namespace Priravex.BSM
                         File.WriteAllBytes(bannersFolder + "/" + fileName,bytes);
                     }
                 }
+            }
+            else
+            {
+                bytes = File.ReadAllBytes(bannersFolder + "/" + fileName);
             }
 
             return bytes;
