@@ -487,7 +487,7 @@ namespace Priravex.BSM
             {
                 PlayerEventData currentEvent = Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerEvent(eventData.id);
 
-                if (!string.IsNullOrEmpty(eventData.mapId) || Singleton<MapManagerImpl>.instance.GetMapData(eventData.mapId) != null)
+                if (!string.IsNullOrEmpty(eventData.mapId) && Singleton<MapManagerImpl>.instance.GetMapData(eventData.mapId) != null)
                 {
                     List<MapLevelData> mapLevelList = Singleton<MapManagerImpl>.instance.GetAllMapLevels(eventData.mapId);
 
