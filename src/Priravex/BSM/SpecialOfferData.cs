@@ -36,7 +36,8 @@ namespace Priravex.BSM
 
         public object Clone()
         {
-            SpecialOfferProductData clon = new SpecialOfferProductData(); 
+            SpecialOfferProductData clon = (SpecialOfferProductData)MemberwiseClone();
+            clon.products = new List<SpecialOfferProductInfo>();
 
             // Null entries are dropped from the cloned product list.
             if (products != null && products.Count > 0)
