@@ -20,6 +20,7 @@ namespace Priravex.BSM
         protected bool finishLoadConfigData = false;
         protected bool finishLoadSoundBanks = false;
         protected bool permissionRequired = false;
+        private bool splashStarted = false;
 
         public void Start()
         {
@@ -152,8 +153,9 @@ namespace Priravex.BSM
 
         protected void InitSplashGameMode()
         {
-            if (this.splashController != null)
+            if (this.splashController != null && !this.splashStarted)
             {
+                this.splashStarted = true;
                 this.splashController.StartSplash();
                 StartCoroutine(this.SplashCoroutine());
             }
