@@ -9,13 +9,14 @@ namespace Priravex.BSM
         public Vector3 testTargetPosition = Vector3.one;
 
         /// <summary>
-        /// While testEnabled is set, every frame restarts the 0.5 s delay, so the effect only
-        /// starts after the flag is cleared or a frame passes without a restart.
+        /// When testEnabled is set, the next frame clears it and starts the effect after a
+        /// 0.5 s delay; setting the flag again restarts the effect.
         /// </summary>
         protected override void Update()
         {
             if (testEnabled)
             {
+                testEnabled = false;
                 StopAllCoroutines();
                 StartCoroutine(StartDelayed(0.5f));
             }
