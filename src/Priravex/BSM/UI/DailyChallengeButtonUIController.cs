@@ -141,9 +141,9 @@ namespace Priravex.BSM.UI
             {
                 if (PlayerManagerImpl.instance.GetCurrentPlayerState().lives > 0)
                 {
-                    // Strictly greater: a balance equal to the price counts as too little, e.g.
-                    // 100 coins cannot pay a price of 100.
-                    if (PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins > priceConfig.amount)
+                    // A balance equal to the price is enough, e.g.
+                    // 100 coins can pay a price of 100.
+                    if (PlayerManagerImpl.instance.GetCurrentPlayerEconomy().softCoins >= priceConfig.amount)
                     {
                         // Coins are taken before the play event fires.
                         PlayerManagerImpl.instance.AddMoneyToCurrentPlayer(-priceConfig.amount);
@@ -205,9 +205,8 @@ namespace Priravex.BSM.UI
 
         protected void OnVideoRewardComplete(string videoId)
         {
-            // Matches by suffix, so a completed id that is a trailing part of this video's id also
-            // counts.
-            if (!string.IsNullOrEmpty(videoId) && videoPlay.id.EndsWith(videoId))
+            // Matches only when the completed id is exactly this video's id.
+            if (!string.IsNullOrEmpty(videoId) && videoPlay != null && videoPlay.id == videoId)
             {
                 NotifyPlay();
             }
