@@ -29,7 +29,10 @@ namespace Priravex.BSM.UI
             {
                 PlayerDailyChallenge playerChallenge = PlayerManagerImpl.instance.GetCurrentPlayerDailyChallengeData();
 
-                StartCoroutine(showCompletedCoroutine(playerChallenge.currentStreakLevels));
+                if (playerChallenge != null)
+                {
+                    StartCoroutine(showCompletedCoroutine(playerChallenge.currentStreakLevels));
+                }
             }
 
             fillBar();
