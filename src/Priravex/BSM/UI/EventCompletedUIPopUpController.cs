@@ -78,8 +78,9 @@ namespace Priravex.BSM.UI
                     productContentData.amount = 1;
                     productContentData.productId = currentRecipeData.productId;
                     productContentData.id = currentRecipeData.productId;
-                    // The recipe product is added to the pack data itself, so each call adds
-                    // another entry to that same pack.
+                    // The recipe product is added to a copy of the pack, so the shared pack data
+                    // keeps only its own entries.
+                    rewardPackData = (ProductData)rewardPackData.Clone();
                     rewardPackData.productContent.Add(productContentData);
                     Singleton<StoreManagerImpl>.instance.ApplyItem(rewardPackData, false);
 
