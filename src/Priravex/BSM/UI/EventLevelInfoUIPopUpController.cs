@@ -122,10 +122,9 @@ namespace Priravex.BSM.UI
                 }
 
                 // Init series level counter
-                if (eventsLevels != null)
+                if (eventsLevels != null && data.eventData != null)
                 {
-                    // eventData is used without a null check, so data passed in with a level must
-                    // also carry the event.
+                    // The counter is only set up when the data carries the event.
                     eventsLevels.SetData (data.eventData.id);
                     eventsLevels.Init (true);
                 }
