@@ -394,9 +394,8 @@ namespace Priravex.BSM.UI
 
 		protected void HandleOnRecipeStateChanged( PlayerRecipeData playerRecipeData )
 		{
-			// Dereferences _data.playerRecipe without a null check, so every bound card must have
-			// a player recipe when this event fires.
-			if( playerRecipeData != null && playerRecipeData.id.Equals( this._data.playerRecipe.id ) && playerRecipeData.state == ContentState.Available )
+			// Cards bound without a player recipe ignore this event.
+			if( playerRecipeData != null && this._data.playerRecipe != null && playerRecipeData.id.Equals( this._data.playerRecipe.id ) && playerRecipeData.state == ContentState.Available )
 			{
 				this.StartCoroutine( this.playTransitionAnimation( ContentState.GettingAvailable ) );
 			}
