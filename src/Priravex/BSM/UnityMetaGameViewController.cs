@@ -129,11 +129,14 @@ namespace Priravex.BSM
         }
 
         /// <summary>
-        /// The parent must be a UnityViewController, or the cast throws.
+        /// The parent must be a UnityViewController or a UnityMetaGameViewController, or the cast throws.
         /// </summary>
         public void SetViewParent(IViewController parent)
         {
-            gameObject.transform.SetParent(((UnityViewController)parent).transform);
+            var metaGameParent = parent as UnityMetaGameViewController;
+            gameObject.transform.SetParent(metaGameParent != null
+                ? metaGameParent.transform
+                : ((UnityViewController)parent).transform);
         }
 
         public virtual GameItem[] GetGameItems()
