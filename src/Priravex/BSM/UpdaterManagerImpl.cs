@@ -88,9 +88,9 @@ namespace Priravex.BSM
 
             if (_controllers != null && _controllers.Count > 0)
             {
-                foreach (VersionUpdaterData.UpdaterData key in _controllers.Keys)
+                foreach (VersionUpdaterData.UpdaterData key in new List<VersionUpdaterData.UpdaterData>(_controllers.Keys))
                 {
-                    Instantiate<BaseUpdaterController>(_controllers[key], base.transform);
+                    _controllers[key] = Instantiate<BaseUpdaterController>(_controllers[key], base.transform);
                     _controllers[key].Init(key);
                 }
             }
