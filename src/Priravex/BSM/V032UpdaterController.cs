@@ -11,7 +11,7 @@ namespace Priravex.BSM
         public override void Upgrade(PlayerData pData = null)
         {
             // A non-numeric stored version string makes the System.Version constructor throw.
-            System.Version pDataVersion = pData != null && !string.IsNullOrEmpty(pData.gameVersion) ? new System.Version(pData.gameVersion) : Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerVersion();
+            System.Version pDataVersion = pData != null ? (!string.IsNullOrEmpty(pData.gameVersion) ? new System.Version(pData.gameVersion) : null) : Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerVersion();
             // The version from _data is used only when the save carries none.
             if (pDataVersion == null && _data != null)
             {
@@ -58,6 +58,9 @@ namespace Priravex.BSM
 
         protected void downgradeFrom035(PlayerData pData = null)
         {
+            CheckLevels(pData, false);
+            CheckUnlockedBoosters(true, pData);
+            CheckUnlockedPowerUps(true, pData);
             SetVersion(pData);
         }
 
