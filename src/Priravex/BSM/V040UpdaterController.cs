@@ -116,7 +116,7 @@ namespace Priravex.BSM
                             RecipeData recipeMeta = Singleton<DataManagerImpl>.instance.GetRecipeData(r);
                             if (recipeMeta != null)
                             {
-                                if (needToAddExtraMap(currentPlayerData, recipeMeta.mapId))
+                                if (!string.IsNullOrEmpty(recipeMeta.mapId) && needToAddExtraMap(currentPlayerData, recipeMeta.mapId))
                                 {
                                     PlayerExtraMapLevelsData extraMapData = new PlayerExtraMapLevelsData();
                                     extraMapData.mapId = recipeMeta.mapId;
@@ -136,10 +136,9 @@ namespace Priravex.BSM
                                             PlayerPlaceData playerPlace;
                                             if (currentPlayerData.HasPlace(pm.id))
                                             {
-                                                // The place is fetched through the manager's current
-                                                // player, which may not be pData when pData is
-                                                // passed in.
-                                                playerPlace = Singleton<PlayerManagerImpl>.instance.GetCurrentPlayerPlaceMeta(pm.id);
+                                                // The place is taken from the player data being
+                                                // migrated.
+                                                playerPlace = currentPlayerData.places.Find(p => p != null && p.id == pm.id);
                                             }
                                             else
                                             {
@@ -157,7 +156,7 @@ namespace Priravex.BSM
                                                 // completed; missing ones are added, Available for
                                                 // the owned recipe and Unlocked for the rest of the
                                                 // place.
-                                                if (playerPlace.HasRecipe(recipeMeta.id))
+                                                if (playerPlace.HasRecipe(rs))
                                                 {
                                                     if (recipeMeta.id.Equals(rs))
                                                     {
