@@ -109,7 +109,7 @@ namespace Priravex.Common
             // was found.
             if (asset == null)
             {
-                Debug.LogWarning("[" + GetType().Name + "] Unable to get prefab: " + objectData.id);
+                Debug.LogWarning("[" + GetType().Name + "] Unable to get prefab: " + (objectData != null ? objectData.id : "null"));
             }
             else
             {
