@@ -59,6 +59,9 @@ namespace Priravex.Common
 		private int currentScene = -1;
 		private int previousScene = -1;
 
+		private Coroutine updateRoutine;
+		private int pendingScene = -1;
+
 		public bool isShowingScreen;
 
 		#endregion
@@ -148,12 +151,21 @@ namespace Priravex.Common
 		{
 			if (currentScene != nextScene || forceLoad)
 			{
+				if (updateRoutine != null && isEnabled)
+				{
+					pendingScene = nextScene;
+					return;
+				}
+				if (updateRoutine != null)
+				{
+					StopCoroutine(updateRoutine);
+				}
 
 				sceneState = SceneState.Reset;
 
 				isEnabled = true;
 
-				StartCoroutine(UpdateCoroutine());
+				updateRoutine = StartCoroutine(UpdateCoroutine());
 
 				// nextScene and previousScene are set after StartCoroutine; the first step only
 				// runs Reset, which reads neither.
@@ -186,6 +198,7 @@ namespace Priravex.Common
 				}
 				yield return new WaitForSeconds(0.3f);
 			}
+			updateRoutine = null;
 			yield return null;
 		}
 
@@ -336,6 +349,15 @@ namespace Priravex.Common
 		/// </summary>
 		private void UpdateSceneRun()
 		{
+			if (pendingScene >= 0)
+			{
+				nextScene = pendingScene;
+				previousScene = currentScene;
+				pendingScene = -1;
+				sceneState = SceneState.Reset;
+				return;
+			}
+
 			if (currentScene != nextScene)
 			{
 				sceneState = SceneState.Reset;
