@@ -137,6 +137,9 @@ namespace Priravex.Common.UI
 					tipText.text = LocalizationManagerImpl.instance.GetTextValueByKey(text);
 					animator.SetTrigger("message_in");
 					isShowTip = true;
+					currentShowTime = 0;
+					currentAutoHideTime = 0;
+					canSkipTip = false;
 					canHide = false;
 					chefData = null;
 				}
