@@ -22,8 +22,27 @@ namespace Priravex.Common.UI
 		protected override void InitControllers ()
 		{
 			base.InitControllers ();
+			destroyEntityListener();
             entityListener = Contexts.sharedInstance.game.CreateEntity();
 			entityListener.AddShowBoosterListener(this);			
+		}
+
+		private void OnDestroy()
+		{
+			destroyEntityListener();
+			entityListener = null;
+		}
+
+		/// <summary>
+		/// Entitas reuses destroyed entities, so the kept entity is destroyed only while it still
+		/// holds this listener; a level's clean-up may have destroyed it and handed it to another.
+		/// </summary>
+		protected void destroyEntityListener()
+		{
+			if (entityListener != null && entityListener.isEnabled && entityListener.hasShowBoosterListener && entityListener.showBoosterListener.value.Contains(this))
+			{
+				entityListener.Destroy();
+			}
 		}
 
 		protected void ShowButterfly()
