@@ -26,9 +26,9 @@ namespace Priravex.Common.UI
 
             if (counterUIController != null)
             {
-                DateTime now = DateTime.UtcNow;
-                // Today uses local time while now is UTC, so the countdown shifts by the device's
-                // UTC offset.
+                DateTime now = DateTime.Now;
+                // Today and now both use local time, so the countdown ends at the device's local
+                // midnight.
                 DateTime today = DateTime.Today;
                 // One second before midnight, e.g. 23:59:59.
                 DateTime tomorrow = today.AddDays(1).AddSeconds(-1);
