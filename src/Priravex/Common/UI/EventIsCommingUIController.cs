@@ -59,9 +59,8 @@ namespace Priravex.Common.UI
 
         private void PlayerInWeekEventTimerChange(PlayerData arg1, string arg2, TimeSpan timeSpan)
         {
-            // This compares _eventId with itself, so every in-week tick reaches this card whatever
-            // arg2 is. A null _eventId would throw here.
-            if (_eventId.Equals(_eventId))
+            // Only in-week ticks for this card's event update the timer.
+            if (string.Equals(_eventId, arg2))
             {
                 SetTimer(timeSpan);
             }
