@@ -62,7 +62,7 @@ namespace Priravex.Common.UI {
 			base.LoadControllers();
 			// Both fields come from the blackboard's current event level, so a string passed to
 			// setData is overwritten here.
-			levelId = Singleton<BlackboardImpl>.instance.transientData.events.currentLevel.id;
+			levelId = Singleton<BlackboardImpl>.instance.transientData.events.currentLevel?.id;
 			levelJson = Singleton<BlackboardImpl>.instance.transientData.events.currentLevel;
 		}
 
