@@ -18,6 +18,8 @@ namespace Priravex.Common.UI {
 
 		public float lifeTime = 3f;
 
+		private float remainingTime;
+
 		protected override void PreloadActions()
 		{
 			base.PreloadActions();
@@ -29,11 +31,11 @@ namespace Priravex.Common.UI {
 		{
 			base.Update();
 			if (IsShowed) {
-				// lifeTime is never reset here, so a reused instance closes at once on its next
-				// show; it counts only while shown. With the default 3 and 60 fps, it closes after
-				// about 180 frames.
-				lifeTime -= Time.deltaTime;
-				if (lifeTime <= 0) {
+				// The remaining time restarts from lifeTime on each enable and close, so a reused
+				// instance gets its full time on its next show; it counts only while shown. With the
+				// default 3 and 60 fps, it closes after about 180 frames.
+				remainingTime -= Time.deltaTime;
+				if (remainingTime <= 0) {
 					Close();
 				}
 			}
@@ -43,6 +45,7 @@ namespace Priravex.Common.UI {
 		protected override void OnEnable()
 		{
 			base.OnEnable();
+			remainingTime = lifeTime;
 			PlayShowSoundFx();
 		}
 
@@ -53,6 +56,7 @@ namespace Priravex.Common.UI {
 				// Goal items are cleaned before the base close so a reshow starts empty.
 				winConditionListUIController.Clean();
 			}
+			remainingTime = lifeTime;
 			base.CloseActions();
 		}
 
