@@ -427,7 +427,7 @@ namespace Priravex.Common.UI
 					StartCoroutine(inDelayed(0.5f));
 				}
 			}
-			if (uiPopUpController.popUpType == PopUpType.LevelInfo)
+			if (uiPopUpController.popUpType == PopUpType.LevelInfo || uiPopUpController.popUpType == PopUpType.LevelInfoDifficult || uiPopUpController.popUpType == PopUpType.LevelInfoSpecialOfferAndVideo || uiPopUpController.popUpType == PopUpType.LevelInfoSpecialOfferAndVideoDifficult)
             {
 				_levelInfoShowed = false;
             }
