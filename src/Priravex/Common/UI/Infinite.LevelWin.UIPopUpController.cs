@@ -122,6 +122,7 @@ namespace Priravex.Common.UI
 		{
 			// Clearing the flag makes the next show rebuild the controllers with fresh data.
 			IsInitialized = false;
+			levelId = null;
 			base.CloseActions();
 		}
 		
