@@ -88,7 +88,7 @@ namespace Priravex.Common.UI
          
         public void Clean()
         {
-            // Destroys the row objects but keeps the list, so the destroyed entries remain in it
+            // Destroys the row objects and empties the list, so rows can be built again
             // afterwards.
             if (canClean && languageUIControllerList != null && languageUIControllerList.Count > 0)
             {
@@ -97,6 +97,7 @@ namespace Priravex.Common.UI
                 {
                     Destroy(languageUIControllerList[i].gameObject);
                 }
+                languageUIControllerList.Clear();
             }
         }
 
