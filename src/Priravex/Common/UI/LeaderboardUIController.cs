@@ -35,10 +35,10 @@ namespace Priravex.Common.UI
                 var itemCount = friendsControllerList.Count;
                 for (int i = 0; i < itemCount; i++)
                 {
-                    // Destroys only the row component, not its GameObject, and the list still
-                    // holds the destroyed entries.
-                    Destroy(friendsControllerList[i]);
+                    // Destroys the whole row GameObject; the list is emptied afterwards.
+                    Destroy(friendsControllerList[i].gameObject);
                 }
+                friendsControllerList.Clear();
             }
         }
     }
