@@ -78,6 +78,7 @@ namespace Priravex.Common.UI
         {
             base.Refresh();
             bool isUnlocked = false;
+            bool isLocked = false;
             string recipeId = string.Empty;
 
             // A just-completed mission wins over the current one. Its record is then cleared
@@ -107,9 +108,10 @@ namespace Priravex.Common.UI
             }
             else
             {
-                // Locked is set here, but the closing ChangeChestState call still replaces it with
-                // Ready or InProgress.
+                // Locked is set here and kept by the closing ChangeChestState call unless the shown
+                // flag forces Ready.
                 ChangeChestState(ChestState.Locked);
+                isLocked = true;
             }
 
             if (PlayerPrefs.GetInt(PREF_LEVEL_REWARD_ALREADY_SHOWED, -1) > 0)
@@ -137,8 +139,8 @@ namespace Priravex.Common.UI
                 }
             }
 
-            // Every path ends here, so the final state is always Ready or InProgress.
-            ChangeChestState(isUnlocked ? ChestState.Ready : ChestState.InProgress);
+            // Every path ends here, so the final state is Ready, Locked or InProgress.
+            ChangeChestState(isUnlocked ? ChestState.Ready : (isLocked ? ChestState.Locked : ChestState.InProgress));
         }
 
         /// <summary>
