@@ -76,6 +76,11 @@ namespace Priravex.Common.UI
         /// </summary>
         protected bool levelInfoShowed;
 
+        /// <summary>
+        /// True after this screen opened the quit prompt until that prompt is answered.
+        /// </summary>
+        protected bool quitPromptShowed;
+
         /******************/
         /* PUBLIC METHODS */
         /******************/
@@ -111,8 +116,8 @@ namespace Priravex.Common.UI
             PlayerManagerImpl.OnBoosterDataChanged += PlayerManagerImpl_OnBoostersAdded;
             UIPopUpController.OnShowed += UIPopUpController_OnShowed;
             UIPopUpController.OnClosed += UIPopUpController_OnClosed;
-            // Accept and Confirm both quit; Cancel and Reject both do nothing. Any confirm popup
-            // raises these, not only the quit prompt.
+            // Accept and Confirm quit only when this screen opened the quit prompt; Cancel and
+            // Reject both do nothing. Any confirm popup raises these, not only the quit prompt.
             ConfirmUIPopUpController.OnAccept += HandleOnQuitConfirmed;
             ConfirmUIPopUpController.OnConfirm += HandleOnQuitConfirmed;
             ConfirmUIPopUpController.OnCancel += HandleOnQuitCancelled;
@@ -269,6 +274,7 @@ namespace Priravex.Common.UI
 
                 if (messageData != null)
                 {
+                    quitPromptShowed = true;
                     PopUpManagerImpl.instance.ShowPopUp((int)PopUpType.Confirm, messageData);
                 }
             }
@@ -321,9 +327,9 @@ namespace Priravex.Common.UI
             {
                 PlayerLevelData playerLevelData = PlayerManagerImpl.instance.GetCurrentPlayerLevelData(levelId);
                 MapLevelData lastLevel = MapManagerImpl.instance.GetLastLevel(MapManagerImpl.instance.GetCurrentMapId());
-                // Because this is true, the last-level clause never holds, so any completed level
+                // When this is true, the last-level clause never holds, so any completed level
                 // goes to VictoryReward.
-                bool DEBUGMODE = true;
+                bool DEBUGMODE = false;
                 if (playerLevelData == null || !playerLevelData.isCompleted || (lastLevel != null && !lastLevel.levelId.Equals(playerLevelData.levelId) && !DEBUGMODE))
                 {
                     levelInfoShowed = true;
@@ -481,11 +487,15 @@ namespace Priravex.Common.UI
 
         protected void HandleOnQuitConfirmed()
         {
-            Application.Quit();
+            if (quitPromptShowed)
+            {
+                Application.Quit();
+            }
         }
 
         protected void HandleOnQuitCancelled()
         {
+            quitPromptShowed = false;
         }
 
         protected void AddExtraStarUIPopUpController_OnStarArrived()
