@@ -90,9 +90,9 @@ namespace Priravex.Common.UI
                 barImage.fillAmount = (float)fill;
             }
 
-            if (misionImage != null)
+            if (misionImage != null && chestData != null)
             {
-                // This runs whenever misionImage is set, even when chestData has not been provided
+                // This runs only when misionImage is set and chestData has been provided
                 // through SetData.
                 misionImage.overrideSprite = SpriteProviderImpl.instance.GetAtlasSprite(chestData.thumbnail.atlas.id, chestData.thumbnail.id);
             }
