@@ -368,16 +368,25 @@ namespace Priravex.Common.UI
                 
                 if(m != null)
                 {
-                    // Points come from the first tier of the mission data, not from the tier found
-                    // by data.tierId.
-                    Singleton<PlayerManagerImpl>.instance.AddCurrentPlayerMissionsPoints(m.missionTiers[0].missionPoints);
+                    // Points come from the tier found by data.tierId, falling back to the first
+                    // tier when none matches.
+                    MissionTierData tier = m.missionTiers[0];
+                    foreach(MissionTierData t in m.missionTiers)
+                    {
+                        if(t.id.Equals(data.tierId))
+                        {
+                            tier = t;
+                            break;
+                        }
+                    }
+                    Singleton<PlayerManagerImpl>.instance.AddCurrentPlayerMissionsPoints(tier.missionPoints);
                     Singleton<PlayerManagerImpl>.instance.CollectMetaMission(data.id);
 
-                    int points = m.missionTiers[0].missionPoints;
+                    int points = tier.missionPoints;
                    
                     // A skippable mission is reset and swapped in after the out animation.
                     // Otherwise listeners are told right away.
-                    if(m.missionTiers[0].isSkippable)
+                    if(tier.isSkippable)
                     {
                         Singleton<MetaMissionManagerImpl>.instance.ResetMission(data.id, index);
                         StartCoroutine(ClaimCoroutine(0.5f, points));
