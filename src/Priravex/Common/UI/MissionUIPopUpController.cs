@@ -252,10 +252,13 @@ namespace Priravex.Common.UI
             else
             {
                 // If there is no mission data, missions are created and this method is called
-                // again. It recurses for as long as the data stays missing or empty, and stops
-                // only when the first condition holds.
+                // again, but only when the first condition now holds.
                 Singleton<Priravex.BSM.MetaMissionManagerImpl>.instance.CreateNewMissions(false);
-                initMissions();
+                if (_playerData != null && _playerData.missions != null && _playerData.missions.metaMissions != null &&
+                    _playerData.missions.metaMissions.Count > 0 && missionsParent != null && missionPrefab != null)
+                {
+                    initMissions();
+                }
             }
         }
 
