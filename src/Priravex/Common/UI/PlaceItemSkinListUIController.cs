@@ -57,7 +57,7 @@ namespace Priravex.Common.UI
 			{
 				// A list assigned ahead of time is indexed by skin position, so it needs at least
 				// as many entries as data.skins.
-				if(placeItemSkinUIControllerList != null && placeItemSkinUIControllerList.Count > 0)
+				if(!canClean && placeItemSkinUIControllerList != null && placeItemSkinUIControllerList.Count > 0)
 				{
 					canClean = false;
 				
@@ -72,6 +72,7 @@ namespace Priravex.Common.UI
 				}
 				else if(content != null && skinPrefab != null)
 				{
+					Clean();
 					placeItemSkinUIControllerList = new List<PlaceItemSkinUIController>();
 				
 					canClean = true;
@@ -98,7 +99,7 @@ namespace Priravex.Common.UI
 		
 		public void Clean()
 		{
-			// Destroys the created objects but leaves them in the list.
+			// Destroys the created objects and empties the list.
 			if(canClean && (placeItemSkinUIControllerList != null && placeItemSkinUIControllerList.Count > 0))
 			{
 				int size = placeItemSkinUIControllerList.Count;
@@ -107,6 +108,8 @@ namespace Priravex.Common.UI
 				{
 					Destroy(placeItemSkinUIControllerList[i].gameObject);
 				}
+				
+				placeItemSkinUIControllerList.Clear();
 			}
 		}
 		
