@@ -229,6 +229,7 @@ namespace UnityEngine
 
     public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Portuguese = 28, Spanish = 34 }
     public enum ThreadPriority { BelowNormal = 1, High = 4 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -238,6 +239,7 @@ namespace UnityEngine
         public static string version { get; set; } = "1.0.0";
         public static string identifier { get; } = "com.elmenex.bubblechef";
         public static bool isEditor { get; }
+        public static RuntimePlatform platform { get; } = RuntimePlatform.LinuxPlayer;
         public static bool isPlaying { get; } = true;
         public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;

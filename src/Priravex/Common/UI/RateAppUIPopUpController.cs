@@ -36,9 +36,11 @@ namespace Priravex.Common.UI
             PlayShowSoundFx();
             base.ShowActions();
 
-            // The Android store URL is always built here, whatever the platform; iOSRatingURI and
-            // iOSAppID are not read in this class.
-            url = AndroidRatingURI.Replace("{0}", Application.identifier);
+            // The iOS store URL is built on iOS devices and the Android store URL on every other
+            // platform.
+            url = Application.platform == RuntimePlatform.IPhonePlayer
+                ? iOSRatingURI.Replace("{0}", iOSAppID)
+                : AndroidRatingURI.Replace("{0}", Application.identifier);
         }
 
         protected override void setData(object data)
