@@ -559,6 +559,7 @@ namespace Priravex.Common.UI
                         // Double only Coins
                         if (_data != null && _data.product != null && _data.product.productContent != null && _data.product.productContent.Count > 0)
                         {
+                            _selectedRewardContent.CleanProducts();
                             foreach (ProductContentData productContent in _data.product.productContent)
                             {
                                 if (productContent != null)
@@ -580,11 +581,10 @@ namespace Priravex.Common.UI
                                     }
 
                                     // Update Visual variables
-                                    _selectedRewardContent.CleanProducts();
                                     _selectedRewardContent.AddProduct(productData, productContent.amount, false, false);
-                                    _selectedRewardContent.Refresh();
                                 }
                             }
+                            _selectedRewardContent.Refresh();
                         }
                         break;
                 }
@@ -594,8 +594,8 @@ namespace Priravex.Common.UI
 
         protected void OnVideoRewardSkipped(string videoRewardId)
         {
-            // Callbacks for other videos are ignored. This throws if no video reward was resolved.
-            if (!String.IsNullOrEmpty(videoRewardId) && _videoReward.id.Equals(videoRewardId))
+            // Callbacks for other videos are ignored, as are all callbacks when no video reward was resolved.
+            if (!String.IsNullOrEmpty(videoRewardId) && _videoReward != null && _videoReward.id.Equals(videoRewardId))
             {
                 StopAllCoroutines();
             }
@@ -603,7 +603,7 @@ namespace Priravex.Common.UI
 
         protected void OnVideoRewardFailed(string videoRewardId)
         {
-            if (!String.IsNullOrEmpty(videoRewardId) && _videoReward.id.Equals(videoRewardId))
+            if (!String.IsNullOrEmpty(videoRewardId) && _videoReward != null && _videoReward.id.Equals(videoRewardId))
             {
                 StopAllCoroutines();
             }
@@ -611,7 +611,7 @@ namespace Priravex.Common.UI
 
         protected void OnVideoRewardComplete(string videoRewardId)
         {
-            if (!String.IsNullOrEmpty(videoRewardId) && _videoReward.id.Equals(videoRewardId))
+            if (!String.IsNullOrEmpty(videoRewardId) && _videoReward != null && _videoReward.id.Equals(videoRewardId))
             {
                 StopAllCoroutines();
                 // Apply Video reward
