@@ -266,6 +266,7 @@ namespace Priravex.Common.UI
 		{
 			// Marks the popup not initialised, so the next show rebuilds it.
 			this.IsInitialized = false;
+			this.freeBooster = null;
 
 			base.CloseActions();
 		}
