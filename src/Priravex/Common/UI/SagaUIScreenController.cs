@@ -228,7 +228,7 @@ namespace Priravex.Common.UI
 
 			if (PlayerManagerImpl.instance.isLastRecipeFromPlace(recipeId))
 			{
-				PopUpManagerImpl.instance.ShowPopUp(PopUpType.RecipeCompletedSaga, BlackboardImpl.instance.transientData.gameplay.recipeCompletedId);
+				PopUpManagerImpl.instance.ShowPopUp(PopUpType.RecipeCompletedSaga, RecipeManagerImpl.instance.GetRecipeData(recipeId));
 				showRecipeCompleted = false;
 			} else {
                 var metaRewardResultData = MetaRewardManagerImpl.instance.ApplyCurrentPlayerPendingRewardForSystem(MetaRewardSystem.Saga);
@@ -498,7 +498,7 @@ namespace Priravex.Common.UI
 				_waitForCurveEffectToFinish = false;
                 if (showRecipeCompleted)
 				{
-                    PopUpManagerImpl.instance.ShowPopUp(PopUpType.RecipeCompletedSaga, BlackboardImpl.instance.transientData.gameplay.recipeCompletedId);
+                    PopUpManagerImpl.instance.ShowPopUp(PopUpType.RecipeCompletedSaga, RecipeManagerImpl.instance.GetRecipeData(BlackboardImpl.instance.transientData.gameplay.recipeCompletedId));
 					showRecipeCompleted = false;
 				}
 			}
