@@ -85,6 +85,7 @@ namespace Priravex.Common.UI
 
             if (active)
             {
+                Reset();
                 Select();
             }
             else
