@@ -151,10 +151,10 @@ namespace Priravex.Common.UI
 					characterAnimator.SetTrigger (_currentStep.reactionTrigger);
 				}
 			} else {
-				_currentStepIndex = 0; 
+				_currentStepIndex = -1; 
 				CloseStoryPanel ();
 			}
-			// Runs on the close branch too, so after closing the index is 1, not 0.
+			// Runs on the close branch too, so after closing the index is 0.
 			_currentStepIndex++;
 
 		}
