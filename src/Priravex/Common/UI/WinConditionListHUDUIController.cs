@@ -49,20 +49,21 @@ namespace Priravex.Common.UI
 
             if (data != null && data.Count > 0 && winConditions != null && winConditions.Count > 0)
             {
+                bool hasControllers = winConditionControllerList != null && winConditionControllerList.Count > 0;
                 foreach (var winCondition in data)
                 {
                     // only show active win conditions
                     if (winCondition != null && winConditions.Contains(winCondition.id))
                     {
-                        // When the list already holds controllers, no new ones are made. The first
-                        // is rebound for each active condition and ends showing the last one, and
-                        // canClean stays false so Clean will not destroy it.
-                        if (winConditionControllerList != null && winConditionControllerList.Count > 0)
+                        // When the list held controllers before this call, no new ones are made. The
+                        // first is rebound for each active condition and ends showing the last one,
+                        // and canClean stays false so Clean will not destroy it.
+                        if (hasControllers)
                         {
                             canClean = false;
                             if (winConditionControllerList[0] != null)
                             {
-                                winConditionControllerList[0].SetData(levelId, null, winCondition, needToCheck,
+                                winConditionControllerList[0].SetData(levelId, leveJson, winCondition, needToCheck,
                                     showTicks, isHUD: true);
                                 winConditionControllerList[0].Init(true);
                             }
