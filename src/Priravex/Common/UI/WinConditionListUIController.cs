@@ -54,9 +54,9 @@ namespace Priravex.Common.UI
                 winConditionControllerList = new List<WinConditionUIController>();
                 foreach (var winCondition in data)
                 {
-                    // Once the list holds a controller, later conditions rebind that one instead
-                    // of adding controllers, and canClean is cleared.
-                    if (winConditionControllerList != null && winConditionControllerList.Count > 0)
+                    // Each condition gets its own controller; the first one is rebound only once
+                    // the list already holds a controller for every condition.
+                    if (winConditionControllerList != null && winConditionControllerList.Count >= data.Count)
                     {
                         canClean = false;
                         if (winConditionControllerList[0] != null)
