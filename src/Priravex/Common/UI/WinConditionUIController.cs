@@ -44,6 +44,8 @@ namespace Priravex.Common.UI
 
         private LevelJson levelJson;
 
+        private GameEntity _listenerEntity;
+
         public LevelWinConditionData Data
         {
             get
@@ -92,8 +94,10 @@ namespace Priravex.Common.UI
             _animator = GetComponentInChildren<Animator>();
 
             // Subscribes this controller to activated-removed, match and win-condition-update
-            // events.
+            // events, in place of the entity made by an earlier call.
+            DestroyListenerEntity();
             GameEntity listener = Contexts.sharedInstance.game.CreateEntity();
+            _listenerEntity = listener;
             listener.AddGameActivatedRemovedListener(this);
             listener.AddMatchListener(this);
             listener.AddWinConditionUpdateListener(this);
@@ -110,6 +114,23 @@ namespace Priravex.Common.UI
             // From here on, uncompletedImage is left alone until a refresh at zero clears
             // needToCheck.
             needToCheck = true;
+        }
+
+        private void OnDestroy()
+        {
+            DestroyListenerEntity();
+        }
+
+        private void DestroyListenerEntity()
+        {
+            // Entitas reuses destroyed entities, so the kept one is destroyed only while it still
+            // holds this controller's listener.
+            if (_listenerEntity != null && _listenerEntity.isEnabled && _listenerEntity.hasWinConditionUpdateListener
+                && _listenerEntity.winConditionUpdateListener.value.Contains(this))
+            {
+                _listenerEntity.Destroy();
+            }
+            _listenerEntity = null;
         }
 
         public override void Refresh()
@@ -244,9 +265,9 @@ namespace Priravex.Common.UI
                 recipeData = RecipeManagerImpl.instance.GetRecipeData(BlackboardImpl.instance.transientData.events.currentEvent.recipeId);
             }
 
-            // Requires one of the two sources above to yield a recipe, and _winConditionData to be
-            // loaded.
-            string recipeName = LocalizationManagerImpl.instance.GetTextValueByKey(recipeData.name);
+            // Without a recipe from the two sources above the recipe name is empty; _winConditionData
+            // must be loaded.
+            string recipeName = recipeData != null ? LocalizationManagerImpl.instance.GetTextValueByKey(recipeData.name) : string.Empty;
 
             // Preview mode uses the condition's own description, or the prepare text formatted
             // with the recipe name when it has none. Result mode uses uncompletedText.
