@@ -19,6 +19,7 @@ namespace TelleFen {
         protected Dictionary<string, TileData> allTiles;
 
         protected IGroup<GameEntity> _tilesGroup;
+        private bool _refreshingSpawnProbability;
         /// <summary>
         /// Each factory is looked up in the hierarchy first and only added as a new component when
         /// none exists, so factories set up in a scene are reused.
@@ -361,11 +362,16 @@ namespace TelleFen {
                     }
                     // If every retry fails, the spawn weights are refreshed and the whole pick
                     // runs again with the shooter's tilesProbability and excludeMulticolor forced
-                    // to false. The recursion has no depth bound, so a refreshed set that still
-                    // matches nothing in availables keeps recursing.
-                    if(string.IsNullOrEmpty(id)) {
-                        Contexts.sharedInstance.game.shooterService.instance.RefreshSpawnProbability();
-                        id = GetRandomTileId(tileTypes, tileColors, tileIds, availableTiles, excludingTiles, Contexts.sharedInstance.game.shooter.tilesProbability, false);
+                    // to false. This happens only once per pick, so a refreshed set that still
+                    // matches nothing in availables returns null.
+                    if(string.IsNullOrEmpty(id) && !_refreshingSpawnProbability) {
+                        _refreshingSpawnProbability = true;
+                        try {
+                            Contexts.sharedInstance.game.shooterService.instance.RefreshSpawnProbability();
+                            id = GetRandomTileId(tileTypes, tileColors, tileIds, availableTiles, excludingTiles, Contexts.sharedInstance.game.shooter.tilesProbability, false);
+                        } finally {
+                            _refreshingSpawnProbability = false;
+                        }
                     }
                 } else {
                     // With no weights, every available id is equally likely. Range(int, int)
