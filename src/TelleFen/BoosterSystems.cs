@@ -76,13 +76,14 @@ namespace TelleFen
                 List<GameEntity> candidateTiles = new List<GameEntity>();
                 foreach (GameEntity tile in tilesToConvert)
                 {
-                    if (tile != null && tile.hasBoardPosition && tile.boardPosition.value.y >= currentVisibleRow)
+                    if (canAdd(tile))
                         candidateTiles.Add(tile);
                 }
-                // The first pick comes from the visible tiles only. If none are visible,
-                // candidateTiles is empty and indexing it throws.
+                // The first pick comes from the visible eligible tiles only. If there are none,
+                // no first pick is made.
                 int randomdex = Random.Range(0, candidateTiles.Count);
-                validTiles.Add(candidateTiles[randomdex]);
+                if (candidateTiles.Count > 0)
+                    validTiles.Add(candidateTiles[randomdex]);
                 // set random tiles
                 for (int i = 0; validTiles.Count < size && i <= size * 10; i++)
                 {
@@ -236,13 +237,15 @@ namespace TelleFen
                         candidateTiles.Add(tile);
                 }
                 int randomdex = Random.Range(0, candidateTiles.Count);
-                validTiles.Add(candidateTiles[randomdex]);
+                if (candidateTiles.Count > 0)
+                    validTiles.Add(candidateTiles[randomdex]);
                 // set random tiles
                 for (int i = 0; validTiles.Count < size && i <= size * 10; i++)
                 {
                     randomdex = Random.Range(0, tilesToConvert.Count);
                     GameEntity t = tilesToConvert[randomdex];
-                    if (!validTiles.Contains(t))
+                    if (!validTiles.Contains(t) && t != null && t.hasBoardPosition && t.boardPosition.value.y >= currentVisibleRow
+                    && t.hasAttached && t.attached.entity != null && t.attached.entity.isCell && !t.attached.entity.isWinConditionCell)
                     {
                         validTiles.Add(t);
                     }
@@ -252,8 +255,7 @@ namespace TelleFen
                 {
                     foreach (GameEntity tile in validTiles)
                     {
-                        // This recheck skips tiles that lack a proper cell, so fewer cells than
-                        // the amount may be marked.
+                        // This recheck skips tiles that lack a proper cell.
                         if (tile.hasAttached && tile.attached.entity != null && tile.attached.entity.isCell && !tile.attached.entity.isWinConditionCell)
                         {
                             GameEntity cell = tile.attached.entity;
