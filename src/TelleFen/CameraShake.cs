@@ -64,6 +64,20 @@ namespace TelleFen
 
         //==============================================================================================================
 
+        void OnDestroy()
+        {
+            // Entitas reuses destroyed entities, so the listener entity is destroyed only while it
+            // still holds this component.
+            if (listener != null && listener.isEnabled && listener.hasCameraShakeListener
+                && listener.cameraShakeListener.value.Contains(this))
+            {
+                listener.Destroy();
+            }
+            listener = null;
+        }
+
+        //==============================================================================================================
+
         void Update()
         {
             if (!IsStarted) return;
@@ -165,9 +179,9 @@ namespace TelleFen
             _currentTimeBetweenPositions = timeFrequency > 0 ? _shakeDuration / timeFrequency : 0.1f;
 
             float amplitude = amplitudeCurve.Evaluate(0f);
-            // _currentShakeAmount is computed, but Update scales by _shakeAmount, which stays at
-            // 0.1.
+            // Update scales by _shakeAmount, which takes the requested amount.
             _currentShakeAmount = isUIShake ? amplitude * uiAmount : amplitude * amount;
+            _shakeAmount = isUIShake ? uiAmount : amount;
 
             Vector3 curPos = camTransform.localPosition;
 
