@@ -40,8 +40,8 @@ namespace TelleFen {
 				ChangeTileData data = _context.boardService.instance.GetTileData(entity.tile.id).ToChangeTileData();
 				if (data != null) {
 					// Radius is how many cell steps the amplitude lasts. Example: reduction 0.25
-					// gives radius 4; at 0 the division gives infinity.
-					var radius = Mathf.FloorToInt(1f / data.amplitudeReduction);
+					// gives radius 4; at 0 the radius is unbounded.
+					var radius = data.amplitudeReduction == 0f ? int.MaxValue : Mathf.FloorToInt(1f / data.amplitudeReduction);
 					var attached = entity.hasAttached ? entity.attached.entity : null;
 					if (attached != null) {
 						List<GameEntity> neighbours;
