@@ -54,7 +54,7 @@ namespace TelleFen {
 							foreach (var bubbleNeighbor in bubbleNeighbors) {
 								if (bubbleNeighbor.hasAttached) {
 									var neighbor = bubbleNeighbor.attached.entity;
-									if (neighbor.hasBoardPosition && isCorrectTile(neighbor)) {
+									if (neighbor != null && neighbor.hasBoardPosition && isCorrectTile(neighbor)) {
 										// Delay grows with world distance. Example: delay 0.1 and
 										// distance 3 give 0.3.
 										var d = oldDelay * getDistance(neighbor, entity);
