@@ -62,11 +62,17 @@ namespace TelleFen
                         foreach(PhysicsRaycastHit hit in rayHits)
                         {
                             // Each hit point is widened by a one-tile radius to collect the cells
-                            // around it; the same cell can be collected more than once.
+                            // around it; each cell is collected only once.
                             var cells = _gameContext.physicService.instance.OverlapSphere(hit.point, getTileRadious(1), LayerMask.GetMask("Cell"));
                             if (cells != null && cells.Count > 0)
                             {
-                                targetCells.AddRange(cells);
+                                foreach (var cellCollider in cells)
+                                {
+                                    if (!targetCells.Contains(cellCollider))
+                                    {
+                                        targetCells.Add(cellCollider);
+                                    }
+                                }
                             }
                         }
 
