@@ -19,16 +19,14 @@ namespace TelleFen {
             this.damage = 0;
         }
 
-        /// <summary>
-        /// Base fields not set here (velocityModifier, shape, soundConfig, damageConfig) stay at
-        /// their constructor defaults in the clone.
-        /// </summary>
         public override object Clone() {
             var data = new ExplosiveTileData();
             data.color = this.color;
-            // matchConfig is assigned by reference, so the clone and the source share one match
-            // config object.
-            data.matchConfig = this.matchConfig;
+            data.matchConfig = this.matchConfig != null ? (TileMatchConfigData)this.matchConfig.Clone() : null;
+            data.velocityModifier = this.velocityModifier;
+            data.shape = this.shape != null ? (ShapeData)this.shape.Clone() : null;
+            data.soundConfig = this.soundConfig != null ? (TileSoundConfigData)this.soundConfig.Clone() : null;
+            data.damageConfig = this.damageConfig != null ? (TileDamageConfigData)this.damageConfig.Clone() : null;
             data.health = this.health;
             data.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : data.id;
             data.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : data.resourcePath;
