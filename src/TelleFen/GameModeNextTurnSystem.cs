@@ -71,6 +71,10 @@ namespace TelleFen
                 {
                     //Get current turn to check.
                     GameStateEntity currentTurn = getCurrentTurn();
+                    if (currentTurn == null)
+                    {
+                        return;
+                    }
                     // Looping is read from the running turn entity first; the turn data loop flag
                     // is checked again inside GetNextTurnData.
                     if (currentTurn.turn.loop)
