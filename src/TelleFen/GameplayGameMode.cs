@@ -175,12 +175,12 @@ namespace TelleFen
 		}
 
 		/// <summary>
-		/// Returns true only when both checks hold.
+		/// Returns true when either check holds.
 		/// </summary>
 		public bool isGameStopped()
 		{
 			bool _result = false;
-			if (Contexts.sharedInstance.gameState == null &&
+			if (Contexts.sharedInstance.gameState == null ||
 			    Contexts.sharedInstance.gameState.gameplayGameModeEntity == null)
 				_result = true;
 			return _result;
