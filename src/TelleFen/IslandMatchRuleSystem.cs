@@ -48,6 +48,10 @@ namespace TelleFen
             {
                 foreach (GameEntity match in _matches)
                 {
+                    if (match.isConsumed)
+                    {
+                        continue;
+                    }
                     // The match source is a cell; the tile that caused the match is the entity
                     // attached to it, or null when the cell is empty.
                     GameEntity source = match.match.source.hasAttached ? match.match.source.attached.entity : null;
