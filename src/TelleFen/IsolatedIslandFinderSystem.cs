@@ -66,7 +66,7 @@ namespace TelleFen
                             if (hookCell.boardPosition.value.y > 1) //Se a célula estiver na primeira linha é porque é uma hook mesmo, não precisa olhar os vizinhos.
                             {
                                 bool hasValidNeighbour = false;
-                                foreach (GameEntity neighbour in hookCell.neighbours.list)
+                                foreach (GameEntity neighbour in (hookCell.hasNeighbours ? hookCell.neighbours.list : _context.level.activeBoardEntity.board.instance.GetCellNeighbours(hookCell, 1, true)))
                                 {
                                     if (neighbour != null && isCellValid(neighbour, null, false))
                                     {
@@ -178,7 +178,7 @@ namespace TelleFen
             {
                 foreach (GameEntity neighbour in neighbours)
                 {
-                    if (!neighbour.isVisited && isCellValid(neighbour, cell, false))
+                    if (neighbour != null && !neighbour.isVisited && isCellValid(neighbour, cell, false))
                     {
                         findMatchFrom(neighbour, cell, ref cells);
                     }
