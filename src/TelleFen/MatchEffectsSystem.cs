@@ -42,7 +42,10 @@ namespace TelleFen
             checkMessage(matchCount);
             // The count is reset after both checks, so each batch of matches triggers effects
             // once.
-            _context.matchCount.matchCount = 0;
+            if (_context.matchCountEntity != null)
+            {
+                _context.matchCount.matchCount = 0;
+            }
             e.isConsumed = true;
             e.isDestroyed = true;
         }
