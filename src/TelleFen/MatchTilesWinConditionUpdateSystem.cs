@@ -42,7 +42,7 @@ namespace TelleFen
                 foreach( GameEntity item in entities )
                 {
                     // These starting values are always replaced, since an entry without a tile
-                    // ends the loop.
+                    // is skipped.
                     TileType type = TileType.Normal;
                     TileColor color = TileColor.None;
 
@@ -53,9 +53,9 @@ namespace TelleFen
                     }
                     else
                     {
-                        // This is break, not continue: an entry without a tile stops the rest of
-                        // the batch, including later valid matches.
-                        break;
+                        // An entry without a tile is skipped; later matches in the batch still
+                        // count.
+                        continue;
                     }
 
                     foreach( GameEntity winCond in _matchTilesWinConds )
