@@ -37,6 +37,10 @@ namespace TelleFen
                 checkIslands = false;
                 foreach(var entity in entities)
                 {
+                    if (!entity.tileDamage.tile.hasMulticolor)
+                    {
+                        continue;
+                    }
                     applyMulticolorActions(entity.tileDamage.tile, entity.tileDamage.tile.multicolor.matchedBy);
                 }
 
