@@ -59,9 +59,8 @@ namespace TelleFen
             var aimHelper = UnityEngine.Object.Instantiate((UnityViewController)view);
 
             entity.AddView(aimHelper);
-            // InitializeView is called on the view passed in, not on the aimHelper clone that is
-            // bound to the entity.
-            view.InitializeView(Contexts.sharedInstance, entity);
+            // InitializeView is called on the aimHelper clone that is bound to the entity.
+            ((IViewController)aimHelper).InitializeView(Contexts.sharedInstance, entity);
             entity.isPowerUpAimHelper = true;
             entity.AddPosition(position);
             entity.isVisible = true;
