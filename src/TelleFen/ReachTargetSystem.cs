@@ -37,7 +37,7 @@ namespace TelleFen
 					{
 						// Signed angle around the back axis between the way to the target and the
 						// current heading, used below to slow down on sharp turns.
-						float angleLimit = Vector3.SignedAngle((e.target.targetPosition - e.position.value).normalized, e.direction.value.normalized, Vector3.back);
+						float angleLimit = e.hasDirection ? Vector3.SignedAngle((e.target.targetPosition - e.position.value).normalized, e.direction.value.normalized, Vector3.back) : 0f;
 
 						// target is reached, stop directional movement
 						if (Vector3.Distance(e.position.value, e.target.targetPosition) <= e.target.detectorOffset * e.velocity.value)
