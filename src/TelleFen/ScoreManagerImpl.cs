@@ -342,8 +342,7 @@ namespace TelleFen
 
         /// <summary>
         /// The random party-time value is used only when the fixed partyTimeTileScore is zero or
-        /// negative. A positive fixed value returns 0. Unlike the other getters, this reads
-        /// scoreConfig without a null fallback.
+        /// negative. A positive fixed value returns 0. With no score config loaded it returns 0.
         /// </summary>
         public virtual float GetPartyTimeScore(GameEntity tileEntity)
         {
@@ -351,6 +350,7 @@ namespace TelleFen
 
             // The score only applies when no core config is defined by ex: tileMatched, tileCollected, tileDestroyed, ...
             if (this.scoreConfig == null) { this.initScoreConfig(); }
+            if (this.scoreConfig == null) { return score; }
             float scoreBase = this.scoreConfig.partyTimeTileScore;
             if(scoreBase <= 0)
             {
