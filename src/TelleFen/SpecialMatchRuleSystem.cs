@@ -54,10 +54,9 @@ namespace TelleFen
                                     // tile itself.
                                     if (cell.hasAttached && !cell.attached.entity.isSource && cell.attached.entity.isMatchedBySource)
                                     {
-                                        // The source comes from the first trigger entity, not from
-                                        // the match being handled, and assumes its source cell has
-                                        // a tile attached.
-                                        GameEntity source = e.match.source.attached.entity;
+                                        // The source comes from the match being handled and is null
+                                        // when its source cell has no tile attached.
+                                        GameEntity source = match.match.source != null && match.match.source.hasAttached ? match.match.source.attached.entity : null;
                                         string tileId = string.Empty;
                                         if (source != null && source.hasTile && source.hasButterflyTarget) //O alvo do foguete pessoal pode mudar de tile no caminho.
                                         {//se tile source for um foguete e tiver alvo, usa o alvo do foguete
@@ -73,7 +72,7 @@ namespace TelleFen
                                         }
                                         // Position falls back to the source cell's position, then
                                         // to the origin.
-                                        Vector3 sourcePos = source != null && source.hasTile && source.hasPosition ? source.position.value : e.match.source != null && e.match.source.hasPosition ? e.match.source.position.value : Vector3.zero;
+                                        Vector3 sourcePos = source != null && source.hasTile && source.hasPosition ? source.position.value : match.match.source != null && match.match.source.hasPosition ? match.match.source.position.value : Vector3.zero;
 
 
                                         _context.CreateTileMatchCommand(cell.attached.entity, source, tileId, sourcePos, 1, 0f, true);
