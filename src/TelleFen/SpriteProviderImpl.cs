@@ -51,9 +51,8 @@ namespace TelleFen
             // An atlas already cached is kept, so loading twice costs nothing.
             if (!preloadedAtlas.ContainsKey(atlasId))
             {
-                // LoadAllAtlasSprites already adds the entry itself; this assignment overwrites it
-                // with the same map, or with null when the path is unknown.
-                preloadedAtlas[atlasId] = LoadAllAtlasSprites(atlasId);
+                // LoadAllAtlasSprites adds the entry itself, and adds nothing when the path is unknown.
+                LoadAllAtlasSprites(atlasId);
             }
         }
 
