@@ -153,9 +153,8 @@ namespace TelleFen
                 // the data on first creation.
                 this.AddTileConfig(tileEntity, tileData, tilePrefab, boardPosition, multicolorData, applyBoardPosition, keepLayer: false);
 
-                // This dereferences tilePrefab without a null check, so it runs even when the
-                // prefab load failed above.
-                TileFeatureController[] features = tilePrefab.GetComponents<TileFeatureController>();
+                // Features are initialised only when the prefab load succeeded above.
+                TileFeatureController[] features = (tilePrefab != null) ? tilePrefab.GetComponents<TileFeatureController>() : null;
                 if (features != null && features.Length > 0)
                 {
                     foreach (TileFeatureController feature in features)
@@ -334,7 +333,7 @@ namespace TelleFen
 
 					// Subtype views are initialised here because they need the tile flags set
 					// above.
-					DestroyDirectionalGameTile destroyDirectionalTile = gameTile.GetComponent<DestroyDirectionalGameTile>();
+					DestroyDirectionalGameTile destroyDirectionalTile = (gameTile != null) ? gameTile.GetComponent<DestroyDirectionalGameTile>() : null;
 					if(destroyDirectionalTile != null)
 					{
 						destroyDirectionalTile.InitializeView(Contexts.sharedInstance, tileEntity);
@@ -346,7 +345,7 @@ namespace TelleFen
                 {
                     tileEntity.isRescueTile = true;
 
-					RescueGameTile rescueTile = gameTile.GetComponent<RescueGameTile>();
+					RescueGameTile rescueTile = (gameTile != null) ? gameTile.GetComponent<RescueGameTile>() : null;
 					if(rescueTile != null)
 					{
 						rescueTile.InitializeView(Contexts.sharedInstance, tileEntity);
@@ -370,7 +369,7 @@ namespace TelleFen
                     tileEntity.isMimeticV2Tile = true;
                     tileEntity.isSpecialTile = true;
 
-					MimeticGameTile mimeticTile = gameTile.GetComponent<MimeticGameTile>();
+					MimeticGameTile mimeticTile = (gameTile != null) ? gameTile.GetComponent<MimeticGameTile>() : null;
 					if(mimeticTile != null)
 					{
 						mimeticTile.InitializeView(Contexts.sharedInstance, tileEntity);
@@ -389,7 +388,7 @@ namespace TelleFen
                 {
                     tileEntity.isDestroyableBlockerTile = true;
 
-					DestroyableBlockerGameTile destroyableTile = gameTile.GetComponent<DestroyableBlockerGameTile>();
+					DestroyableBlockerGameTile destroyableTile = (gameTile != null) ? gameTile.GetComponent<DestroyableBlockerGameTile>() : null;
 					if(destroyableTile != null)
 					{
 						destroyableTile.InitializeView(Contexts.sharedInstance, tileEntity);
@@ -405,7 +404,7 @@ namespace TelleFen
 					MoreLessTileData moreLessTileData = tileData.ToMoreLessTileData();
 					tileEntity.AddAmount(moreLessTileData.amount);
 
-					MoreLessGameTile moreLessTile = gameTile.GetComponent<MoreLessGameTile>();
+					MoreLessGameTile moreLessTile = (gameTile != null) ? gameTile.GetComponent<MoreLessGameTile>() : null;
 					if(moreLessTile != null)
 					{
 						moreLessTile.InitializeView(Contexts.sharedInstance, tileEntity);
@@ -431,7 +430,7 @@ namespace TelleFen
                 {
 					tileEntity.isTileChangeColor = true;
 
-					ChangeColorGameTile changeColorTile = gameTile.GetComponent<ChangeColorGameTile>();
+					ChangeColorGameTile changeColorTile = (gameTile != null) ? gameTile.GetComponent<ChangeColorGameTile>() : null;
 					if(changeColorTile != null)
 					{
 						changeColorTile.InitializeView(Contexts.sharedInstance, tileEntity);
