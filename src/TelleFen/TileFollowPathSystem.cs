@@ -34,7 +34,7 @@ namespace TelleFen
 				var path = entity.tileFollowPath.path;
 				if ( tile != null )
 				{
-					if ( path != null )
+					if ( path != null && path.path != null && path.path.Count > 0 )
 					{
 						// Without a shooter path, 0.05 is the default detection offset.
 						var detectOffset = tile.hasShooterTilePath ? tile.shooterTilePath.detectOffset : 0.05f;
