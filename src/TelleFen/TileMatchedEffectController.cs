@@ -32,8 +32,8 @@ namespace TelleFen
 		{
 			yield return new WaitForSeconds(delay);
 
-			// The first call only instantiates the effect, with no sound and no hide. Later calls
-			// toggle that instance on for effectDuration and play the sound.
+			// The first call instantiates the effect. Every call then toggles that instance
+			// on for effectDuration and plays the sound.
 			if (matchedEffectInstance == null)
 			{
 				if (matchedEffect != null)
@@ -41,7 +41,7 @@ namespace TelleFen
 					matchedEffectInstance = GameObject.Instantiate(matchedEffect, view);
 				}
 			}
-			else
+			if (matchedEffectInstance != null)
 			{
 				matchedEffectInstance.SetActive(true);
 
