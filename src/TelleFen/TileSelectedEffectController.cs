@@ -40,8 +40,8 @@ namespace TelleFen
 		{
 			yield return new WaitForSeconds(delay);
 
-			// The first call only creates the instance; sound and timed hide happen on later
-			// calls.
+			// The first call creates the instance; every call plays the sound and hides it
+			// after the duration.
 			if (selectedEffectInstance == null)
 			{
 				if (selectedEffect != null)
@@ -49,7 +49,7 @@ namespace TelleFen
 					selectedEffectInstance = GameObject.Instantiate(selectedEffect, transform);
 				}
 			}
-			else
+			if (selectedEffectInstance != null)
 			{
 				selectedEffectInstance.SetActive(true);
 
