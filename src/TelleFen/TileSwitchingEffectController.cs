@@ -153,13 +153,22 @@ namespace TelleFen
 
 		/// <summary>
 		/// Clears the switch component and the not-ready flag so the tile can be used again. This
-		/// assumes tileEntity was set.
+		/// skips whatever the tile no longer has.
 		/// </summary>
 		protected void SwitchFinish()
 		{
-			view.localPosition = initialPosition;
-			tileEntity.RemoveSwitch();
-			tileEntity.isNotReady = false;
+			if (view != null)
+			{
+				view.localPosition = initialPosition;
+			}
+			if (tileEntity != null)
+			{
+				if (tileEntity.hasSwitch)
+				{
+					tileEntity.RemoveSwitch();
+				}
+				tileEntity.isNotReady = false;
+			}
 			Destroy(this.gameObject);
 		}
 	}
