@@ -39,9 +39,10 @@ namespace TelleFen
                     finishCurrentPhase(e);
                 }
 
-                if (_turnPhases != null && _turnPhases.count > 0)
+                bool staleFinish = _context.turn.id.Equals(e.turnFinish.turnId) && !_context.turn.count.Equals(e.turnFinish.count);
+                if (!staleFinish && _turnPhases != null && _turnPhases.count > 0)
                 {
-                    // Every phase entity tagged with the turn id is finished, whatever its count.
+                    // Unless the finish is for an earlier count of the active turn, every phase entity tagged with the turn id is finished.
                     foreach (var phaseEntity in _turnPhases)
                     {
                         if (phaseEntity != null && phaseEntity.phase.turnId.Equals(e.turnFinish.turnId))
