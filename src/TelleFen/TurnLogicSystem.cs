@@ -30,28 +30,29 @@ namespace TelleFen
 
         protected override void Execute(List<GameStateEntity> entities)
         {
-            // Only the first collected entity is handled; the rest of the batch is dropped for
-            // this run.
-            GameStateEntity entity = entities[0];
-            if (entity.hasTurn)
+            // Every collected entity in the batch is handled in order.
+            foreach (GameStateEntity entity in entities)
             {
-                _context.CreateTurnActivateCommand(entity);
-            }
-            else
-            {
-                GameStateEntity turnEntity = getCurrentTurnEntity();
-
-                // A phase from another turn id is ignored so a stale phase cannot move the current
-                // turn on.
-                if (entity.phaseFinish.phaseEntity.phase.turnId.Equals(turnEntity.turn.id))
+                if (entity.hasTurn)
                 {
-                    if (hasPhasesRemaining(turnEntity))
+                    _context.CreateTurnActivateCommand(entity);
+                }
+                else
+                {
+                    GameStateEntity turnEntity = getCurrentTurnEntity();
+
+                    // A phase from another turn id is ignored so a stale phase cannot move the current
+                    // turn on.
+                    if (entity.phaseFinish.phaseEntity.phase.turnId.Equals(turnEntity.turn.id))
                     {
-                        startNextPhase(turnEntity);
-                    }
-                    else
-                    {
-                        finishTurn(turnEntity);
+                        if (hasPhasesRemaining(turnEntity))
+                        {
+                            startNextPhase(turnEntity);
+                        }
+                        else
+                        {
+                            finishTurn(turnEntity);
+                        }
                     }
                 }
             }
