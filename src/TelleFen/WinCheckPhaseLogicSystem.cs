@@ -50,7 +50,7 @@ namespace TelleFen
 
 		protected override void Execute(List<IEntity> entities)
 		{
-			IEntity entity = entities[0];
+			IEntity entity = entities.Find(e => e is GameStateEntity) ?? entities[0];
 
 			// If the group is null, or it is empty, every condition counts as complete, including
 			// a level that has no active conditions.
