@@ -77,8 +77,8 @@ public class UIFBTest : MonoBehaviour {
     }
 
 	/// <summary>
-	/// With both saves present, the remote one wins only when the timestamps differ; equal
-	/// timestamps leave playerData null. With one present, that one is kept.
+	/// With both saves present, the remote one wins only when it is newer; otherwise the
+	/// local one is kept. With one present, that one is kept.
 	/// </summary>
 	protected void HandleFetchSuccess(string userId, RemoteUserData userData)
 	{
@@ -90,9 +90,13 @@ public class UIFBTest : MonoBehaviour {
 			PlayerData playerDataRemote = Singleton<RemoteDBManagerImpl>.instance.GetPlayerDataFromRemoteUserData(userData);
 			if ((playerDataLocal != null) && (playerDataRemote != null))
 			{
-				if (playerDataLocal.updateTimestamp != playerDataRemote.updateTimestamp)
+				if (playerDataLocal.updateTimestamp < playerDataRemote.updateTimestamp)
 				{
 					playerData = playerDataRemote;
+				}
+				else
+				{
+					playerData = playerDataLocal;
 				}
 			}
 			else if(playerDataLocal != null)
