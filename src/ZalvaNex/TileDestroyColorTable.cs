@@ -18,7 +18,7 @@ namespace ZalvaNex
             fieldCache_TileDestroyColor.Add(TileDestroyColorSchema.Fielddelay, new FieldBase(TileDestroyColorSchema.Fielddelay, FieldType.Float, false, null));
             fieldCache_TileDestroyColor.Add(TileDestroyColorSchema.FielddelayOffset, new FieldBase(TileDestroyColorSchema.FielddelayOffset, FieldType.Float, false, null));
             // The special effect links to the Effect table and is resolved by the row when read.
-            fieldCache_TileDestroyColor.Add(TileDestroyColorSchema.FieldspecialEffect, new FieldBase(TileDestroyColorSchema.FieldspecialEffect, FieldType.Resource, false, "Effect"));
+            fieldCache_TileDestroyColor.Add(TileDestroyColorSchema.FieldspecialEffect, new FieldBase(TileDestroyColorSchema.FieldspecialEffect, FieldType.Reference, false, "Effect"));
             m_fields = fieldCache_TileDestroyColor;
         }
 
