@@ -48,8 +48,8 @@ namespace TelleFen
                                 if (cellNeigh.hasAttached && cellNeigh.attached.entity != null && cellNeigh.attached.entity.hasTile &&
                                     cellNeigh.attached.entity.isMatchedByNeighbours)
                                 {
-                                    // Assumes the match source cell has an attached tile.
-                                    setAsNearbyMatched(cellNeigh.attached.entity, e.match.source.attached.entity, sourceTile, sourceTile != null && sourceTile.hasDelay ? sourceTile.delay.value : 0f);
+                                    // The match source tile is null when its source cell has no tile attached.
+                                    setAsNearbyMatched(cellNeigh.attached.entity, e.match.source.hasAttached ? e.match.source.attached.entity : null, sourceTile, sourceTile != null && sourceTile.hasDelay ? sourceTile.delay.value : 0f);
                                 }
                             }
                         }
