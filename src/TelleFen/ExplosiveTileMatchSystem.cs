@@ -78,7 +78,7 @@ namespace TelleFen
                                 if (c.hasAttached)
                                 {
                                     GameEntity tile = c.attached.entity;
-                                    if (tile.hasBoardPosition && isCorrectTile(tile))
+                                    if (tile != null && tile.hasBoardPosition && isCorrectTile(tile))
                                     {
                                         // Every neighbour shares the same delay whatever its
                                         // distance, so the blast hits all at once.
