@@ -15,15 +15,14 @@ namespace TelleFen {
             this.matchDelay = 1f;
         }
 
-        /// <summary>
-        /// shape, soundConfig, damageConfig and velocityModifier are not copied; the clone keeps
-        /// its defaults for them.
-        /// </summary>
         public override object Clone() {
             var data = new MimeticTileData();
             data.color = this.color;
-            // matchConfig is shared with the source, not cloned.
-            data.matchConfig = this.matchConfig;
+            data.matchConfig = this.matchConfig != null ? (TileMatchConfigData)this.matchConfig.Clone() : null;
+            data.velocityModifier = this.velocityModifier;
+            data.shape = this.shape != null ? (ShapeData)this.shape.Clone() : null;
+            data.soundConfig = this.soundConfig != null ? (TileSoundConfigData)this.soundConfig.Clone() : null;
+            data.damageConfig = this.damageConfig != null ? (TileDamageConfigData)this.damageConfig.Clone() : null;
             data.health = this.health;
             data.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : data.id;
             data.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : data.resourcePath;
