@@ -20,14 +20,17 @@ namespace TelleFen {
         }
 
         /// <summary>
-        /// Copies fewer base fields than the other tile clones do. velocityModifier, shape,
-        /// effectConfig, soundConfig, damageConfig and isDetachable keep their constructor
-        /// defaults.
+        /// Copies fewer base fields than the other tile clones do. effectConfig and isDetachable
+        /// keep their constructor defaults.
         /// </summary>
         public override object Clone() {
             var data = new DestroyLineTileData();
             data.color = this.color;
             data.matchConfig = this.matchConfig != null ? (TileMatchConfigData)this.matchConfig.Clone() : null;
+            data.velocityModifier = this.velocityModifier;
+            data.shape = this.shape != null ? (ShapeData)this.shape.Clone() : null;
+            data.soundConfig = this.soundConfig != null ? (TileSoundConfigData)this.soundConfig.Clone() : null;
+            data.damageConfig = this.damageConfig != null ? (TileDamageConfigData)this.damageConfig.Clone() : null;
             data.health = this.health;
             data.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : data.id;
             data.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : data.resourcePath;
