@@ -41,7 +41,7 @@ namespace TelleFen
             {
                 foreach (GameEntity match in _matches)
                 {
-                    if (match.hasMatch && match.match.isSpecial)
+                    if (match.hasMatch && match.match.isSpecial && !match.isConsumed)
                     {
                         foreach (GameEntity matchRule in _matchRules)
                         {
