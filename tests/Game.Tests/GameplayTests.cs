@@ -115,5 +115,21 @@ namespace Game.Tests
             Input.SetMouse(end, false);
             Engine.RunFrames(120);
         }
+
+        /// <summary>A weighted pick where no weighted tile is among the available ones, not even after the shooter's weights
+        /// are refreshed from the board: no tile, instead of a pick that starts itself again and again.</summary>
+        [Fact]
+        public void AWeightedPickThatNoRefreshCanMeetGivesNoTile()
+        {
+            var settings = BoardManagerImpl.instance.GetCurrentBoardData(game.level.activeBoardEntity.board.boardId).spawnSettings;
+            var available = settings.availableTiles;
+            settings.availableTiles = new[] { "TileRed" }.Select(id => new SpawnTileProbability { tileId = id, tileWeight = 1 }).ToList();
+            var weights = new System.Collections.Generic.List<SpawnTileProbability> { new SpawnTileProbability { tileId = "TileRed", tileWeight = 1 } };
+
+            string id = BoardManagerImpl.instance.GetRandomTileId(new System.Collections.Generic.List<TileType> { TileType.Normal },
+                new System.Collections.Generic.List<TileColor> { TileColor.Any }, null, new System.Collections.Generic.List<string> { "TileBlue" }, null, weights);
+            settings.availableTiles = available;
+            Assert.Null(id);
+        }
     }
 }
