@@ -402,5 +402,22 @@ namespace Game.Tests
             Shown<OpenRewardUIPopUpController>();
             Assert.Equal("Silver", player.GetCurrentPlayerState().missionBigChest);
         }
+
+        /// <summary>The daily challenge's second play of the day costs 100 coins: a player who has just 100 pays them and
+        /// plays (the play was refused, as too few coins).</summary>
+        [Fact]
+        public void DailyChallengePaidWithJustItsPriceInCoinsStarts()
+        {
+            Start(false, saved => { Won(19)(saved); saved["economy"]["softCoins"] = 100; });
+            Engine.RunFrames(240);
+            player.GetCurrentPlayerDailyChallengeData().timesPlayed = 1;
+            UnityEngine.Random.InitState(1);
+            UnityEngine.Object.FindObjectOfType<HomeUIController>().PlayInfinite();
+            Shown<UIPopUpController>(PopUpType.InfiniteMode).GetComponentInChildren<DailyChallengeScreenUIController>().Play();
+            Shown<DailyChallengeLevelInfoUIPopUpController>().GetComponentInChildren<DailyChallengeButtonUIController>().PayPlay();
+
+            Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 5, 3000));
+            Assert.Equal(0, player.GetCurrentPlayerEconomy().softCoins);
+        }
     }
 }
