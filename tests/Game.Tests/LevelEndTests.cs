@@ -419,5 +419,27 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == 5, 3000));
             Assert.Equal(0, player.GetCurrentPlayerEconomy().softCoins);
         }
+
+        /// <summary>A new player who lost Level_0001 holds it as the only, unfinished level. Saved before the app stamped
+        /// its version, started again: the updater's check at start keeps it as the current level (no level before it is
+        /// the last one won), and Play starts it.</summary>
+        [Fact]
+        public void ANewPlayerWhoLostTheFirstLevelStartsTheGameAgainAndPlaysItAgain()
+        {
+            Start(true);
+            LoseLevel1();
+            Shown<ContinueLoseUIPopUpController>().Continue();
+            Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel);
+            Dispose();
+            var saved = JObject.Parse(PlayerPrefs.GetString("PlayerLocal_data"));
+            saved["gameVersion"] = "";
+            PlayerPrefs.SetString("PlayerLocal_data", saved.ToString());
+
+            Game.Tests.Start.Again(true);
+            Assert.Empty(Engine.errors);
+            Assert.Equal("2.0.1", player.GetCurrentPlayerVersionString());
+            Game.Tests.Start.Play(3);
+            Assert.Equal("Level_0001", LevelManagerImpl.instance.GetCurrentLevelId());
+        }
     }
 }
