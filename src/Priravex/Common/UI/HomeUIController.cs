@@ -59,6 +59,10 @@ namespace Priravex.Common.UI
 		/// opens the level info pop-up again.
 		/// </summary>
 		protected bool _levelInfoShowed;
+		/// <summary>
+		/// True after this screen opened the quit prompt until that prompt is answered.
+		/// </summary>
+		protected bool _quitPromptShowed;
 
 		protected void Update()
 		{
@@ -101,9 +105,9 @@ namespace Priravex.Common.UI
 			PlayerManagerImpl.OnBoosterDataChanged += PlayerManagerImpl_OnBoostersAdded;
 			UIPopUpController.OnShowed += UIPopUpController_OnShowed;
 			UIPopUpController.OnClosed += UIPopUpController_OnClosed;
-			// Accept and Confirm both quit, and Cancel and Reject both do nothing, whichever
-			// button the confirm pop-up raises. These handlers also run for any other confirm
-			// pop-up that fires these static events.
+			// Accept and Confirm quit only when this screen opened the quit prompt, and Cancel
+			// and Reject both do nothing. These handlers also run for any other confirm pop-up
+			// that fires these static events.
 			ConfirmUIPopUpController.OnAccept += HandleOnQuitConfirmed;
 			ConfirmUIPopUpController.OnConfirm += HandleOnQuitConfirmed;
 			ConfirmUIPopUpController.OnCancel += HandleOnQuitCancelled;
@@ -232,6 +236,7 @@ namespace Priravex.Common.UI
 				var messageQuit = Singleton<MessageManagerImpl>.instance.GetMessageData("QuitGame");
 				if (messageQuit != null)
 				{
+					_quitPromptShowed = true;
 					Singleton<PopUpManagerImpl>.instance.ShowPopUp(PopUpType.ConfirmationWithCancelButton, messageQuit, false, false, true);
 				}
 			}
@@ -436,11 +441,15 @@ namespace Priravex.Common.UI
 
 		protected void HandleOnQuitConfirmed()
 		{
-			Application.Quit();
+			if (_quitPromptShowed)
+			{
+				Application.Quit();
+			}
 		}
 
 		protected void HandleOnQuitCancelled()
 		{
+			_quitPromptShowed = false;
 		}
 
 		protected void AddExtraStarUIPopUpController_OnStarArrived()
