@@ -441,5 +441,20 @@ namespace Game.Tests
             Game.Tests.Start.Play(3);
             Assert.Equal("Level_0001", LevelManagerImpl.instance.GetCurrentLevelId());
         }
+
+        /// <summary>A level played again from its lost pop-up shows its goals pop-up for its time again (it used to close on
+        /// its first frame, as its countdown had run out on the first play).</summary>
+        [Fact]
+        public void ALevelPlayedAgainShowsItsGoalsForTheirTime()
+        {
+            Start(true);
+            var goals = Shown<GoalsUIPopUpController>();
+            LoseLevel1();
+            Shown<ContinueLoseUIPopUpController>().Continue();
+            Shown<LevelInfoUIPopUpController>(PopUpType.LoseLevel).PlayLevel();
+            Assert.Same(goals, Shown<GoalsUIPopUpController>());
+            Engine.RunFrames(60);
+            Assert.True(goals.IsShowed);
+        }
     }
 }
