@@ -34,8 +34,6 @@ namespace TelleFen
 
         protected override void Execute(List<GameEntity> entities)
         {
-            GameEntity e = entities[0];
-
             GameEntity activeBoardEntity = _context.level.activeBoardEntity;
             if (_matchRules.count > 0 && _matches.count > 0 && activeBoardEntity != null && activeBoardEntity.hasBoard)
             {
