@@ -107,5 +107,22 @@ namespace Game.Tests
                 Facebook.Unity.AccessToken.CurrentAccessToken = null;
             }
         }
+
+        [DynamoFact]
+        public void ADevicesRecordWithNoAnalyticsIdYetGetsTheDeltaDNAUserIdSaved()
+        {
+            // The device's record exists already, written by an earlier save of the game's json, with no analytics id.
+            Start.Splash("neuron-record", 1);
+            string idfa = "idfa-" + Guid.NewGuid().ToString("N");
+            PlayerPrefs.SetString("GG_IdfaManager_IDFA", idfa);
+            Dynamo().PutItemAsync("neuron-dev", new Dictionary<string, AttributeValue> {
+                { "id", new AttributeValue("local:" + idfa) }, { "idfa", new AttributeValue(idfa) }, { "clientJson", new AttributeValue("{}") } }).Wait();
+            Start.Again(online: true);
+
+            RunUntil(() => ReadItem("neuron-dev", "local:" + idfa).ContainsKey("analyticsIDsJson"));
+            var saved = Assert.Single(JsonConvert.DeserializeObject<List<AnalyticsPlatformData>>(ReadItem("neuron-dev", "local:" + idfa)["analyticsIDsJson"].S));
+            Assert.Equal(DeltaDNA.DDNA.Instance.UserID, saved.id);
+            Assert.Equal("{}", ReadItem("neuron-dev", "local:" + idfa)["clientJson"].S);
+        }
     }
 }
