@@ -196,10 +196,10 @@ namespace Priravex.BSM
 						// The game must be forced to update, notify Game Manager
 						if (OnRemoteVersionNewer != null) 
 						{
-							// Get the store url
+							// Get the store url: the config holds only the Android store's, so iOS devices get none
 							string url = string.Empty;
 
-							 url = remoteData.androidStoreUrl;
+							 url = Application.platform == RuntimePlatform.IPhonePlayer ? string.Empty : remoteData.androidStoreUrl;
 
 							OnRemoteVersionNewer(remoteData.forceUpdate, url);
 						}
