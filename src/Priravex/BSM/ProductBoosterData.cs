@@ -21,14 +21,15 @@ namespace Priravex.BSM
 		}
 
 		/// <summary>
-		/// Copy typed as a booster. Big and event thumbnails are not copied, so the clone keeps the
-		/// new empty ThumbnailData objects from the constructor.
+		/// Copy typed as a booster.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductBoosterData data = new ProductBoosterData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
