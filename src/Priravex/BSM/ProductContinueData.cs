@@ -21,14 +21,15 @@ namespace Priravex.BSM
 		}
 
 		/// <summary>
-		/// Like the other subclasses, this clone skips the big and event thumbnails and shares the
-		/// content entries.
+		/// Like the other subclasses, this clone shares the content entries.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductContinueData data = new ProductContinueData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
