@@ -26,14 +26,15 @@ namespace Priravex.BSM
 		}
 
 		/// <summary>
-		/// Copies all three flags. Big and event thumbnails are left as empty defaults, and content
-		/// entries are shared with the source.
+		/// Copies all three flags. Content entries are shared with the source.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductLiveData data = new ProductLiveData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
