@@ -16,14 +16,15 @@ namespace Priravex.BSM
 		public ProductMoveData() : base() { }
 
 		/// <summary>
-		/// Copy typed as a moves product. Big and event thumbnails are not copied, and the content
-		/// entries are the same objects as the source's.
+		/// Copy typed as a moves product. The content entries are the same objects as the source's.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductMoveData data = new ProductMoveData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
