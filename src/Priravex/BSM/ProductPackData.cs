@@ -17,14 +17,16 @@ namespace Priravex.BSM
 		public ProductPackData() : base() { }
 
 		/// <summary>
-		/// Copy typed as a pack. Big and event thumbnails are not copied, and the content entries
-		/// are shared with the source rather than duplicated.
+		/// Copy typed as a pack. The content entries are shared with the source rather than
+		/// duplicated.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductPackData data = new ProductPackData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
