@@ -30,14 +30,16 @@ namespace Priravex.BSM
 		}
 
 		/// <summary>
-		/// Copy typed as a reward, including rarity and the mission flag. Big and event thumbnails
-		/// are not copied, and the content entries are shared with the source.
+		/// Copy typed as a reward, including rarity and the mission flag. The content entries are
+		/// shared with the source.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductRewardData data = new ProductRewardData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
