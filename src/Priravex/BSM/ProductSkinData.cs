@@ -20,14 +20,15 @@ namespace Priravex.BSM
 		}
 
 		/// <summary>
-		/// Copy typed as a skin. Big and event thumbnails are left as empty defaults, and the
-		/// content entries are shared with the source.
+		/// Copy typed as a skin. The content entries are shared with the source.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductSkinData data = new ProductSkinData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
