@@ -16,14 +16,15 @@ namespace Priravex.BSM
 		public ProductSoftCoinData() : base() { }
 
 		/// <summary>
-		/// Copy typed as a soft coin product. Big and event thumbnails are not copied, and the
-		/// content entries are shared with the source.
+		/// Copy typed as a soft coin product. The content entries are shared with the source.
 		/// </summary>
 		public override object Clone ()
 		{
 			ProductSoftCoinData data = new ProductSoftCoinData();
 			data.id = !string.IsNullOrEmpty(id) ? (string)id.Clone() : null;
 			data.thumbnail = thumbnail != null ? (ThumbnailData)thumbnail.Clone() : null;
+			data.bigThumbnail = bigThumbnail != null ? (ThumbnailData)bigThumbnail.Clone() : null;
+			data.eventThumbnail = eventThumbnail != null ? (ThumbnailData)eventThumbnail.Clone() : null;
 			data.description = !string.IsNullOrEmpty(description) ? (string)description.Clone() : null;
 			data.gameName = !string.IsNullOrEmpty(gameName) ? (string)gameName.Clone() : null;
 			data.storeId = !string.IsNullOrEmpty(storeId) ? (string)storeId.Clone() : null;
