@@ -22,16 +22,17 @@ namespace TelleFen {
 			chargeAmount = 0f;
 		}
 
-		/// <summary>
-		/// The lockedThumbnail, name, description, soundConfig and tileId are not copied; a clone
-		/// gets the constructor defaults for them.
-		/// </summary>
 		public override object Clone() {
             RechargablePowerUpData powerUpData = new RechargablePowerUpData();
             powerUpData.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : powerUpData.id;
             powerUpData.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : powerUpData.resourcePath;
             powerUpData.thumbnail = (null != this.thumbnail) ? (ThumbnailData)this.thumbnail.Clone() : null;
+            powerUpData.lockedThumbnail = (null != this.lockedThumbnail) ? (ThumbnailData)this.lockedThumbnail.Clone() : null;
             powerUpData.type = this.type;
+            powerUpData.soundConfig = (null != this.soundConfig) ? (PowerUpSoundConfigData)this.soundConfig.Clone() : null;
+            powerUpData.name = this.name;
+            powerUpData.description = this.description;
+            powerUpData.tileId = this.tileId;
             powerUpData.capacity = this.capacity;
             // Both rule lists are shared with the original, so editing one instance's rules also
             // changes the other.
