@@ -32,9 +32,6 @@ namespace TelleFen {
             this.soundConfig = new PowerUpSoundConfigData();
         }
 
-        /// <summary>
-        /// tileId is not copied, so a clone keeps the constructor's value for it.
-        /// </summary>
         public virtual object Clone() {
             PowerUpData powerUpData = new PowerUpData();
             // An empty or null id keeps the new instance's base default.
@@ -48,6 +45,7 @@ namespace TelleFen {
             powerUpData.soundConfig = (null != this.soundConfig) ? this.soundConfig : null;
 			powerUpData.name = this.name;
 			powerUpData.description = this.description;
+            powerUpData.tileId = this.tileId;
             return powerUpData;
         }
 
