@@ -15,8 +15,7 @@ namespace TelleFen
         }
         
         /// <summary>
-        /// Only id, the products list and minLevel are set. isEventContinue keeps its default
-        /// false, and the product list is the same instance.
+        /// The product list is the same instance.
         /// </summary>
         public object Clone()
         {
@@ -24,7 +23,8 @@ namespace TelleFen
             {
                 id = this.id,
                 continueProductsList = this.continueProductsList,
-                minLevel = this.minLevel
+                minLevel = this.minLevel,
+                isEventContinue = this.isEventContinue
             };
             return res;
         }
