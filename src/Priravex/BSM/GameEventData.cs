@@ -53,11 +53,11 @@ namespace Priravex.BSM
 
         /// <summary>
         /// The copy is shallow: textData, imageData and levelsList are shared with the source, so
-        /// mutating them affects both. mapId is not copied and stays empty.
+        /// mutating them affects both.
         /// </summary>
         public virtual object Clone()
         {
-            return new GameEventData() { id = id, endDate = endDate, startDate = startDate, imageData = imageData, textData = textData, type = type, useCheckpoint = useCheckpoint, recipeId = recipeId, dailyChallengeData = dailyChallengeData, dailyChallengeId = dailyChallengeId, rewardId = rewardId, levelsList = levelsList, activeBanner = activeBanner, eventIcon = eventIcon, eventBanner = eventBanner, shortBanner = shortBanner };
+            return new GameEventData() { id = id, endDate = endDate, startDate = startDate, imageData = imageData, textData = textData, type = type, useCheckpoint = useCheckpoint, recipeId = recipeId, dailyChallengeData = dailyChallengeData, dailyChallengeId = dailyChallengeId, rewardId = rewardId, levelsList = levelsList, activeBanner = activeBanner, eventIcon = eventIcon, eventBanner = eventBanner, shortBanner = shortBanner, mapId = mapId };
         }
     }
 }
