@@ -31,6 +31,9 @@ namespace TelleFen {
             data.matchDelay = this.matchDelay;
             data.effectConfig = this.effectConfig != null ? (TileEffectConfigData)this.effectConfig.Clone() : null;
             data.isDetachable = this.isDetachable;
+            data.isDetachableByIsland = this.isDetachableByIsland;
+            data.score = this.score;
+            data.scoreConfig = this.scoreConfig != null ? (TileScoreConfigData)this.scoreConfig.Clone() : null;
 
             return data;
         }
