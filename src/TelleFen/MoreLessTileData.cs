@@ -43,6 +43,9 @@ namespace TelleFen {
             data.soundConfig = this.soundConfig != null ? (TileSoundConfigData)this.soundConfig.Clone() : null;
             data.damageConfig = this.damageConfig != null ? (TileDamageConfigData)this.damageConfig.Clone() : null;
             data.isDetachable = this.isDetachable;
+            data.isDetachableByIsland = this.isDetachableByIsland;
+            data.score = this.score;
+            data.scoreConfig = this.scoreConfig != null ? (TileScoreConfigData)this.scoreConfig.Clone() : null;
             data.amount = this.amount;
             data.isPositive = this.isPositive;
             data.startLessTrigger = !string.IsNullOrEmpty(this.startLessTrigger) ? (string)this.startLessTrigger.Clone() : string.Empty;
