@@ -19,10 +19,6 @@ namespace TelleFen {
             this.damage = 0;
         }
 
-        /// <summary>
-        /// Copies fewer base fields than the other tile clones do. effectConfig and isDetachable
-        /// keep their constructor defaults.
-        /// </summary>
         public override object Clone() {
             var data = new DestroyLineTileData();
             data.color = this.color;
@@ -31,6 +27,11 @@ namespace TelleFen {
             data.shape = this.shape != null ? (ShapeData)this.shape.Clone() : null;
             data.soundConfig = this.soundConfig != null ? (TileSoundConfigData)this.soundConfig.Clone() : null;
             data.damageConfig = this.damageConfig != null ? (TileDamageConfigData)this.damageConfig.Clone() : null;
+            data.effectConfig = this.effectConfig != null ? (TileEffectConfigData)this.effectConfig.Clone() : null;
+            data.isDetachable = this.isDetachable;
+            data.isDetachableByIsland = this.isDetachableByIsland;
+            data.score = this.score;
+            data.scoreConfig = this.scoreConfig != null ? (TileScoreConfigData)this.scoreConfig.Clone() : null;
             data.health = this.health;
             data.id = !string.IsNullOrEmpty(this.id) ? (string)this.id.Clone() : data.id;
             data.resourcePath = !string.IsNullOrEmpty(this.resourcePath) ? (string)this.resourcePath.Clone() : data.resourcePath;
