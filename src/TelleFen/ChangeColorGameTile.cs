@@ -52,11 +52,11 @@ namespace TelleFen
                 }
                 else if (xPriority != null)
                  {
-                     result = 1;
+                     result = -1;
                  }
                 else if (yPriority != null)
                 {
-                    result = -1;
+                    result = 1;
                 }
                 return result;
                 
