@@ -31,11 +31,11 @@ namespace TelleFen
 				}
 				else if(priorityDataX != null)
 				{
-					result = 1;
+					result = -1;
 				}
 				else if (priorityDataY != null)
 				{
-					result = -1;
+					result = 1;
 				}
 
 				return result;
