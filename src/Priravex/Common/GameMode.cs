@@ -251,7 +251,7 @@ namespace Priravex.Common
             }
         }
 
-        protected virtual void LoadController<T>(T internalController) where T : MonoBehaviour
+        protected virtual void LoadController<T>(ref T internalController) where T : MonoBehaviour
         {
             if (internalController == null)
             {
