@@ -14,12 +14,10 @@ namespace Priravex.Common.UI
         }
 
         // Loading a specific UI controller
-        protected virtual void LoadController<T>(T controllerAttribute) where T : UIController
+        protected virtual void LoadController<T>(ref T controllerAttribute) where T : UIController
         {
             if (controllerAttribute == null)
             {
-                // The found controller is assigned only to the parameter, so the caller's field
-                // keeps its value.
                 controllerAttribute = FindObjectOfType<T>();
             }
         }
