@@ -575,11 +575,11 @@ namespace Priravex.Common.UI
         }
 
         /// <summary>
-        /// A timer reset goes through Skip, so the same coin check and charge apply.
+        /// The checker has already made the new daily quest, so a timer reset only refreshes the
+        /// card: no coins are charged and no mission is skipped.
         /// </summary>
         void OnPlayerDailyMissionTimerReset (PlayerData obj)
         {
-            Skip();
             Refresh();
         }
 
