@@ -1,4 +1,5 @@
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Priravex.Common.UI;
 using Object = UnityEngine.Object;
 
@@ -70,6 +71,39 @@ namespace Game.Tests
             Assert.True(Engine.RunUntil(() => MissionUIPopUpController.ChangingMissionPopUp, 600));
             Assert.True(Engine.RunUntil(() => !MissionUIPopUpController.ChangingMissionPopUp && Object.FindObjectOfType<MissionPointAddedEffectController>() == null, 600));
             Assert.Empty(Engine.errors);
+        }
+
+        /// <summary>Collect_Any_10 as a daily quest that lasts a day (the shipped data gives no tier a time): the player's, of two
+        /// days ago, runs out while the missions pop-up is open, and the next one comes for free: no coins go, no mission is
+        /// skipped or swapped.</summary>
+        [Fact]
+        public void ANewDailyQuestComesForFreeWhileTheMissionsPopUpIsOpen()
+        {
+            Start.Splash("dailyquest", 1);
+            foreach (var levelId in new[] { "Level_0001", "Level_0002", "Level_0003" })
+                PlayerManagerImpl.instance.AddLevelCompletedToCurrentPlayer(levelId, 500, 3, true);
+            var db = JObject.Parse(Resources.Load<TextAsset>("GameDB").text);
+            db["MissionTier"]["Any10"]["timeToAccomplish"] = 24;
+            Priravex.BSM.DataManagerImpl.instance.GameDBJson = new TextAsset(db.ToString());
+            Start.Play(2);
+            Engine.RunFrames(300);
+            Object.FindObjectOfType<MetaMissionUIButtonController>().ShowMissions();
+            Start.Shown<MissionUIPopUpController>();
+            var players = PlayerManagerImpl.instance;
+            var player = players.GetCurrentPlayerData();
+            var missions = player.missions.metaMissions.ConvertAll(m => m.id);
+            float coins = players.GetCurrentPlayerEconomy().softCoins;
+
+            var quest = player.missions.dailyQuestMissions;
+            quest.id = "Collect_Any_10";
+            quest.tierId = "Any10";
+            quest.startedTimestamp = System.DateTime.Today.AddDays(-2).Ticks;
+            Engine.RunFrames(120);
+
+            Assert.Equal("Collect_Red_500", player.missions.dailyQuestMissions.id);
+            Assert.Equal(coins, players.GetCurrentPlayerEconomy().softCoins);
+            Assert.Equal(0, player.state.missionsSkipped);
+            Assert.Equal(missions, player.missions.metaMissions.ConvertAll(m => m.id));
         }
 
         [Fact]
