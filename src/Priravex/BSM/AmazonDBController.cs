@@ -43,7 +43,7 @@ namespace Priravex.BSM {
     }
 
     public override void FetchUsers(List<string> filterIds) {
-      _dynamoDBManager.GetBatch<RemoteUserData>(filterIds, NotifyUsersFetchSuccess, NotifyUsersFetchFailed);
+      _dynamoDBManager.GetBatch<RemoteUserData>(filterIds, NotifyUsersListFetchSuccess, NotifyUsersListFetchFailed);
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ namespace Priravex.BSM {
         BackwardSearch = true,
         Limit = limit
       };
-      _dynamoDBManager.Query<RemoteUserData>(queryConfig, NotifyUsersListFetchSuccess, NotifyUsersListFetchFailed);
+      _dynamoDBManager.Query<RemoteUserData>(queryConfig, NotifyUsersFetchSuccess, NotifyUsersFetchFailed);
     }
   }
 }
