@@ -72,12 +72,12 @@ namespace Priravex.BSM {
         public abstract void RemoveLoginToken();
 
         /// <summary>
-        /// Subclasses report results through NotifyUsersFetchSuccess or NotifyUsersFetchFailed.
+        /// Subclasses report results through NotifyUsersListFetchSuccess or NotifyUsersListFetchFailed.
         /// </summary>
         public abstract void FetchUsers(List<string> filterIds);
         /// <summary>
-        /// Subclasses report results through the UsersList events, kept apart from FetchUsers so
-        /// listeners can tell the two replies apart.
+        /// Subclasses report results through the UsersFetch events, kept apart from FetchUsers' UsersList
+        /// events so listeners can tell the two replies apart.
         /// </summary>
         public abstract void FetchAllUsers(int limit);
 
