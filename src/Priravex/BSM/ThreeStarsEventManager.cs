@@ -219,11 +219,11 @@ namespace Priravex.BSM
                 {
                     List<PlayerLevelData> orderedPlayerLevelListByScore = OrderLevelByScore(playerLevelList);
                     int restLevels = levelAmount - selectedLevelAmount;
-                    for (int l = 0; l < restLevels; l++)
+                    for (int l = 0; l < restLevels && l < orderedPlayerLevelListByScore.Count; l++)
                     {
                         PlayerThreeStarsEventData.ThreeStarsEventLevel level = new PlayerThreeStarsEventData.ThreeStarsEventLevel();
-                        // Indexes the sorted list by position, so it assumes the player has at
-                        // least restLevels levels.
+                        // Indexes the sorted list by position, so a player with fewer than
+                        // restLevels levels gets no more fillers than levels.
                         level.points = orderedPlayerLevelListByScore[l].score;
                         level.levelId = orderedPlayerLevelListByScore[l].levelId;
                         level.stars = orderedPlayerLevelListByScore[l].stars;
@@ -382,10 +382,10 @@ namespace Priravex.BSM
                 int maxLevel = ((index + 1) * LEVEL_X_MAP);
 
                 // When the band runs past the player's levels it falls back to levels 35 up to the
-                // last index.
+                // last index, or from the first band's start for a player with fewer levels.
                 if (minLevel > maxValue || maxLevel > maxValue)
                 {
-                    minLevel = LEVEL_X_MAP;
+                    minLevel = maxValue < LEVEL_X_MAP ? Math.Min(_eventConfig.minLevelInclude, maxValue) : LEVEL_X_MAP;
                     maxLevel = maxValue;
                 }
 
@@ -505,8 +505,8 @@ namespace Priravex.BSM
 
         protected void HandleUsersFetchSuccess(List<RemoteUserData> users)
         {
-            // The handler pairing looks crossed: the per-id fetch result is stored as all users,
-            // and the list fetch result as friends.
+            // The list fetch (FetchAllUsers) answers here and the per-id fetch of the friends in
+            // HandleUsersListFetchSuccess.
             _allUsers = users;
             remoteAllUsersLoaded = true;
             TryToCheckEvent(false);
