@@ -1,8 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Priravex.BSM.UI;
 using Priravex.Common.UI;
+using RemoteFiles;
 using UnityEngine.SceneManagement;
 using static Game.Tests.Start;
 
@@ -329,6 +331,37 @@ namespace Game.Tests
 
             Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<ThreeStarsScreenUIController>() is ThreeStarsScreenUIController s && s.gameObject.activeInHierarchy, 600));
             Assert.True(PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent().selectedLevels.Single(l => l.levelId == "Level_0010").beat);
+        }
+
+        /// <summary>The three-stars event served to unlock at level 21, to a player who has won 20 levels (Level_0010 below three
+        /// stars): the event picks its levels from the player's twenty and its screen lists Level 10.</summary>
+        [Fact]
+        public void AThreeStarsEventServedToAPlayerWithTwentyLevelsPicksItsLevelsFromThem()
+        {
+            string dir = Directory.CreateTempSubdirectory("remote-files-").FullName;
+            foreach (var file in Directory.GetFiles(RemoteFileServer.Root, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, Path.GetRelativePath(RemoteFileServer.Root, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.WriteAllText(to, File.ReadAllText(file).Replace("\"seL\": 37", "\"seL\": 21"));
+            }
+            Environment.SetEnvironmentVariable("REMOTE_FILES_DIR", dir);
+            try
+            {
+                Start(false, Won(20, (10, 2)));
+                Engine.RunFrames(240);
+                UnityEngine.Object.FindObjectOfType<MainMenuButtonsUIController>().OpenChallenge();
+                Engine.RunFrames(60);
+                UnityEngine.Object.FindObjectOfType<EventStarsUIController>().Play();
+                Engine.RunFrames(60);
+
+                Assert.Equal(3, PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent().selectedLevels.Count);
+                Assert.Contains(UnityEngine.Object.FindObjectsOfType<EventOfflineElementUIController>(), r => r.levelName.text == "Level 10");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REMOTE_FILES_DIR", null);
+            }
         }
 
         [Fact]
