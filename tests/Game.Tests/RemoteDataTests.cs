@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using Amazon;
 using Amazon.DynamoDBv2;
@@ -101,6 +102,49 @@ namespace Game.Tests
                 players.AddMoneyToCurrentPlayer(100, 0);
                 players.SaveCurrentPlayerData();
                 RunUntil(() => JsonConvert.DeserializeObject<PlayerData>(ReadItem("Users", userId)["userData"].S).economy.softCoins == saved.economy.softCoins + 100);
+            }
+            finally
+            {
+                Facebook.Unity.AccessToken.CurrentAccessToken = null;
+            }
+        }
+
+        /// <summary>The three-stars event of a logged-in player who has won 36 levels (Level_0010 below three stars, its
+        /// first pick): a friend's better score on Level_0010 is the friends' level, not that of a user with more stars met
+        /// in the Users table's star list.</summary>
+        [DynamoFact]
+        public void AFriendsBetterScoreOnAnEventLevelGoesBeforeAnotherUsers()
+        {
+            string friendId = "fb-" + Guid.NewGuid().ToString("N"), otherId = "fb-" + Guid.NewGuid().ToString("N");
+            foreach (var (id, stars) in new[] { (friendId, 1), (otherId, 1000000) })
+            {
+                var user = new PlayerData { id = id };
+                user.levels.Add(new PlayerLevelData { playerId = id, levelId = "Level_0010", score = 100000, stars = 3, isCompleted = true });
+                Dynamo().PutItemAsync("Users", new Dictionary<string, AttributeValue> { { "id", new AttributeValue(id) },
+                    { "userData", new AttributeValue(JsonConvert.SerializeObject(user)) }, { "status", new AttributeValue(RemoteUserData.DEFAULT_STATUS) },
+                    { "stars", new AttributeValue { N = stars.ToString() } } }).Wait();
+            }
+            Start.Splash("friends", 1);
+            var saved = JsonConvert.DeserializeObject<PlayerData>(PlayerPrefs.GetString("PlayerLocal_data"));
+            for (int n = 1; n <= 36; n++)
+                saved.levels.Add(new PlayerLevelData { playerId = saved.id, levelId = "Level_" + n.ToString("0000"), score = 300, stars = n == 10 ? 2 : 3, isCompleted = true, timesPlayed = 1 });
+            saved.progression.lastCompleteLevel = saved.levels[35];
+            saved.progression.currentLevelId = "Level_0037";
+            PlayerPrefs.SetString("PlayerLocal_data", JsonConvert.SerializeObject(saved));
+            string userId = "fb-" + Guid.NewGuid().ToString("N");
+            // The test's own call: a Facebook session kept on the device, so the splash logs in again.
+            Facebook.Unity.AccessToken.CurrentAccessToken = new Facebook.Unity.AccessToken("token-" + userId, userId);
+            try
+            {
+                Start.Again(online: true);
+                Start.Play(2);
+                Engine.RunFrames(60);
+                // No Facebook here to list the player's friends: their ids are fetched as the event's manager fetches them.
+                Singleton<RemoteDBManagerImpl>.instance.FetchUsers(new List<string> { friendId });
+
+                Func<PlayerThreeStarsEventData> threeStars = () => PlayerManagerImpl.instance.GetCurrentPlayerThreeStarsEvent();
+                RunUntil(() => threeStars().selectedFriendsLevels.Count > 0);
+                Assert.Equal(friendId, threeStars().selectedFriendsLevels.Single(l => l.levelId == "Level_0010").friendId);
             }
             finally
             {
